@@ -1,0 +1,12 @@
+namespace Midaria.OpiCom.Enums
+{
+	/// <summary>
+	/// Three states, with DontSent placed first so it is the default value.
+	/// </summary>
+	public enum IncludeFlexoMode
+	{
+		DontSent,
+		Enabled,
+		Disabled
+	}
+}

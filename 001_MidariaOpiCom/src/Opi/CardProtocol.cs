@@ -1,0 +1,11 @@
+namespace Midaria.OpiCom.Opi
+{
+	/// <summary>
+	/// Member names are the wire values.
+	/// </summary>
+	public enum CardProtocol
+	{
+		T0,
+		T1
+	}
+}

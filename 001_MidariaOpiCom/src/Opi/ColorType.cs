@@ -1,0 +1,19 @@
+using System.Xml.Serialization;
+namespace Midaria.OpiCom.Opi
+{
+	/// <summary>
+	/// Serialized in the IXRetail namespace.
+	/// </summary>
+	[XmlType(Namespace = "http://www.nrf-arts.org/IXRetail/namespace")]
+	public enum ColorType
+	{
+		White,
+		Black,
+		Red,
+		Green,
+		Yellow,
+		Blue,
+		Grey,
+		Brown
+	}
+}

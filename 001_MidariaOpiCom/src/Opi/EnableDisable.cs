@@ -1,0 +1,11 @@
+namespace Midaria.OpiCom.Opi
+{
+	/// <summary>
+	/// Enable is the default, at value 0.
+	/// </summary>
+	public enum EnableDisable
+	{
+		Enable,
+		Disable
+	}
+}

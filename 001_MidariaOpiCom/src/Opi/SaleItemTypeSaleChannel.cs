@@ -1,0 +1,12 @@
+namespace Midaria.OpiCom.Opi
+{
+	/// <summary>
+	/// Member names are the wire values.
+	/// </summary>
+	public enum SaleItemTypeSaleChannel
+	{
+		CompanyOwned,
+		DealerOwned,
+		ThirdPartyOwned
+	}
+}

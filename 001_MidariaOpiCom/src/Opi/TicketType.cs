@@ -1,0 +1,13 @@
+using System.Xml.Serialization;
+namespace Midaria.OpiCom.Opi
+{
+	/// <summary>
+	/// Serialized in the IXRetail namespace.
+	/// </summary>
+	[XmlType(Namespace = "http://www.nrf-arts.org/IXRetail/namespace")]
+	public enum TicketType
+	{
+		DccOffer,
+		MerchantReceipt
+	}
+}

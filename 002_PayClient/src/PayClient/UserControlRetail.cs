@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+
+namespace PayClient
+{
+    public partial class UserControlRetail : UserControlPos
+    {
+        readonly PosControllerRetail posController;
+        public AdditionalTransactionOptions additionalTransactionOptions;
+
+        public UserControlRetail(PosControllerRetail posController)
+        {
+            this.posController = posController;
+            InitializeComponent();
+            // The options panel is the only child added here and docks to the top.
+            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PosConfig);
+            additionalTransactionOptions.Dock = DockStyle.Top;
+
+            Controls.Add(additionalTransactionOptions);
+        }
+
+
+        /// <summary>
+        /// Returns the same instance as the public field.
+        /// </summary>
+        public override AdditionalTransactionOptions AdditionalTransactionOptions
+        {
+            get { return additionalTransactionOptions; }
+        }
+    }
+}
