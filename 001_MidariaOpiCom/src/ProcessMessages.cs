@@ -8,7 +8,6 @@ using Midaria.OpiCom.Utility;
 using Midaria.OpiCom.Opi.Communication;
 using System.Timers;
 using Midaria.OpiCom.Entity;
-using Configuration = Midaria.OpiCom.Properties.Settings;
 using Midaria.OpiCom.Enums;
 using Midaria.OpiCom.Opi.Channel;
 using System.Net.Sockets;
@@ -241,7 +240,7 @@ namespace Midaria.OpiCom
 
             // The marker file goes to the process's current directory and is overwritten on each
             // failed reply.
-            if (response.OverallResult != ResultType.Success && posConfig.StopRepeatAfterError)
+            if (response.OverallResult != RequestResultType.Success && posConfig.StopRepeatAfterError)
             {
                 timerRepeatCardServiceRequest.Enabled = false;
                 System.IO.File.WriteAllText("repeat_error.info", "Number of transactions done in this PayClient instance: " + numberOfAutoRepeatedTransactions + 
@@ -466,9 +465,9 @@ namespace Midaria.OpiCom
             }
             else
             {
-                // When printing is not local, the client's printer status may be null, yet it is
-                // still marked as specified.
-                request.POSdata.PrinterStatus = (PrinterStatus?)this.opiClient.GetDeviceStatus(DeviceType.Printer);
+                // When printing is not local, a client that reports no printer status sends the
+                // default (Available); the status is always marked as specified.
+                request.POSdata.PrinterStatus = ((PrinterStatus?)this.opiClient.GetDeviceStatus(DeviceType.Printer)).GetValueOrDefault();
             }
             request.POSdata.PrinterStatusSpecified = true;
 

@@ -62,15 +62,15 @@ namespace Midaria.OpiCom.Opi
         public CardServiceRequestCardValue CardValue;
 
         /// <summary>
-        /// Unspecified is read as "not parsed yet": the getter parses RequestTypeString once and
-        /// keeps the result. A null or unknown string is ignored, and the value stays Unspecified,
+        /// None is read as "not parsed yet": the getter parses RequestTypeString once and
+        /// keeps the result. A null or unknown string is ignored, and the value stays None,
         /// so it is parsed again on each read.
         /// </summary>
         [XmlIgnore] public CardRequestType RequestType
         {
             get
             {
-                if (requestType == CardRequestType.Unspecified)
+                if (requestType == CardRequestType.None)
                 {
                     try
                     {

@@ -16,7 +16,7 @@ namespace Midaria.OpiCom.Opi.Communication
         /// <param name="request">The device request object containing information about the request.</param>
         /// <param name="timeout">The amount of time the be awaited before aborting the request.</param>
         /// <exception cref="TimeoutException">When no response has been received within the given timeout</exception>
-        public static DeviceResponse SendReceiveDeviceMessage(IOpiCommunication2 communication, DeviceRequest request, TimeSpan timeout)
+        public static DeviceResponse SendReceiveDeviceMessage(this IOpiCommunication2 communication, DeviceRequest request, TimeSpan timeout)
         {
             // The waiter subscribes before the send, so a reply that comes back before
             // WaitForResponse is called is still caught.

@@ -22,10 +22,10 @@ namespace Midaria.OpiCom.Opi.Communication
         /// <returns></returns>
         public IOpiCommunication2 CreateInstance()
         {
-            // Only Listen mode gets a listener; every other mode gets a plain instance.
+            // Only Classic mode gets the POS-side listener; every other mode gets a plain instance.
             switch (config.ActiveOpiChannelMode)
             {
-                case OpiCommConfig.ActiveChannelModes.Listen:
+                case ChannelMode.Classic:
                     return CreateOpiCommunication2WithListener();
 
                 default:

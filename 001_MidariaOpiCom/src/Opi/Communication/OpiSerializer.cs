@@ -3,9 +3,10 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Midaria.OPI;
+using Midaria.OpiCom.Opi;
 
-namespace PayClient
+
+namespace Midaria.OpiCom.Opi.Communication
 {
 	/// <summary>
 	/// Maps each message type exchanged with the terminal to a serializer. Initialize must run
