@@ -65,7 +65,7 @@ namespace PayClient.Config
             // Only the first profile gets connection settings; the others stay unnamed, and the
             // name lookups skip them.
             Terminals[SelectedTerminal].Name = "Terminal 1";
-            Terminals[SelectedTerminal].ChannelMode = Midaria.OpiCom.Opi.Channel.ChannelMode.Raw;
+            Terminals[SelectedTerminal].ChannelMode = Midaria.OpiCom.Opi.Channel.ChannelMode.Classic;
             Terminals[SelectedTerminal].IpAddress = "127.0.0.1";
             Terminals[SelectedTerminal].Port = "4100";
             Terminals[SelectedTerminal].DevicePort = "4102";

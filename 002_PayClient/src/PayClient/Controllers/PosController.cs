@@ -354,12 +354,12 @@ namespace PayClient.Controllers
         {
             String overallResult = message.OverallResult.ToString();
             // A successful login is shown as "Login Success" instead of the bare result.
-            if (message.RequestType == ServiceRequestType.SystemLogin && message.OverallResult == RequestResultType.Success)
+            if (message.RequestType == ServiceRequestType.Login && message.OverallResult == RequestResultType.Success)
             {
                 overallResult = "Login Success";
             }
-            if (message.RequestType == ServiceRequestType.ChainReconciliation
-                || message.RequestType == ServiceRequestType.StoreReconciliation)
+            if (message.RequestType == ServiceRequestType.Reconciliation
+                || message.RequestType == ServiceRequestType.ReconciliationWithClosure)
             {
                 // Reconciliation and method-of-payment results are shown in modal dialogs only on
                 // success. The overall result text is shown in every case, after any dialog
@@ -370,7 +370,7 @@ namespace PayClient.Controllers
                 }
             }
 
-            if (message.RequestType == ServiceRequestType.MethodOfPayment
+            if (message.RequestType == ServiceRequestType.GetCardCircuits
                 && message.OverallResult == RequestResultType.Success)
             {
                 (new FormGetMethodOfPaymentsResult(message.CardCircuitCollection, _payClientConfig)).ShowDialog();
@@ -385,36 +385,37 @@ namespace PayClient.Controllers
             if (request.RequestType == DeviceRequestType.Input && request.Input != null)
             {
                 // Starts pessimistic: an unsupported command or target, or a null Command, leaves
-                // InDeviceError with target None, and that is what goes back to the terminal.
-                response.Input = new DeviceResponseInput {InResult = RequestResultType.InDeviceError, InDeviceTarget = DeviceType.None};
+                // Failure with target CashierKeyboard, and that is what goes back to the terminal.
+                response.Input = new DeviceResponseInput {InResult = RequestResultType.Failure, InDeviceTarget = DeviceType.CashierKeyboard};
                 
                 //Detect input details
                 if (request.Input.Command != null)
                 {
-                    // Only the cashier display, or no target at all, gets prompts on this form.
+                    // Only the cashier display (also what a request without a target reads as) or the
+                    // cashier keyboard gets prompts on this form.
                     // Input meant for other devices is logged and answered with the default error.
                     if (request.Input.InDeviceTarget == DeviceType.CashierDisplay ||
-                        request.Input.InDeviceTarget == DeviceType.None)
+                        request.Input.InDeviceTarget == DeviceType.CashierKeyboard)
                     {
                         switch (request.Input.Command.Value)
                         {
-                            case CommandType.Menu:
+                            case CommandType.GetMenu:
                                 ProcessDeviceRequestMenu(request, response);
                                 break;
-                            case CommandType.Message:
-                            case CommandType.GetString:
-                            case CommandType.GetNumeric:
-                            case CommandType.YesNo:
+                            case CommandType.GetDecimals:
+                            case CommandType.GetChar:
+                            case CommandType.GetAmount:
+                            case CommandType.GetConfirmation:
                                 ProcessDeviceRequestSimple(request, response);
                                 break;
                             default:
-                                Session.AddText(SessionAction.Info, "Unsupported DeviceRequest request.Input.Command", request.Input.Command.Value.ToString());
+                                Session.AddText(SessionAction.SessionInfo, "Unsupported DeviceRequest request.Input.Command", request.Input.Command.Value.ToString());
                                     break;
                         }
                     }
                     else
                     {
-                        Session.AddText(SessionAction.Info, "Unsupported DeviceRequest request.Input.InDeviceTarget", request.Input.InDeviceTarget.ToString());
+                        Session.AddText(SessionAction.SessionInfo, "Unsupported DeviceRequest request.Input.InDeviceTarget", request.Input.InDeviceTarget.ToString());
                     }
                 }
             }
@@ -430,14 +431,14 @@ namespace PayClient.Controllers
                     //Detect output details
                     switch (requestOutput.OutDeviceTarget) //Interaction with end user
                     {
-                        case DeviceType.ReceiptPrinter:
+                        case DeviceType.Printer:
                             ProcessDeviceRequestTicketPrinter(channel, request, requestOutput, response);
                             break;
                         case DeviceType.JournalPrinter:
                             ProcessDeviceRequestJournalPrinter(channel, requestOutput, response);
                             break;
 
-                        case DeviceType.EjSystem:
+                        case DeviceType.EJournal:
                             ProcessDeviceRequestEJournalPrinter(channel, requestOutput, response);
                             break;
                         case DeviceType.CashierDisplay:
@@ -447,16 +448,16 @@ namespace PayClient.Controllers
                             ProcessDeviceRequestCustomerDisplay(requestOutput);
                             break;
                         // One unsupported target marks the whole response and every output entry
-                        // as InDeviceError, including entries that were already handled earlier in
+                        // as Failure, including entries that were already handled earlier in
                         // the loop. Later entries can still overwrite their own result.
                         default:
-                            Session.AddText(SessionAction.Info, "Unsupported DeviceRequest OutDeviceTarget", requestOutput.OutDeviceTarget.ToString());
-                            response.OverallResult = RequestResultType.InDeviceError;
+                            Session.AddText(SessionAction.SessionInfo, "Unsupported DeviceRequest OutDeviceTarget", requestOutput.OutDeviceTarget.ToString());
+                            response.OverallResult = RequestResultType.Failure;
                             if (response.Output != null)
                             {
                                 foreach (DeviceResponseOutput responseOutput in response.Output)
                                 {
-                                    responseOutput.OutResult = RequestResultType.InDeviceError;
+                                    responseOutput.OutResult = RequestResultType.Failure;
                                 }
                             }
                             break;
@@ -478,7 +479,7 @@ namespace PayClient.Controllers
                     }
                     if (requestOutput.RequestSignature)
                     {
-                        _userRequests.Requests |= UserRequests.RequestTypes.Signature & ~(_userRequests.AlreadyRequested);
+                        _userRequests.Requests |= UserRequests.RequestTypes.CardholderSignature & ~(_userRequests.AlreadyRequested);
                     }
                 }
             }
@@ -534,7 +535,7 @@ namespace PayClient.Controllers
                 }
                 if (response.Tender.Authorisation.RequestSignature)
                 {
-                    _formPos.PosController.UserRequests.Requests |= UserRequests.RequestTypes.Signature & ~(_formPos.PosController.UserRequests.AlreadyRequested);
+                    _formPos.PosController.UserRequests.Requests |= UserRequests.RequestTypes.CardholderSignature & ~(_formPos.PosController.UserRequests.AlreadyRequested);
                 }
 
                 // Sets the flags on the form that come from this authorisation: batch pending,
@@ -564,7 +565,7 @@ namespace PayClient.Controllers
 
             if (response.RequestType == CardRequestType.RepeatLastMessage)
             {
-                Session.AddText(SessionAction.Info, "OPI Timer event", "RepeatLastMessage response");
+                Session.AddText(SessionAction.SessionInfo, "OPI Timer event", "RepeatLastMessage response");
                 (new FormRepeatLastMessage(response)).ShowDialog();
             }
         }
@@ -601,7 +602,7 @@ namespace PayClient.Controllers
         {
             switch (device)
             {
-                case DeviceType.ReceiptPrinter:
+                case DeviceType.Printer:
                     if (_formPos.ticketPrinter != null)
                     {
                         return _formPos.ticketPrinter.PrinterStatus();
@@ -613,7 +614,7 @@ namespace PayClient.Controllers
                         return _formPos.journalPrinter.PrinterStatus();
                     }
                     break;
-                case DeviceType.EjSystem:
+                case DeviceType.EJournal:
                     if (_formPos.eJournal != null)
                     {
                         return _formPos.eJournal.PrinterStatus();
@@ -642,7 +643,7 @@ namespace PayClient.Controllers
                     if (card.StartsWith("-"))
                     {
                         card = card.Remove(0, 1);
-                        mop.CardCircuitState = CardServiceCardCircuitState.Disable;
+                        mop.CardCircuitState = CardServiceCardCircuitState.Denied;
                     }
                     mop.CardCircuit = card;
                     collection.Add(mop);
@@ -739,13 +740,13 @@ namespace PayClient.Controllers
                     requestType = CardRequestType.CardDetection;
                     break;
                 case TransactionType.Reservation:
-                    requestType = CardRequestType.Reservation;
+                    requestType = CardRequestType.CardReservation;
                     break;
                 case TransactionType.Cancellation:
-                    requestType = CardRequestType.Reversal;
+                    requestType = CardRequestType.PaymentReversal;
                     break;
                 case TransactionType.Refund:
-                    requestType = CardRequestType.Refund;
+                    requestType = CardRequestType.PaymentRefund;
                     break;
                 case TransactionType.Validity:
                     requestType = CardRequestType.CardValidation;
@@ -754,13 +755,13 @@ namespace PayClient.Controllers
                     requestType = CardRequestType.CashAdvance;
                     break;
                 case TransactionType.PreAuthorisation:
-                    requestType = CardRequestType.PreAuthorisation;
+                    requestType = CardRequestType.CardPreAuthorisation;
                     break;
                 case TransactionType.Consultation:
-                    requestType = CardRequestType.Consultation;
+                    requestType = CardRequestType.TransactionConsultation;
                     break;
                 default:
-                    requestType = CardRequestType.Payment;
+                    requestType = CardRequestType.CardPayment;
                     break;
                 }
 
@@ -796,7 +797,7 @@ namespace PayClient.Controllers
         protected bool CheckPassWord(CardRequestType requestType)
         {
             // Merchant password is required for refunds and reversals
-            if (requestType != CardRequestType.Refund && requestType != CardRequestType.Reversal) return true;  // Not a Refund or Reversal, no password required
+            if (requestType != CardRequestType.PaymentRefund && requestType != CardRequestType.PaymentReversal) return true;  // Not a Refund or Reversal, no password required
 
             // An empty or missing MerchantPassword falls back to DefaultMerchantPassword, so the
             // check never compares against an empty string.
@@ -834,7 +835,7 @@ namespace PayClient.Controllers
         // Reprint the last receipt
         public void Reprint()
         {
-            CardServiceRequest request = _processMessages.CreateCardServiceRequest(CardRequestType.ReprintReceipt, null, TransMeta);
+            CardServiceRequest request = _processMessages.CreateCardServiceRequest(CardRequestType.TicketReprint, null, TransMeta);
             _processMessages.SendCardServiceRequest(request);
         }
 
@@ -862,7 +863,7 @@ namespace PayClient.Controllers
             }
 
             // CRLF
-            ticket.AddTicketText(WidthType.Normal, HeightType.Normal, "\n");
+            ticket.AddTicketText(WidthType.Single, HeightType.Single, "\n");
 
             // If every sold product was accepted, no rejected-items section is printed.
             if (AreAllProductSold(requestOutput, _processMessages.Soldproducts))
@@ -874,13 +875,13 @@ namespace PayClient.Controllers
             if (requestOutput.SaleItem != null)
             {
                 // CRLF
-                ticket.AddTicketText(WidthType.Normal, HeightType.Normal, "\n");
+                ticket.AddTicketText(WidthType.Single, HeightType.Single, "\n");
 
                 // Double wide, normal height
-                ticket.AddTicketText(WidthType.Double, HeightType.Normal, "! NIET TOEGESTAAN !\n");
+                ticket.AddTicketText(WidthType.Double, HeightType.Single, "! NIET TOEGESTAAN !\n");
 
                 // Header
-                ticket.AddTicketText(WidthType.Normal, HeightType.Double, "Produkt".PadRight(22, ' ') + "Aantal".PadLeft(8, ' ') + "Bedrag".PadLeft(10, ' ') + "\n");
+                ticket.AddTicketText(WidthType.Single, HeightType.Double, "Produkt".PadRight(22, ' ') + "Aantal".PadLeft(8, ' ') + "Bedrag".PadLeft(10, ' ') + "\n");
                 // Every item with Accepted false is listed, including items that have no matching
                 // sold product.
                 foreach(var item in requestOutput.SaleItem)
@@ -904,14 +905,14 @@ namespace PayClient.Controllers
                         // for litres, " x" otherwise), amount 10. This matches the 40-character
                         // header and separator. Longer names are not cut, so they push the row
                         // wider.
-                        ticket.AddTicketText(WidthType.Normal, HeightType.Double, productName.PadRight(20, ' ') + item.Quantity.ToString().PadLeft(8, ' ') + 
-                            (item.UnitMeasure == UnitOfMeasureCode.Liter ? " L" : " x") +
+                        ticket.AddTicketText(WidthType.Single, HeightType.Double, productName.PadRight(20, ' ') + item.Quantity.ToString().PadLeft(8, ' ') + 
+                            (item.UnitMeasure == UnitOfMeasureCode.LTR ? " L" : " x") +
                             item.Amount.ToString("N", CultureInfo.CurrentCulture).PadLeft(10, ' ') + "\n");
                     }
                 }
 
                 // Separator & space
-                ticket.AddTicketText(WidthType.Normal, HeightType.Normal, "".PadRight(40, '-') +"\n\n");
+                ticket.AddTicketText(WidthType.Single, HeightType.Single, "".PadRight(40, '-') +"\n\n");
             }
 
             return ticket;
@@ -926,7 +927,7 @@ namespace PayClient.Controllers
                 return;
             }
             // Header
-            ticket.AddTicketText(WidthType.Normal, HeightType.Double, "Produkt".PadRight(22, ' ') + "Aantal".PadLeft(8, ' ') + "Bedrag".PadLeft(10, ' ') + "\n");
+            ticket.AddTicketText(WidthType.Single, HeightType.Double, "Produkt".PadRight(22, ' ') + "Aantal".PadLeft(8, ' ') + "Bedrag".PadLeft(10, ' ') + "\n");
             foreach(var product in soldRecords)
             {
                 bool display;
@@ -950,21 +951,21 @@ namespace PayClient.Controllers
                         // Suppress prices from the terminal
                         if (requestOutput.SuppressPrintAmount)
                         {
-                            ticket.AddTicketText(WidthType.Normal, HeightType.Normal, product.ProductName.PadRight(20, ' ') + product.Quantity.ToString().PadLeft(8, ' ') + 
-                                (product.UnitMeasure == UnitOfMeasureCode.Liter ? " L" : " x") +
+                            ticket.AddTicketText(WidthType.Single, HeightType.Single, product.ProductName.PadRight(20, ' ') + product.Quantity.ToString().PadLeft(8, ' ') + 
+                                (product.UnitMeasure == UnitOfMeasureCode.LTR ? " L" : " x") +
                                  "\n");
                         } 
                         else
                         {
-                        ticket.AddTicketText(WidthType.Normal, HeightType.Normal, product.ProductName.PadRight(20, ' ') + product.Quantity.ToString().PadLeft(8, ' ') +
-                            (product.UnitMeasure == UnitOfMeasureCode.Liter ? " L" : " x") +
+                        ticket.AddTicketText(WidthType.Single, HeightType.Single, product.ProductName.PadRight(20, ' ') + product.Quantity.ToString().PadLeft(8, ' ') +
+                            (product.UnitMeasure == UnitOfMeasureCode.LTR ? " L" : " x") +
                              product.TotalAmount.ToString("N", CultureInfo.CurrentCulture).PadLeft(10, ' ') + "\n");
                         }
                     }
                 }
             }
             //CRLF
-            ticket.AddTicketText(WidthType.Normal, HeightType.Normal, "\n");
+            ticket.AddTicketText(WidthType.Single, HeightType.Single, "\n");
     }
 
         private bool AreAllProductSold(DeviceRequestOutput requestOutput, ProductSoldRecord[] soldRecords)
@@ -1008,7 +1009,7 @@ namespace PayClient.Controllers
                 RequestType = DeviceRequestType.Output,
                 Input = new DeviceRequestInput
                 {
-                    InDeviceTarget = DeviceType.BackgroundDisplay,
+                    InDeviceTarget = DeviceType.PosApplication,
                     LogoBitmap = logoName
                 }
             };
@@ -1023,7 +1024,7 @@ namespace PayClient.Controllers
                 RequestType = DeviceRequestType.Output,
                 Input = new DeviceRequestInput
                 {
-                    InDeviceTarget = DeviceType.BackgroundDisplay,
+                    InDeviceTarget = DeviceType.PosApplication,
                     BarcodeBitmap = new BarcodeBitmap {Type = barCodeType, Value = barcodeName}
                 }
             };
@@ -1067,20 +1068,20 @@ namespace PayClient.Controllers
                 {
                     // Menu never reaches here from ProcessDeviceRequest, because menus go to
                     // ProcessDeviceRequestMenu. It is kept so that switch covers every command.
-                    case CommandType.Menu:
+                    case CommandType.GetMenu:
                         //InputValue will be empty
                         break;
-                    case CommandType.GetString:
+                    case CommandType.GetChar:
                         response.Input.InputValue.InString = deviceInput.InString;
                         break;
                     // A Message command is answered with a numeric value, the same as GetNumeric,
                     // with InNumberSpecified set so the number is included in the response.
-                    case CommandType.Message:
-                    case CommandType.GetNumeric:
+                    case CommandType.GetDecimals:
+                    case CommandType.GetAmount:
                         response.Input.InputValue.InNumberSpecified = true;
                         response.Input.InputValue.InNumber = deviceInput.InNumber;
                         break;
-                    case CommandType.YesNo:
+                    case CommandType.GetConfirmation:
                         response.Input.InputValue.InBoolean = deviceInput.InBoolean;
                         response.Input.InputValue.InBooleanSpecified = true;
                         break;
@@ -1107,10 +1108,62 @@ namespace PayClient.Controllers
         /// <param name="channel"></param>
         /// <param name="requestOutput"></param>
         /// <param name="response"></param>
+        private void ProcessDeviceRequestTicketPrinter(IOpiChannel2 channel, DeviceRequest request, DeviceRequestOutput requestOutput, DeviceResponse response)
+        {
+            _formPos.ticketPrinter.DisplayTicketInfo(requestOutput.ReceiptCopies);
+
+            if (response.Output != null && response.Output.Length > 0)
+            {
+                // A paper or availability check happens only when copies are requested; with zero
+                // ReceiptCopies a failing printer does not fail the response.
+                if ((requestOutput.ReceiptCopies > 0) && (_formPos.ticketPrinter.PrinterStatus() == PrinterStatus.PaperEmpty))
+                {
+                    response.OverallResult = RequestResultType.Failure;
+                    response.Output[0].OutResult = RequestResultType.Failure;
+                }
+
+                // Checked after the paper check, so an unavailable printer overrides a paper-empty
+                // result with DeviceUnavailable.
+                if ((requestOutput.ReceiptCopies > 0) && (_formPos.ticketPrinter.PrinterStatus() == PrinterStatus.Unavailable))
+                {
+                    response.OverallResult = RequestResultType.Failure;
+                    response.Output[0].OutResult = RequestResultType.DeviceUnavailable;
+                }
+            }
+
+            // The ticket is kept so ProcessDeviceResponse can print it again; only the most recent
+            // print request is remembered.
+            _ticket = CreateTicket(requestOutput);
+            _formPos.ticketPrinter.PrintTicketText(_ticket);
+        }
+
+        private void ProcessDeviceRequestJournalPrinter(IOpiChannel2 channel, DeviceRequestOutput requestOutput, DeviceResponse response)
+        {
+            _formPos.journalPrinter.DisplayTicketInfo(requestOutput.ReceiptCopies);
+
+            if (response.Output != null && response.Output.Length > 0)
+            {
+                // Unlike the ticket printer, the journal status is checked whatever ReceiptCopies
+                // holds.
+                if (_formPos.journalPrinter.PrinterStatus() == PrinterStatus.PaperEmpty)
+                {
+                    response.OverallResult = RequestResultType.Failure;
+                    response.Output[0].OutResult = RequestResultType.Failure;
+                }
+                if (_formPos.journalPrinter.PrinterStatus() == PrinterStatus.Unavailable)
+                {
+                    response.OverallResult = RequestResultType.Failure;
+                    response.Output[0].OutResult = RequestResultType.DeviceUnavailable;
+                }
+            }
+
+            _formPos.journalPrinter.PrintTicketText(CreateTicket(requestOutput));
+        }
+
         private void ProcessDeviceRequestEJournalPrinter(IOpiChannel2 channel, DeviceRequestOutput requestOutput, DeviceResponse response)
         {
             // The electronic journal is written without a null check. _formPos.eJournal must exist
-            // whenever the terminal sends EjSystem output.
+            // whenever the terminal sends E-Journal output.
             _formPos.eJournal.DumpEJournal(requestOutput.EJournal);
         }
 
@@ -1128,12 +1181,12 @@ namespace PayClient.Controllers
             UserControlPos.PuiControl.ClearPuiText();
 
             // Add 'titelregel'.
-            UserControlPos.PuiControl.AddPuiText(WidthType.Normal, HeightType.Double, requestOutput.MainText.Value);
+            UserControlPos.PuiControl.AddPuiText(WidthType.Single, HeightType.Double, requestOutput.MainText.Value);
 
             // Add 'onderregel' if defined.
             if (!string.IsNullOrEmpty(requestOutput.SubText))
             {
-                UserControlPos.PuiControl.AddPuiText(WidthType.Normal, HeightType.Normal, requestOutput.SubText);
+                UserControlPos.PuiControl.AddPuiText(WidthType.Single, HeightType.Single, requestOutput.SubText);
             }
         }
         #endregion

@@ -101,28 +101,28 @@ namespace PayClient.Controllers
                     msgType = CardRequestType.CardDetection;
                     break;
                 case TransactionType.Reservation:
-                    msgType = CardRequestType.Reservation;
+                    msgType = CardRequestType.CardReservation;
                     break;
                 case TransactionType.Cancellation:
-                    msgType = CardRequestType.CancellationOrReversal;
+                    msgType = CardRequestType.PaymentReversal;
                     break;
                 case TransactionType.Refund:
-                    msgType = CardRequestType.Credit;
+                    msgType = CardRequestType.PaymentRefund;
                     break;
                 case TransactionType.Validity:
-                    msgType = CardRequestType.Validity;
+                    msgType = CardRequestType.CardValidation;
                     break;
                 case TransactionType.CashAdvance:
                     msgType = CardRequestType.CashAdvance;
                     break;
                 case TransactionType.PreAuthorisation:
-                    msgType = CardRequestType.PreAuthorisation;
+                    msgType = CardRequestType.CardPreAuthorisation;
                     break;
                 case TransactionType.Consultation:
-                    msgType = CardRequestType.Consultation;
+                    msgType = CardRequestType.TransactionConsultation;
                     break;
                 case TransactionType.BalanceInquiry:
-                    msgType = CardRequestType.BalanceInquiry;
+                    msgType = CardRequestType.CardBalanceQuery;
                     break;
                 case TransactionType.ActivateCard:
                     msgType = CardRequestType.ActivateCard;
@@ -131,7 +131,7 @@ namespace PayClient.Controllers
                     msgType = CardRequestType.Load;
                     break;
                 default:
-                    msgType = CardRequestType.Payment;
+                    msgType = CardRequestType.CardPayment;
                     break;
             }
 
@@ -189,7 +189,7 @@ namespace PayClient.Controllers
         {
             var request = new ServiceRequest
             {
-                RequestType = ServiceRequestType.Flexo,
+                RequestType = ServiceRequestType.OnlineAgent,
                 POSdata = new ServiceRequestPOSdata
                 {                    
                 }

@@ -31,25 +31,25 @@ namespace PayClient.Controllers
 					crt = CardRequestType.CardDetection;
 					break;
 				case Forms.TransactionType.Reservation:
-					crt = CardRequestType.ReservationRequest;
+					crt = CardRequestType.CardReservation;
 					break;
 				case Forms.TransactionType.Cancellation:
-					crt = CardRequestType.CancellationRequest;
+					crt = CardRequestType.PaymentReversal;
 					break;
 				case Forms.TransactionType.Refund:
-					crt = CardRequestType.RefundRequest;
+					crt = CardRequestType.PaymentRefund;
 					break;
 				case Forms.TransactionType.Validity:
-					crt = CardRequestType.ValidationRequest;
+					crt = CardRequestType.CardValidation;
 					break;
 				case Forms.TransactionType.CashAdvance:
 					crt = CardRequestType.CashAdvance;
 					break;
 				case Forms.TransactionType.Consultation:
-					crt = CardRequestType.Consultation;
+					crt = CardRequestType.TransactionConsultation;
 					break;
 				case Forms.TransactionType.BalanceInquiry:
-					crt = CardRequestType.BalanceInquiry;
+					crt = CardRequestType.CardBalanceQuery;
 					break;
 				case Forms.TransactionType.ActivateCard:
 					crt = CardRequestType.ActivateCard;
@@ -62,7 +62,7 @@ namespace PayClient.Controllers
 					break;
 				// Any transaction type not listed here is sent as a payment.
 				default:
-					crt = CardRequestType.Payment;
+					crt = CardRequestType.CardPayment;
 					break;
 			}
 

@@ -6,9 +6,9 @@ using PayClient.Forms;
 using System.Threading;
 using Midaria.OpiCom.Opi.Channel;
 using PayClient.UserControls;
+using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Utility;
-using Midaria.OpiCom.Helper;
 using Midaria.OpiCom.Opi;
 using System.Windows.Forms;
 using PayClient.Config;
@@ -93,7 +93,7 @@ namespace PayClient.Controllers
 
         private void StartTransparentSession()
         {
-            FormPos transparentSession = FormPos.Transparent(false, null);
+            FormTransparent transparentSession = FormPos.Transparent(false, null);
             transparentSession.ActivateTransparentMode();
         }
 
@@ -164,7 +164,7 @@ namespace PayClient.Controllers
                 // normal flow on, swiping the card prints that ticket and removes the transaction.
                 if (transaction.ticketLines.Count > 0)
                 {
-                    if (printerStatus == PrinterStatus.Ok)
+                    if (printerStatus == PrinterStatus.Available)
                     {
                         pos.ticketPrinter.PrintTicketText(transaction.ticketLines);
                     }
@@ -189,10 +189,10 @@ namespace PayClient.Controllers
             // printed. With the flow on, it starts a new refuel.
             if (!containsPriorTransaction && !userControlPetrolOutdoor.chkNormalCardswipeFlow.Checked)
             {
-                if (printerStatus == PrinterStatus.Ok)
+                if (printerStatus == PrinterStatus.Available)
                 {
                     OutputTextLineCollection tl = new OutputTextLineCollection();
-                    tl.AddTicketText(WidthType.Ten, HeightType.One, "Dummy ticket text");
+                    tl.AddTicketText(WidthType.Double, HeightType.Single, "Dummy ticket text");
                     pos.ticketPrinter.PrintTicketText(tl);
                 }
             }
@@ -353,7 +353,7 @@ namespace PayClient.Controllers
             {
                 // CRID
                 ServiceRequest csRequest = new ServiceRequest();
-                csRequest.RequestType = ServiceRequestType.SendCardOptions;
+                csRequest.RequestType = ServiceRequestType.FillingStarted;
                 ServiceRequestPOSdata posdata = new ServiceRequestPOSdata();
 
                 csRequest.POSdata = posdata;
@@ -399,7 +399,7 @@ namespace PayClient.Controllers
                     transaction.productSoldRecord.UnitPrice = product.UnitPrice;
                     transaction.productSoldRecord.TaxCode = product.TaxCode;
                 }
-                CardServiceRequest request = ProcessMessages.CreateCardServiceRequest(CardRequestType.FinancialAdviceAdd, null, this.TransMeta);
+                CardServiceRequest request = ProcessMessages.CreateCardServiceRequest(CardRequestType.CardFinancialAdvice, null, this.TransMeta);
                 request.OriginalTransaction = transaction.originalTransactionData;
                 request.TotalAmount = new OpiTotalAmount();
                 request.TotalAmount.Value = pumpAmount;
@@ -439,7 +439,7 @@ namespace PayClient.Controllers
                     request.ReasonCodeSpecified = false;
                 }
 
-                // The advice stays at the head of the queue until a FinancialAdviceAdd response
+                // The advice stays at the head of the queue until a CardFinancialAdvice response
                 // dequeues it. It can then be resent after a failure.
                 this.jobQueue.Enqueue(request);
                 this.NextCardSwipe(false);
@@ -461,14 +461,14 @@ namespace PayClient.Controllers
                 else
                 {
                     // While a pre-authorisation is still open, no queued card or service request
-                    // is sent. If no swipe context exists, PreAuthEnd closes the open
+                    // is sent. If no swipe context exists, an AbortRequest closes the open
                     // pre-authorisation first, and abortingPreAuthoristion keeps the failed
-                    // PreAuthAdd response from dropping a transaction.
+                    // CardPreAuthorisation response from dropping a transaction.
                     if (ProcessMessages.IsPreAuthOpen)
                     {
                         if (lastTransaction == null)
                         {
-                            ProcessMessages.SendCardServiceRequest(ProcessMessages.CreateCardServiceRequest(CardRequestType.PreAuthEnd, null, this.TransMeta));
+                            ProcessMessages.SendCardServiceRequest(ProcessMessages.CreateCardServiceRequest(CardRequestType.AbortRequest, null, this.TransMeta));
                             abortingPreAuthoristion = true;
                         }
                     }
@@ -477,7 +477,7 @@ namespace PayClient.Controllers
                         if (request is CardServiceRequest)
                         {
                             CardServiceRequest csi = (CardServiceRequest)request;
-                            if (csi.RequestType == CardRequestType.FinancialAdviceAdd)
+                            if (csi.RequestType == CardRequestType.CardFinancialAdvice)
                             {
                                 // The advice's transaction becomes lastTransaction, so ticket
                                 // output from the terminal is tied to the right pump.
@@ -534,7 +534,7 @@ namespace PayClient.Controllers
 
         public override void ProcessCardServiceResponse(CardServiceResponse response)
         {
-            if (response.RequestType == CardRequestType.PreAuthAdd)
+            if (response.RequestType == CardRequestType.CardPreAuthorisation)
             {
                 if (response.OverallResult == RequestResultType.Success)
                 {
@@ -545,12 +545,12 @@ namespace PayClient.Controllers
                     this.ClaimPump(response);
                     this.lastTransaction = null;
                 }
-                else if (response.OverallResult == RequestResultType.ProcessingError ||
-                         response.OverallResult == RequestResultType.CommunicationError ||
-                         response.OverallResult == RequestResultType.TerminalError)
+                else if (response.OverallResult == RequestResultType.Aborted ||
+                         response.OverallResult == RequestResultType.Failure ||
+                         response.OverallResult == RequestResultType.TimedOut)
                 {
                     // A failed pre-authorisation drops its transaction, unless the failure came
-                    // from our own PreAuthEnd abort.
+                    // from our own AbortRequest.
                     if (!this.abortingPreAuthoristion && this.lastTransaction != null)
                         this.transactions.Remove(this.lastTransaction);
 
@@ -568,20 +568,20 @@ namespace PayClient.Controllers
                         }
                     }
                 }
-                else if ((response.OverallResult == RequestResultType.DialogCanceled ||
-                          response.OverallResult == RequestResultType.OutOfBalance) &&
+                else if ((response.OverallResult == RequestResultType.DeviceUnavailable ||
+                          response.OverallResult == RequestResultType.Management) &&
                           !abortPressed)
                 {
                     this.StartDelayedTransaction();
                 }
             }
-            else if (response.RequestType == CardRequestType.FinancialAdviceAdd)
+            else if (response.RequestType == CardRequestType.CardFinancialAdvice)
             {
                 // A processing error with a zero amount counts as complete, since there is nothing
                 // to settle. Any other failure keeps the advice queued and retries it after the
                 // delay.
                 if (response.OverallResult == RequestResultType.Success ||
-                        (response.OverallResult == RequestResultType.ProcessingError &&
+                        (response.OverallResult == RequestResultType.Aborted &&
                          response.Tender.TotalAmount.Value == 0))
                 {
                     this.jobQueue.Dequeue();
@@ -596,7 +596,7 @@ namespace PayClient.Controllers
                     this.StartDelayedTransaction();
                 }
             }
-            else if (response.RequestType == CardRequestType.PreAuthEnd)
+            else if (response.RequestType == CardRequestType.AbortRequest)
             {
                 if (response.OverallResult != RequestResultType.Success)
                 {
@@ -625,7 +625,7 @@ namespace PayClient.Controllers
 
                     switch (requestOuput.OutDeviceTarget)
                     {
-                        case DeviceType.TicketPrinter:
+                        case DeviceType.Printer:
                             processed = true;
                             this.ProcessDeviceRequestTicketPrinter(requestOuput);
                             break;
@@ -633,7 +633,7 @@ namespace PayClient.Controllers
                             processed = true;
                             this.ProcessDeviceRequestJournalPrinter(requestOuput);
                             break;
-                        case DeviceType.EJournalPrinter:
+                        case DeviceType.EJournal:
                             processed = true;
                             this.ProcessDeviceRequestEJournal(requestOuput);
                             break;
@@ -647,7 +647,7 @@ namespace PayClient.Controllers
                 // tickets can print.
                 response.PrinterStatusSpecified = true;
 
-                if (request.Event.EventType == EventType.CardIndex)
+                if (request.Event.EventType == EventType.CardInserted)
                 {
                     processed = true;
                     Transaction transaction = GetTransaction(request.Event.EventData.CardIndex);
@@ -676,9 +676,9 @@ namespace PayClient.Controllers
                     }
                     else if (cardIndexAction == CardIndexActions.PrintTicket)
                     {
-                        // ProcessingError tells the terminal not to start a payment, because this
+                        // Aborted tells the terminal not to start a payment, because this
                         // swipe only printed a ticket.
-                        result.OverallResult = RequestResultType.ProcessingError;
+                        result.OverallResult = RequestResultType.Aborted;
                         result.PrinterStatus = FormPos.ticketPrinter.PrinterStatus();
                     }
                     else if (cardIndexAction == CardIndexActions.StopRefueling)
@@ -689,18 +689,18 @@ namespace PayClient.Controllers
                         this.lastTransaction.stopRefueling = true;
                         this.lastTransaction.pump.FreePump();
 
-                        result.OverallResult = RequestResultType.PumpError;
+                        result.OverallResult = RequestResultType.Busy;
                     }
                 }
-                else if (request.Event.EventType == EventType.TransparantMode)
+                else if (request.Event.EventType == EventType.KeyPressed)
                 {
                     processed = true;
                     this.startTransparentSession = true;
 
-                    result.OverallResult = RequestResultType.ProcessingError;
+                    result.OverallResult = RequestResultType.Aborted;
                     result.PrinterStatus = FormPos.ticketPrinter.PrinterStatus();
                 }
-                else if (request.Event.EventType == EventType.StartFilling)
+                else if (request.Event.EventType == EventType.DispenserSelected)
                 {
                     processed = true;
                     bool found = false;
@@ -747,7 +747,7 @@ namespace PayClient.Controllers
             response.EventResult.AskProduct = false;
             response.EventResult.AskProductSpecified = true;
             response.EventResult.ProductCode = new List<EventPetrolProduct>();
-            for (int i = 0; i < pump.SupportedProducts.Count; i++)
+            for (int i = 0; i < pump.SupportedProducts.Length; i++)
             {
                 ProductRecord prec = pump.SupportedProducts[i];
                 response.EventResult.ProductCode.Add(new EventPetrolProduct(prec.ProductCode, prec.ProductName));
@@ -771,11 +771,11 @@ namespace PayClient.Controllers
             {
                 UserControlPos.PuiControl.ClearPuiText();
 
-                UserControlPos.PuiControl.AddPuiText(WidthType.Five,
-                                             HeightType.Two,
+                UserControlPos.PuiControl.AddPuiText(WidthType.Single,
+                                             HeightType.Double,
                                              "Select Pump");
-                UserControlPos.PuiControl.AddPuiText(WidthType.Five,
-                                              HeightType.One,
+                UserControlPos.PuiControl.AddPuiText(WidthType.Single,
+                                              HeightType.Single,
                                               "(text by pumpcontroller)");
 
                 // SelectPump opens the PopupWindow and calls the PPCs

@@ -49,19 +49,19 @@ namespace PayClient.Controllers
                     case TransactionType.CardDetection: 
                         cardRequestType = CardRequestType.CardDetection; break;
                     case TransactionType.Reservation: 
-                        cardRequestType = CardRequestType.Reservation; break;
+                        cardRequestType = CardRequestType.CardReservation; break;
                     case TransactionType.Cancellation: 
-                        cardRequestType = CardRequestType.Cancellation; break;
+                        cardRequestType = CardRequestType.PaymentReversal; break;
                     case TransactionType.Refund: 
-                        cardRequestType = CardRequestType.Refund; break;
+                        cardRequestType = CardRequestType.PaymentRefund; break;
                     case TransactionType.Validity: 
-                        cardRequestType = CardRequestType.Authorisation; break;
+                        cardRequestType = CardRequestType.CardValidation; break;
                     case TransactionType.CashAdvance: 
                         cardRequestType = CardRequestType.CashAdvance; break;
                     case TransactionType.Consultation: 
-                        cardRequestType = CardRequestType.Consultation; break;
+                        cardRequestType = CardRequestType.TransactionConsultation; break;
                     case TransactionType.BalanceInquiry: 
-                        cardRequestType = CardRequestType.BalanceInquiry; break;
+                        cardRequestType = CardRequestType.CardBalanceQuery; break;
                     case TransactionType.ActivateCard:
                         cardRequestType = CardRequestType.ActivateCard; break;
                     case TransactionType.Load: 
@@ -70,7 +70,7 @@ namespace PayClient.Controllers
                         cardRequestType = CardRequestType.CancelReservation; break;
                     // Payment and any type not listed are sent as Purchase.
                     default : 
-                        cardRequestType = CardRequestType.Purchase; break;
+                        cardRequestType = CardRequestType.CardPayment; break;
                 }
 
                 if (!CheckPassWord(cardRequestType))
@@ -156,7 +156,7 @@ namespace PayClient.Controllers
 
                 if (userControlRetail.AdditionalTransactionOptions.pnlValidationMode.Visible && userControlRetail.AdditionalTransactionOptions.checkBoxValidatePinOnly.Checked)
                 {
-                    cardServiceRequest.ValidateMode = CardValidationMode.ValidatePIN;
+                    cardServiceRequest.ValidateMode = CardValidationMode.PinOnly;
                     cardServiceRequest.ValidateModeSpecified = true;
                 }
 

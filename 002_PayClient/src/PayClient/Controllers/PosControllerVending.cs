@@ -70,28 +70,28 @@ namespace PayClient.Controllers
                     msgType = CardRequestType.CardDetection;
                     break;
                 case TransactionType.Reservation:
-                    msgType = CardRequestType.Reservation;
+                    msgType = CardRequestType.CardReservation;
                     break;
                 case TransactionType.Cancellation:
-                    msgType = CardRequestType.CancellationOrReversal;
+                    msgType = CardRequestType.PaymentReversal;
                     break;
                 case TransactionType.Refund:
-                    msgType = CardRequestType.Credit;
+                    msgType = CardRequestType.PaymentRefund;
                     break;
                 case TransactionType.Validity:
-                    msgType = CardRequestType.Validity;
+                    msgType = CardRequestType.CardValidation;
                     break;
                 case TransactionType.CashAdvance:
                     msgType = CardRequestType.CashAdvance;
                     break;
                 case TransactionType.PreAuthorisation:
-                    msgType = CardRequestType.PreAuthorisation;
+                    msgType = CardRequestType.CardPreAuthorisation;
                     break;
                 case TransactionType.Consultation:
-                    msgType = CardRequestType.Consultation;
+                    msgType = CardRequestType.TransactionConsultation;
                     break;
                 case TransactionType.BalanceInquiry:
-                    msgType = CardRequestType.BalanceInquiry;
+                    msgType = CardRequestType.CardBalanceQuery;
                     break;
                 case TransactionType.ActivateCard:
                     msgType = CardRequestType.ActivateCard;
@@ -100,7 +100,7 @@ namespace PayClient.Controllers
                     msgType = CardRequestType.Load;
                     break;
                 default:
-                    msgType = CardRequestType.Payment;
+                    msgType = CardRequestType.CardPayment;
                     break;
             }
 
@@ -131,7 +131,7 @@ namespace PayClient.Controllers
             request.POSdata.RequestPinpadErrorCode = PayClientConfiguration.PinpadErrorCodeEnabled;
             request.POSdata.RequestPinpadErrorCodeSpecified = PayClientConfiguration.PinpadErrorCodeEnabled;
 
-            if (request.RequestType == CardRequestType.Payment)
+            if (request.RequestType == CardRequestType.CardPayment)
             {
                 if (!string.IsNullOrEmpty(_userControlVending.ReservationString))
                 {
@@ -155,19 +155,19 @@ namespace PayClient.Controllers
                 request.POSdata.RequestTokenSpecified = true;
                 AddTokenRequests(request);
             }
-            else if (request.RequestType == CardRequestType.Validity)
+            else if (request.RequestType == CardRequestType.CardValidation)
             {
                 request.POSdata.RequestToken = _userControlVending.RequestToken;
                 request.POSdata.RequestTokenSpecified = true;
                 if (_userControlVending.ValidationModePinOnly)
                 {
-                    request.ValidateMode = CardValidationMode.PinCodeOnly;
+                    request.ValidateMode = CardValidationMode.PinOnly;
                     request.ValidateModeSpecified = true;
                 }
 
                 AddTokenRequests(request);
             }
-            else if (request.RequestType == CardRequestType.Reservation)
+            else if (request.RequestType == CardRequestType.CardReservation)
             {
                 // The reservation is stored only after a successful Reservation response, which
                 // also supplies its original-transaction data.
@@ -252,7 +252,7 @@ namespace PayClient.Controllers
         {
             var deviceResponse = response;
             var responded = false;
-            if (request.RequestType == DeviceRequestType.GenericDevice)
+            if (request.RequestType == DeviceRequestType.Output)
             {
                 for (var i = 0; i < request.Output.Count; i++)
                 {
@@ -272,7 +272,7 @@ namespace PayClient.Controllers
 
                         // On a timeout, the result from the previous delivery is reused. It is
                         // false if no delivery has been reported yet.
-                        response.OverallResult = _lastDeliveryResult ? RequestResultType.Success : RequestResultType.MessageNotOK;
+                        response.OverallResult = _lastDeliveryResult ? RequestResultType.Success : RequestResultType.Failure;
 
                         responded = true;
                     }
@@ -288,7 +288,7 @@ namespace PayClient.Controllers
 
         public override void ProcessCardServiceResponse(CardServiceResponse response)
         {
-            if (response.RequestType == CardRequestType.Reservation && response.OverallResult == RequestResultType.Success)
+            if (response.RequestType == CardRequestType.CardReservation && response.OverallResult == RequestResultType.Success)
             {
                 var stan = new CardServiceRequestOriginalTransaction();
                 stan.STAN = response.Terminal.STAN;
@@ -302,7 +302,7 @@ namespace PayClient.Controllers
                 _reservations.Add(_currentReservation);
                 _userControlVending.ResetReservationList(_reservations);
             }
-            else if (response.RequestType == CardRequestType.Payment &&
+            else if (response.RequestType == CardRequestType.CardPayment &&
                      response.OverallResult == RequestResultType.Success &&
                      _currentReservation != null)
             {

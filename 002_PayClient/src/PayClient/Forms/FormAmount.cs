@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
+using Keys = System.Windows.Forms.Keys;
 
 namespace PayClient.Forms
 {
@@ -23,7 +24,7 @@ namespace PayClient.Forms
 		{
 			InitializeComponent();
 
-			if (product.UnitMeasure == UnitOfMeasureCode.Litre)
+			if (product.UnitMeasure == UnitOfMeasureCode.LTR)
 			{
         Text = "Volume";
         lblVolume.Text = "L";

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Opi.Channel;
 using PayClient.Config;
-using PayClient.Logging;
 using Label = System.Windows.Forms.Label;
 
 namespace PayClient.Forms
@@ -276,7 +275,7 @@ namespace PayClient.Forms
         {
             // Classic fields are disabled only when a mode is selected and it is neither classic
             // variant; with no selection they stay enabled.
-            var disableClassic = (cmbActiveOpiChannelMode.SelectedItem != null && cmbActiveOpiChannelMode.SelectedItem.ToString() != ChannelMode.ClassicMidaria.ToString() && cmbActiveOpiChannelMode.SelectedItem.ToString() != ChannelMode.ClassicIngenico.ToString());
+            var disableClassic = (cmbActiveOpiChannelMode.SelectedItem != null && cmbActiveOpiChannelMode.SelectedItem.ToString() != ChannelMode.Classic.ToString() && cmbActiveOpiChannelMode.SelectedItem.ToString() != ChannelMode.FlatMode.ToString());
             lblMIDARIAPosIpAddress.Enabled = !disableClassic;
             txtMIDARIAPosIpAddress.Enabled = !disableClassic;
             lblMIDARIAPosIpPort.Enabled = !disableClassic;
@@ -284,8 +283,8 @@ namespace PayClient.Forms
             lblDevicePort.Enabled = !disableClassic;
             txtDevicePort.Enabled = !disableClassic;
 
-            // The listen-on group is enabled only for ClassicMidaria, or when no mode is selected.
-            grbListenOn.Enabled = (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.ClassicMidaria.ToString());
+            // The listen-on group is enabled only for Classic, or when no mode is selected.
+            grbListenOn.Enabled = (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.Classic.ToString());
 
             // All three panels are hidden first, then only the matching one is shown. With no
             // selection all three are shown, and Http ends up on top because it is brought to the
@@ -293,12 +292,12 @@ namespace PayClient.Forms
             grpbxChannelModeClassic.Visible = false;
             grpbxChannelModeCom.Visible = false;
             grpbxChannelModeHttp.Visible = false;
-            if (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.ClassicMidaria.ToString())
+            if (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.Classic.ToString())
             {
                 grpbxChannelModeClassic.Visible = true;
                 grpbxChannelModeClassic.BringToFront();
             }
-            if (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.Com.ToString())
+            if (cmbActiveOpiChannelMode.SelectedItem == null || cmbActiveOpiChannelMode.SelectedItem.ToString() == ChannelMode.ComPort.ToString())
             {
                 grpbxChannelModeCom.Visible = true;
                 grpbxChannelModeCom.BringToFront();
@@ -502,8 +501,8 @@ namespace PayClient.Forms
             var channelMode = (ChannelMode)Enum.Parse(typeof(ChannelMode), cmbActiveOpiChannelMode.Text);
             switch (channelMode)
             {
-                case ChannelMode.ClassicMidaria:
-                case ChannelMode.ClassicIngenico:
+                case ChannelMode.Classic:
+                case ChannelMode.FlatMode:
                     // When the address or port is missing, the method returns before anything is
                     // written, so the terminal keeps its previously stored name, mode and printer
                     // flags.
@@ -531,7 +530,7 @@ namespace PayClient.Forms
                     terminalConfig.Port = "";
                     terminalConfig.DevicePort = "";
                     break;
-                case ChannelMode.Com:
+                case ChannelMode.ComPort:
                     // Port 0 counts as "no port chosen"; nothing is written and the stored
                     // terminal stays unchanged.
                     if ((int)nudComPort.Value == 0)

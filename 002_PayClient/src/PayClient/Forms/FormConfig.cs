@@ -5,6 +5,7 @@ using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Enums;
 using Midaria.OpiCom.Opi;
 using Midaria.OpiCom.Opi.Channel;
+using Midaria.OpiCom.Utility;
 using PayClient.Config;
 
 namespace PayClient.Forms
@@ -262,7 +263,7 @@ namespace PayClient.Forms
 		private void InitializeScreen()
 		{
 			this.grpbxChannelModeClassic.Text = string.Format("Channel mode: {0}", ChannelMode.Classic);
-			this.grpbxChannelModeCom.Text     = string.Format("Channel mode: {0}", ChannelMode.Com);
+			this.grpbxChannelModeCom.Text     = string.Format("Channel mode: {0}", ChannelMode.ComPort);
 			this.grpbxChannelModeHttp.Text    = string.Format("Channel mode: {0}", ChannelMode.Http);
 		}
 
@@ -304,10 +305,10 @@ namespace PayClient.Forms
 			// SetPosConfig reverses this mapping, so keep both in step with the combo item order.
 			switch (posConfig.IncludeFlexo)
 			{
-			    case IncludeFlexoMode.FullFlexoContent:
+			    case IncludeFlexoMode.Enabled:
 			        this.cmbIncludeFlexo.SelectedIndex      = 1;
 			        break;
-                case IncludeFlexoMode.FlexoArticlesOnly:
+                case IncludeFlexoMode.Disabled:
 			        this.cmbIncludeFlexo.SelectedIndex      = 2;
 			        break;
                 default:
@@ -458,13 +459,13 @@ namespace PayClient.Forms
             switch (this.cmbIncludeFlexo.SelectedIndex)
             {
                 case 1:
-                    posConfig.IncludeFlexo      = IncludeFlexoMode.FullFlexoContent;
+                    posConfig.IncludeFlexo      = IncludeFlexoMode.Enabled;
                     break;
                 case 2:
-                    posConfig.IncludeFlexo      = IncludeFlexoMode.FlexoArticlesOnly;
+                    posConfig.IncludeFlexo      = IncludeFlexoMode.Disabled;
                     break;
                 default:
-                    posConfig.IncludeFlexo      = IncludeFlexoMode.NoFlexoContent;
+                    posConfig.IncludeFlexo      = IncludeFlexoMode.DontSent;
                     break;
             }
 			posConfig.TicketPrintLocalHeader = _payClientConfig.TerminalConfig.GetSelectedTerminal().Printers.TicketPrintLocalHeader;

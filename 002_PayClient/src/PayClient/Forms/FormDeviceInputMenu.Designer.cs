@@ -1,4 +1,4 @@
-namespace PayClient
+namespace PayClient.Forms
 {
     partial class FormDeviceInputMenu
     {

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Midaria.OPI;
+using Midaria.OpiCom.Opi;
 
-namespace PayClient
+namespace PayClient.Forms
 {
     public partial class FormDeviceInputMenu : Form
     {

@@ -1,11 +1,10 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Midaria.OPI;
+using Midaria.OpiCom.Opi;
 
-namespace PayClient
+namespace PayClient.Forms
 {
     public partial class FormDeviceInputSimple : Form
     {

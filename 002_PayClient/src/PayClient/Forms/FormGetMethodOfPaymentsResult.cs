@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Midaria.OpiCom.Opi;
 using PayClient.Config;
-using PayClient.Properties;
 
 namespace PayClient.Forms
 {

@@ -20,6 +20,7 @@ using PayClient.Controllers;
 using PayClient.UserControls;
 using PayClient.UserControls.Printers;
 using Session = Midaria.OpiCom.Utility.Session;
+using Keys = System.Windows.Forms.Keys;
 
 namespace PayClient.Forms
 {
@@ -383,11 +384,11 @@ namespace PayClient.Forms
         private void SetFormText()
         {
             Text = string.Format("PayClient - {0} - Mode: {1}", posConfig.WorkstationId, posConfig.ActiveOpiChannelMode);
-            if (posConfig.ActiveOpiChannelMode == ChannelMode.MidariaSocket)
+            if (posConfig.ActiveOpiChannelMode == ChannelMode.Classic)
             {
                 Text += string.Format(" ({0}:{1})", posConfig.MIDARIAPosIpAddress, posConfig.MIDARIAPosIpPort);
             }
-            else if (posConfig.ActiveOpiChannelMode == ChannelMode.HttpMode)
+            else if (posConfig.ActiveOpiChannelMode == ChannelMode.Http)
             {
                 Text += string.Format(" ({0})", posConfig.HostHttpEndPoint);
             }
@@ -402,7 +403,7 @@ namespace PayClient.Forms
         /// </summary>
         private void InitializePaymentContainer()
         {
-            btnFree.Visible = posConfig.ActiveOpiChannelMode == ChannelMode.HttpMode;
+            btnFree.Visible = posConfig.ActiveOpiChannelMode == ChannelMode.Http;
         }
 
         /// <summary>
@@ -483,7 +484,7 @@ namespace PayClient.Forms
             // Adds a fixed right-hand margin after the printers are laid out.
             Width += 15;
 
-            groupBoxHttpResponse.Visible = (posConfig.ActiveOpiChannelMode == ChannelMode.HttpMode);
+            groupBoxHttpResponse.Visible = (posConfig.ActiveOpiChannelMode == ChannelMode.Http);
         }
         #endregion
 
@@ -1237,7 +1238,7 @@ namespace PayClient.Forms
         {
             CardServiceRequest req =
                 PosController.ProcessMessages.CreateCardServiceRequest(
-                    CardRequestType.loadChipknipLast2Transactions,
+                    CardRequestType.TicketReprint,
                     null,
                     TransMeta, "Chipknip");
 
@@ -1255,26 +1256,26 @@ namespace PayClient.Forms
         {
             clearToolStripMenuItem_Click(this, EventArgs.Empty);
             PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.SendOfflineTransactions,
-                TransMeta, "Chipknip", null, SendOfflineTransactionsMode.Scheduled);
+                TransMeta, "Chipknip", null, SendOfflineTransactionsMode.Schedule);
         }
 
         private void eVoucherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             clearToolStripMenuItem_Click(this, EventArgs.Empty);
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.LoadAllPrintableEVouchers,
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.OnlineAgent,
                 TransMeta, "eVoucher");
         }
 
         private void checkCurrentBatchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             clearToolStripMenuItem_Click(this, EventArgs.Empty);
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Status, TransMeta, "Petrol");
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Reconciliation, TransMeta, "Petrol");
         }
 
         private void startNewBatchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             clearToolStripMenuItem_Click(this, EventArgs.Empty);
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Reset, TransMeta, "Petrol");
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.ReconciliationWithClosure, TransMeta, "Petrol");
         }
 
         private void loginToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -1284,17 +1285,17 @@ namespace PayClient.Forms
 
         private void logoff1ToolStripMenuItem1_Click(object sender, EventArgs e)
         {
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logoffMode: 1);
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logOffMode: 1);
         }
 
         private void logoff2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logoffMode: 2);
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logOffMode: 2);
         }
 
         private void logoffMode3ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logoffMode: 3);
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.Logoff, TransMeta, null, logOffMode: 3);
         }
 
         private void suspendToolStripMenuItem_Click(object sender, EventArgs e)
@@ -1332,7 +1333,7 @@ namespace PayClient.Forms
             }
             if (dialogResult == DialogResult.Ignore)
             {
-                Session.AddText(SessionAction.SendMessage, "Message discarded.", "Message is discarded in edit form.");
+                Session.AddText(SessionAction.SessionInfo, "Message discarded.", "Message is discarded in edit form.");
                 // An empty array marks the message as discarded, and the discard is logged to the
                 // session.
                 messageBytes = new byte[0];
@@ -1397,7 +1398,7 @@ namespace PayClient.Forms
             }
             else
             {
-                Session.AddText(SessionAction.Error, "Unknown device type received", requestOutput.OutDeviceTarget.ToString());
+                Session.AddText(SessionAction.SessionError, "Unknown device type received", requestOutput.OutDeviceTarget.ToString());
             }
         }
 
@@ -1406,7 +1407,7 @@ namespace PayClient.Forms
 
         private void getMethodsOfPaymentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.MethodsOfPayment, TransMeta, null);
+            PosController.ProcessMessages.SendServiceRequest(ServiceRequestType.GetCardCircuits, TransMeta, null);
         }
 
         /// <summary>
@@ -1428,7 +1429,7 @@ namespace PayClient.Forms
 
         private void GetOfflineTransactionStatusToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            posController.ProcessMessages.SendServiceRequest(ServiceRequestType.LoadChipknipStatus, TransMeta,
+            posController.ProcessMessages.SendServiceRequest(ServiceRequestType.GetOfflineTransactionStatus, TransMeta,
                 "Chipknip");
         }
 
@@ -1439,18 +1440,18 @@ namespace PayClient.Forms
         private void reconciliationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OutputTextLineCollection dateTextCollection = new OutputTextLineCollection { new OutputTextLine { Value = "Date (optional):" } };
-            DeviceRequestInputCommand deviceRequestDate = new DeviceRequestInputCommand { Value = CommandType.Clear };
+            DeviceRequestInputCommand deviceRequestDate = new DeviceRequestInputCommand { Value = CommandType.GetChar };
             FormDeviceInputSimple formDeviceInputSimpleRequestDate = new FormDeviceInputSimple(dateTextCollection, deviceRequestDate);
             formDeviceInputSimpleRequestDate.ShowDialog(this);
 
             OutputTextLineCollection shiftTextCollection = new OutputTextLineCollection { new OutputTextLine { Value = "Shiftnumber:" } };
-            DeviceRequestInputCommand deviceRequestShift = new DeviceRequestInputCommand { Value = CommandType.Clear };
+            DeviceRequestInputCommand deviceRequestShift = new DeviceRequestInputCommand { Value = CommandType.GetChar };
             FormDeviceInputSimple formDeviceInputSimpleRequestShift = new FormDeviceInputSimple(shiftTextCollection, deviceRequestShift);
             formDeviceInputSimpleRequestShift.ShowDialog(this);
 
             ServiceRequest serviceReconciliation = new ServiceRequest
             {
-                RequestType = ServiceRequestType.Status,
+                RequestType = ServiceRequestType.Reconciliation,
                 WorkstationID = posConfig.WorkstationId,
                 RequestID = Midaria.OpiCom.Utility.Sequence.Last("RequestID").ToString(),
 
@@ -1476,7 +1477,7 @@ namespace PayClient.Forms
         private void cardDetectionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             CardServiceRequest cardDetectRequest =
-                posController.ProcessMessages.CreateCardServiceRequest(CardRequestType.CardDetect2Point0, null,
+                posController.ProcessMessages.CreateCardServiceRequest(CardRequestType.CardDetection, null,
                     TransMeta);
             // Card detection is always sent with an amount of 0 EUR, whatever is typed in the
             // amount box.
@@ -1542,7 +1543,7 @@ namespace PayClient.Forms
                 // rebuilt.
                 PosController.SetConfiguration(this.posConfig, this.payClientConfig);
                 // The IP shortcut applies only to socket-mode terminals.
-                btnQuickChangeTerminalIp.Enabled = (terminal.ChannelMode == ChannelMode.MidariaSocket);
+                btnQuickChangeTerminalIp.Enabled = (terminal.ChannelMode == ChannelMode.Classic);
             }
         }
         

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using PayClient.Config;
+using Midaria.OpiCom.Utility;
 
 namespace PayClient.Forms
 {

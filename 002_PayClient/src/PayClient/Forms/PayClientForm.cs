@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 using Midaria.OpiCom.Utility;
-using Midaria.OpiCom.Devices;
 
 namespace PayClient.Forms
 {
@@ -73,6 +72,10 @@ namespace PayClient.Forms
         /// The cancel reservation
         /// </summary>
         CancelReservation,
+        /// <summary>
+        /// The reservation adjustment
+        /// </summary>
+        ReservationAdjustment,
     }
 }
 

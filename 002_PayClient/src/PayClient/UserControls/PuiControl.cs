@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Midaria.OpiCom.Opi;
-using PayClient.Log;
-using PayClient.DataProcessing;
 
 namespace PayClient.UserControls
 {
@@ -42,8 +40,8 @@ namespace PayClient.UserControls
             // The font is set once for the whole call, so every line added here has the same size
             // and weight.
             rtbPUIDisplay.SelectionFont = new Font(rtbPUIDisplay.SelectionFont.FontFamily,
-                                                         width == WidthType.WidthDouble ? rtbPUIDisplay.Font.Size * 2 : rtbPUIDisplay.Font.Size,
-                                                         (FontStyle)(height == HeightType.HeightDouble ? FontStyle.Bold : FontStyle.Regular));
+                                                         width == WidthType.Double ? rtbPUIDisplay.Font.Size * 2 : rtbPUIDisplay.Font.Size,
+                                                         (FontStyle)(height == HeightType.Double ? FontStyle.Bold : FontStyle.Regular));
             for (int i = 0; i < splitValues.Length - 1; i++)
             {
                 rtbPUIDisplay.AppendText(splitValues[i] + "\n");

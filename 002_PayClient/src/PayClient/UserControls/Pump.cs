@@ -401,9 +401,9 @@ namespace PayClient.UserControls
 			{
 				// A demo product is supplied when the pump has never had one, because advice and
 				// the amount display need a unit price.
-				product = new ProductRecord("DemoProduct", UnitOfMeasureCode.Liter, (decimal) 1.45, 2, 666);
+				product = new ProductRecord("DemoProduct", UnitOfMeasureCode.LTR, (decimal) 1.45, 2, 666);
 			}
-			cardServiceResponseTenderTotalAmount = new CardServiceResponseTenderTotalAmount() { Currency = CurrencyCode.Euro};
+			cardServiceResponseTenderTotalAmount = new CardServiceResponseTenderTotalAmount() { Currency = CurrencyCode.EUR};
 			SetState(PumpStates.Idle);
 		}
 
@@ -412,7 +412,7 @@ namespace PayClient.UserControls
 			var cardServiceResponseTenderTotalAmount = new CardServiceResponseTenderTotalAmount();
 			ProductRecord[] productRecords = new[]
 				                                 {
-					                                 new ProductRecord("DemoProduct", UnitOfMeasureCode.Liter,
+					                                 new ProductRecord("DemoProduct", UnitOfMeasureCode.LTR,
 					                                                   (decimal) 6.66, 2, 666)
 				                                 };
 			var cardIndex = new List<byte[]>();

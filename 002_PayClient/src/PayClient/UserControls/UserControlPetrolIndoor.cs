@@ -1,8 +1,11 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
+using Midaria.OpiCom.Entity;
+using Midaria.OpiCom.Opi;
+using PayClient.Controllers;
 
-namespace PayClient
+namespace PayClient.UserControls
 {
     public partial class UserControlPetrolIndoor : UserControlPos
     {
@@ -20,7 +23,7 @@ namespace PayClient
             this.posController = posController;
             InitializeComponent();
 
-            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PosConfig);
+            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PayClientConfiguration);
             additionalTransactionOptions.Dock = DockStyle.Top;
 
             // make sure grpProducts always shows underneath the AdditionalTransactionOptions
@@ -46,7 +49,7 @@ namespace PayClient
 
         private void btnAddProduct_Click(object sender, EventArgs e)
         {
-            FormSelectProduct formSelectProduct = new FormSelectProduct(posController.PosConfig.ProductTable);
+            FormSelectProduct formSelectProduct = new FormSelectProduct(posController.PayClientConfiguration.ProductTable);
             formSelectProduct.ShowDialog();
 
             // A closed dialog without a choice, or a zero amount, adds nothing.
@@ -132,7 +135,7 @@ namespace PayClient
                     lvProducts.Items.Add(new ListViewItem(new string[]
                                                               {
                                                                   psr.ProductCode.ToString().PadLeft(3), psr.ProductName, 
-                                                                  psr.Quantity + (psr.UnitMeasure == Midaria.OPI.UnitOfMeasureCode.LTR ? " L" : " x"), 
+                                                                  psr.Quantity + (psr.UnitMeasure == Midaria.OpiCom.Opi.UnitOfMeasureCode.LTR ? " L" : " x"), 
                                                                   psr.TotalAmount.ToString("N", CultureInfo.CurrentCulture)
                                                               }));
                     totalAmount += psr.TotalAmount;

@@ -1,4 +1,4 @@
-namespace PayClient
+namespace PayClient.UserControls
 {
     partial class UserControlPetrolOutdoor
     {
@@ -31,7 +31,7 @@ namespace PayClient
             this.grpPumps = new System.Windows.Forms.GroupBox();
             this.pnlPumps = new System.Windows.Forms.Panel();
             this.grpUTP = new System.Windows.Forms.GroupBox();
-            this.puiDisplay = new PayClient.PuiControl();
+            this.puiDisplay = new PayClient.UserControls.PuiControl();
             this.lblCurrency = new System.Windows.Forms.Label();
             this.lblAmount = new System.Windows.Forms.Label();
             this.nudAmount = new System.Windows.Forms.NumericUpDown();

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using Midaria.OpiCom.Entity;
+using Midaria.OpiCom.Opi;
+using PayClient.Controllers;
+using PayClient.Forms;
 
-namespace PayClient
+namespace PayClient.UserControls
 {
     public partial class UserControlPetrolOutdoor : UserControlPos
     {
@@ -18,7 +22,7 @@ namespace PayClient
             // Exposes the designer's display through the base-class property.
             PuiControl = puiDisplay;
 
-            if (posController.PosConfig.HasPUI)
+            if (posController.PayClientConfiguration.HasPUI)
             {
                 puiDisplay.Show();
             }
@@ -38,9 +42,9 @@ namespace PayClient
         {
             pnlPumps.Controls.Clear();
             // populate the pumps-panel:
-            for (int pumpNumber = 0; pumpNumber < posController.PosConfig.NumberOfPumps; pumpNumber++)
+            for (int pumpNumber = 0; pumpNumber < posController.PayClientConfiguration.NumberOfPumps; pumpNumber++)
             {
-                Pump pump = new Pump(pumpNumber + 1, posController.PosConfig, posControllerPetrolOutdoor);
+                Pump pump = new Pump(pumpNumber + 1, posController.PayClientConfiguration, posControllerPetrolOutdoor);
 
                 pump.Left = pumpNumber*(pump.Width + 1);
                 pnlPumps.Controls.Add(pump);
@@ -113,14 +117,14 @@ namespace PayClient
         /// <returns>
         /// The result of the pump selection menu.
         /// </returns>
-        public Midaria.OPI.RequestResultType SelectPump(out Pump[] pumps, int timeout)
+        public Midaria.OpiCom.Opi.RequestResultType SelectPump(out Pump[] pumps, int timeout)
         {
             if (InvokeRequired)
             {
                 // A lambda cannot capture an out parameter, so the result passes through locals.
                 // Invoke blocks, so both are set before use.
                 Pump[] tmp = null;
-                Midaria.OPI.RequestResultType returnType = Midaria.OPI.RequestResultType.ParsingError;
+                Midaria.OpiCom.Opi.RequestResultType returnType = Midaria.OpiCom.Opi.RequestResultType.ParsingError;
 
 
                 Invoke(new MethodInvoker(() => returnType = SelectPump(out tmp, timeout)));
@@ -130,17 +134,17 @@ namespace PayClient
                 return returnType;
             }
 
-            Midaria.OPI.OutputTextLine header = new Midaria.OPI.OutputTextLine();
+            Midaria.OpiCom.Opi.OutputTextLine header = new Midaria.OpiCom.Opi.OutputTextLine();
             header.Value = "Select your pump";
             header.MenuItem = 99;
             header.MenuItemSpecified = true;
 
-            Midaria.OPI.OutputTextLineCollection lines = new Midaria.OPI.OutputTextLineCollection();
+            Midaria.OpiCom.Opi.OutputTextLineCollection lines = new Midaria.OpiCom.Opi.OutputTextLineCollection();
             lines.Add(header);
 
             foreach (Pump freePump in posController.FreePumps())
             {
-                Midaria.OPI.OutputTextLine line = new Midaria.OPI.OutputTextLine();
+                Midaria.OpiCom.Opi.OutputTextLine line = new Midaria.OpiCom.Opi.OutputTextLine();
                 line.Value = "Pump " + freePump.PumpNumber;
                 lines.Add(line);
             }
@@ -169,10 +173,10 @@ namespace PayClient
                         }
                     }
                 }
-                else if (formDeviceInputMenu.RequestResult == Midaria.OPI.RequestResultType.Aborted)
+                else if (formDeviceInputMenu.RequestResult == Midaria.OpiCom.Opi.RequestResultType.Aborted)
                 {
                     // An abort on the menu is reported as Failure, not Aborted.
-                    return Midaria.OPI.RequestResultType.Failure;
+                    return Midaria.OpiCom.Opi.RequestResultType.Failure;
                 }
 
                 return formDeviceInputMenu.RequestResult;
@@ -181,7 +185,7 @@ namespace PayClient
             {
                 pumps = new Pump[0];
 
-                return Midaria.OPI.RequestResultType.Success;
+                return Midaria.OpiCom.Opi.RequestResultType.Success;
 
             }
 

@@ -1,4 +1,4 @@
-namespace PayClient
+namespace PayClient.UserControls
 {
     partial class UserControlRetail
     {

@@ -1,6 +1,9 @@
 using System.Windows.Forms;
+using Midaria.OpiCom.Entity;
+using Midaria.OpiCom.Opi;
+using PayClient.Controllers;
 
-namespace PayClient
+namespace PayClient.UserControls
 {
     public partial class UserControlRetail : UserControlPos
     {
@@ -12,7 +15,7 @@ namespace PayClient
             this.posController = posController;
             InitializeComponent();
             // The options panel is the only child added here and docks to the top.
-            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PosConfig);
+            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PayClientConfiguration);
             additionalTransactionOptions.Dock = DockStyle.Top;
 
             Controls.Add(additionalTransactionOptions);

@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using PayClient.UserControls.Printers;
 using Midaria.OpiCom.Opi;
-using PayClient.DataProcessing;
 using PayClient.Config;
 using System.Windows.Forms;
-using PayClient.Log;
-using PayClient.Translate;
 
 namespace PayClient.UserControls.Printers
 {
@@ -32,10 +29,10 @@ namespace PayClient.UserControls.Printers
         {
             List<string> printerStatus = new List<string>();
 
-            // Get all PrinterStatus values, but exclude "Unknown" for this print type
+            // Get all PrinterStatus values, but exclude "PrintLocal", which is no printer state
             foreach (string val in Enum.GetNames(typeof(PrinterStatus)))
             {
-                if (val != Enum.GetName(typeof(PrinterStatus), Midaria.OpiCom.Opi.PrinterStatus.Unknown))
+                if (val != Enum.GetName(typeof(PrinterStatus), Midaria.OpiCom.Opi.PrinterStatus.PrintLocal))
                 {
                     printerStatus.Add(val);
                 }

@@ -5,9 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using Midaria.OpiCom.Opi;
 using PayClient.Config;
-using PayClient.DataProcessing;
-using PayClient.Log;
-using PayClient.Utilities;
 using System.Drawing.Printing;
 using System.Drawing.Text;
 
@@ -56,7 +53,7 @@ namespace PayClient.UserControls.Printers
             }
 
             // The combo index is cast straight to PrinterStatus, so this relies on the list order
-            // matching the enum's first four values with Unknown left out.
+            // matching the enum's first four values with PrintLocal left out.
             if (cmbPrinterStatus.SelectedIndex >= 0 && cmbPrinterStatus.SelectedIndex <= 3)
             {
                 printerStatus = (PrinterStatus)cmbPrinterStatus.SelectedIndex;
@@ -83,8 +80,8 @@ namespace PayClient.UserControls.Printers
             {
                 finalTicket.Add(new OutputTextLine
                 {
-                    Width = WidthType.WidthNormal,
-                    Height = HeightType.HeightNormal,
+                    Width = WidthType.Single,
+                    Height = HeightType.Single,
                     Value = payClientConfig.TicketHeader
                 });
             }
@@ -93,14 +90,14 @@ namespace PayClient.UserControls.Printers
             {
                 finalTicket.Add(new OutputTextLine
                 {
-                    Width = WidthType.WidthNormal,
-                    Height = HeightType.HeightNormal,
+                    Width = WidthType.Single,
+                    Height = HeightType.Single,
                     Value = payClientConfig.TicketFooter
                 });
             }
             // A double-size separator ends each ticket so that tickets following one another stay
             // apart in the display.
-            finalTicket.AddTicketText((WidthType)WidthType.WidthDouble, (HeightType)HeightType.HeightDouble, "~~~~~~~~~~~~~~~~~~~~");
+            finalTicket.AddTicketText((WidthType)WidthType.Double, (HeightType)HeightType.Double, "~~~~~~~~~~~~~~~~~~~~");
 
 
 
@@ -244,17 +241,17 @@ namespace PayClient.UserControls.Printers
 
         }
         /// <summary>
-        /// Fills the status combo with every PrinterStatus name except Unknown, in enum order,
+        /// Fills the status combo with every PrinterStatus name except PrintLocal, in enum order,
         /// which PrinterStatus() relies on when mapping the index back.
         /// </summary>
         private void CmbPrinterStatusDataFill()
         {
             List<string> printerStatus = new List<string>();
 
-            // Get all PrinterStatus values, but exclude "Unknown" for this print type
+            // Get all PrinterStatus values, but exclude "PrintLocal", which is no printer state
             foreach (string val in Enum.GetNames(typeof(PrinterStatus)))
             {
-                if (val != Enum.GetName(typeof(PrinterStatus), Midaria.OpiCom.Opi.PrinterStatus.Unknown))
+                if (val != Enum.GetName(typeof(PrinterStatus), Midaria.OpiCom.Opi.PrinterStatus.PrintLocal))
                 {
                     printerStatus.Add(val);
                 }
