@@ -51,9 +51,9 @@ namespace Midaria.OpiCom.Opi.Communication
                 activeSession++;
             }
 
-            // Device requests go out on DeviceOut and every other request on Connection; the same
-            // id is passed on to SendMessage.
-            OpiChannelId channelId = request is DeviceRequest ? OpiChannelId.DeviceOut : OpiChannelId.Connection;
+            // Device requests go out on DeviceOut and every other request on Service; the same id
+            // is passed on to SendMessage. Connection is left to SendFreeRequest.
+            OpiChannelId channelId = request is DeviceRequest ? OpiChannelId.DeviceOut : OpiChannelId.Service;
 
             // Zero stands for "no channel yet"; comparing hash codes tells whether the factory
             // returned the same channel object or a new one.
