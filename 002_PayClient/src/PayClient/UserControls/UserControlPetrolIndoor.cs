@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
 using PayClient.Controllers;
+using PayClient.Forms;
 
 namespace PayClient.UserControls
 {
