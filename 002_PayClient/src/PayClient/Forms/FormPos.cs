@@ -425,7 +425,6 @@ namespace PayClient.Forms
                 ||
                 con is TicketPrinter)
                 {
-                    Width -= con.Width;
                     filteredControlList.Add(con);
                 }
             }
