@@ -35,7 +35,7 @@ namespace Midaria.OpiCom.Opi.Channel
                     break;
             }
 
-            string uriString = string.Format("{0}/opi/v1/{1}/{2}/{3}", BaseUri, apiType, WorkstationId, TerminalId);
+            string uriString = string.Format("{0}/opi/v1/{1}/{2}/{3}", BaseUri.ToString().TrimEnd('/'), apiType, WorkstationId, TerminalId);
             Uri uri = new Uri(uriString);
 
             ThreadPool.QueueUserWorkItem(state =>
@@ -97,9 +97,10 @@ namespace Midaria.OpiCom.Opi.Channel
             }
 
             Stream responseData;
+            HttpWebResponse webResponse;
             try
             {
-                var webResponse = (HttpWebResponse)request.GetResponse();
+                webResponse = (HttpWebResponse)request.GetResponse();
                 if (webResponse.StatusCode != HttpStatusCode.OK)
                     throw new WebException(string.Format("Error getting OPI response because of HTTP StatusCode {0} ({1})", (int)webResponse.StatusCode, webResponse.StatusDescription));
                
@@ -113,6 +114,8 @@ namespace Midaria.OpiCom.Opi.Channel
             }
 
             byte[] readBuffer = new byte[4096];
+            // The response is disposed once read, so its connection goes back to the pool.
+            using (webResponse)
             using (MemoryStream memoryStream = new MemoryStream())
             {
                 while (true)
@@ -161,10 +164,12 @@ namespace Midaria.OpiCom.Opi.Channel
             if (webException.Response == null)
                 return webException;
 
-            var webResponse = (HttpWebResponse)webException.Response;
-            Stream responseData = webException.Response.GetResponseStream();
-            HttpResult httpResult = CreateHttpResult(webResponse.StatusCode, webResponse.StatusDescription, responseData);
-            return new HttpOpiChannelException(httpResult, webException.Message, webException.InnerException);
+            using (var webResponse = (HttpWebResponse)webException.Response)
+            {
+                Stream responseData = webException.Response.GetResponseStream();
+                HttpResult httpResult = CreateHttpResult(webResponse.StatusCode, webResponse.StatusDescription, responseData);
+                return new HttpOpiChannelException(httpResult, webException.Message, webException.InnerException);
+            }
         }
 
         protected virtual void OnReceiveMessage(OpiChannelMessageArgs e)
