@@ -20,8 +20,17 @@
 // .19 transparent, .20 all of them, .21 a 15 second wait (time to press Abort), .99 declined.
 // Printer, journal printer and E-Journal output follow the status elements in the request's POSdata.
 // FlatMode and Http send device requests on their own exchange. An AbortRequest ends the request in
-// progress (both answer Aborted; Failure when none is in progress). Not done yet: the Petrol Outdoor
-// event script and the Vending delivery box (extension point in Terminal.Transact).
+// progress: that request answers Aborted and the AbortRequest Success (Failure when none is in
+// progress).
+// Petrol Outdoor: a CardPreAuthorisation sends Event CardInserted (the whole units of the amount pick
+// the card: 20.00 and 20.01 are the same card) and Event DispenserSelected (the first free pump the
+// POS offers) before its reply. A pre-authorisation with the amount of the card inserted last (the
+// POS starting the next one by itself) waits for an AbortRequest (or the POS closing the connection),
+// as the terminal waits for the next customer; so press Abort, change the amount and press Start for
+// the next swipe. The receipt of a CardFinancialAdvice is sent with 0 copies: the POS prints it at the
+// next swipe of that card.
+// Vending: an approved CardPayment that carries one sale item of quantity 1 asks for the delivery
+// box (Output to DeliveryBox) before its reply; a delivery that fails makes the payment fail.
 // Each message received or sent is logged in one line to stdout.
 using System;
 using System.Collections.Concurrent;
@@ -328,6 +337,8 @@ namespace TerminalStandIn
         }
 
         public void Close() => responses.CompleteAdding();
+
+        public bool Closed => responses.IsAddingCompleted;
 
         /// <summary>
         /// The POS's answer to device request requestId; null when the link closed, the wait took

@@ -59,6 +59,7 @@ namespace TerminalStandIn
         int stan;
         int batch = 1;
         int deviceRequestId;
+        decimal? lastCardAmount;
 
         public static IEnumerable<string> ExpandExtras(string list)
         {
@@ -101,8 +102,9 @@ namespace TerminalStandIn
                 switch (request.RequestType)
                 {
                     case CardRequestType.AbortRequest:
+                        // The transaction in progress answers Aborted; the abort itself succeeded.
                         current?.Abort.Cancel();
-                        response.OverallResult = current != null ? RequestResultType.Aborted : RequestResultType.Failure;
+                        response.OverallResult = current != null ? RequestResultType.Success : RequestResultType.Failure;
                         return response;
                     case CardRequestType.RepeatLastMessage:
                         response.OverallResult = last != null ? RequestResultType.Success : RequestResultType.Failure;
@@ -164,7 +166,7 @@ namespace TerminalStandIn
             int cents = (int)(Math.Abs(amount) * 100 % 100);
             int stanNow = Interlocked.Increment(ref stan);
             string circuit = request.CardCircuitCollection?.Select(c => c.CardCircuit?.Trim()).FirstOrDefault(c => !string.IsNullOrEmpty(c))
-                ?? (original != null && paysBack.Contains(type) ? original.Tender.Authorisation.CardCircuit : circuits[(int)Math.Abs(amount) % circuits.Length][0]);
+                ?? (original != null && (paysBack.Contains(type) || type == CardRequestType.CardFinancialAdvice) ? original.Tender.Authorisation.CardCircuit : circuits[(int)Math.Abs(amount) % circuits.Length][0]);
             string pan = request.CardValue?.CardPAN ?? "";
 
             response.Terminal = new CardServiceResponseTerminal { TerminalID = Options.TerminalId, TerminalBatch = batch.ToString(), STAN = stanNow.ToString() };
@@ -180,6 +182,18 @@ namespace TerminalStandIn
                         : "67" + Math.Max(0, Array.FindIndex(circuits, c => c[0] == circuit)) + "*********" + (stanNow % 10000).ToString("D4"),
                 },
             };
+            // Each token asked for in PrivateData comes back, made from the circuit and the card.
+            if (request.PrivateData?.TokenItems?.Count > 0)
+            {
+                response.PrivateData = new CardServiceResponsePrivateData
+                {
+                    TokenItems = request.PrivateData.TokenItems.Select(item => new CardServiceResponseTokenItem
+                    {
+                        TokenPurpose = item.TokenPurpose, SecretId = item.SecretId,
+                        Token = circuit + "-" + item.TokenPurpose + "-" + response.Tender.Authorisation.MaskedCardNumber.Substring(response.Tender.Authorisation.MaskedCardNumber.Length - 4),
+                    }).ToList(),
+                };
+            }
             if (request.Flexo != null)
             {
                 response.Flexo = new CardServiceRequestFlexo
@@ -211,9 +225,18 @@ namespace TerminalStandIn
                     transaction.Abort.Token.WaitHandle.WaitOne(delay * 1000);
                 }
             }
-            // Extension point: the Petrol Outdoor script (Event CardInserted, then DispenserSelected
-            // with a dispenser from the POS's EventResult, before a CardPreAuthorisation reply) and
-            // the Vending delivery box (an Output to DeliveryBox) would go here, as more Ask calls.
+            // Petrol Outdoor: the card and dispenser events before a pre-authorisation reply.
+            // Vending: an approved payment of one product is delivered before the reply.
+            if (type == CardRequestType.CardPreAuthorisation && result == RequestResultType.Success && !transaction.Abort.IsCancellationRequested)
+            {
+                result = Forecourt(transaction, amount);
+            }
+            if (type == CardRequestType.CardPayment && result == RequestResultType.Success && !transaction.Abort.IsCancellationRequested
+                && request.SaleItem?.Count(item => item != null) == 1 && request.SaleItem.First(item => item != null).Quantity == 1)
+            {
+                DeviceResponse delivered = Show(transaction, Output(DeviceType.DeliveryBox, 0, "Deliver " + request.SaleItem.First(item => item != null).ProductCode));
+                result = delivered?.OverallResult == RequestResultType.Success ? result : RequestResultType.Failure;
+            }
 
             response.OverallResult = transaction.Abort.IsCancellationRequested ? RequestResultType.Aborted : result;
             response.Tender.Authorisation.CardCircuit = circuit;
@@ -236,6 +259,50 @@ namespace TerminalStandIn
                 }
             }
         }
+
+        /// <summary>
+        /// Petrol Outdoor: the card goes in (Event CardInserted with its CardIndex, the whole units of
+        /// the amount picking the card); the POS answers with its free dispensers, or with the products
+        /// of its only pump; the first dispenser offered is taken (Event DispenserSelected) and the POS
+        /// answers with its products. A pre-authorisation for the card inserted last is one the POS
+        /// started again by itself: it waits for the next customer, that is for an AbortRequest (or the
+        /// POS closing the connection), and so does one for which no pump is free. A refusal by the POS
+        /// (ticket printed, refuel stopped) is the reply's result.
+        /// </summary>
+        RequestResultType Forecourt(Transaction transaction, decimal amount)
+        {
+            bool again;
+            lock (gate)
+            {
+                again = amount == lastCardAmount;
+                lastCardAmount = amount;
+            }
+            DeviceResponse answer = again ? null : Ask(transaction, PetrolEvent(EventType.CardInserted, new EventData
+            {
+                CardIndex = new List<byte[]> { System.Text.Encoding.ASCII.GetBytes("CARD" + (long)Math.Abs(amount)) },
+            }));
+            if (answer != null && answer.OverallResult != RequestResultType.Success)
+            {
+                return answer.OverallResult;
+            }
+            List<EventPetrolProduct> dispensers = answer?.EventResult?.Dispenser;
+            if (dispensers != null && dispensers.Count > 0)
+            {
+                answer = Ask(transaction, PetrolEvent(EventType.DispenserSelected, new EventData { Dispenser = dispensers[0].Id, DispenserSpecified = true }));
+            }
+            if (answer?.EventResult?.ProductCode == null || answer.EventResult.ProductCode.Count == 0)
+            {
+                Wire.Say("   " + (again ? "same card as before" : "no pump free") + ": waiting for the next customer (an AbortRequest ends the wait)");
+                for (int second = 0; second < 180 && !transaction.Link.Closed && !transaction.Abort.Token.WaitHandle.WaitOne(1000); second++)
+                {
+                }
+                return RequestResultType.Aborted;
+            }
+            return RequestResultType.Success;
+        }
+
+        static DeviceRequest PetrolEvent(EventType type, EventData data) =>
+            new DeviceRequest { RequestType = DeviceRequestType.Event, Event = new Event { EventType = type, EventData = data } };
 
         /// <summary>
         /// The earlier transaction a request refers to: by OriginalTransaction or POSdata STAN,
@@ -328,7 +395,8 @@ namespace TerminalStandIn
                     .Concat(CustomLines(pos?.LocalPrinterTicketFooter)).ToArray();
                 printer.TextLine.Clear();
                 printer.TextLine.AddRange(receipt);
-                printer.ReceiptCopies = 1;
+                // The forecourt's ticket waits at the POS for the next swipe of the card.
+                printer.ReceiptCopies = done.RequestType == CardRequestType.CardFinancialAdvice ? 0 : 1;
                 printer.ReceiptCopiesSpecified = true;
                 printer.RequestSignature = printer.RequestSignatureSpecified = extras.Contains("signature");
                 printer.RequestIdentification = printer.RequestIdentificationSpecified = extras.Contains("identification");

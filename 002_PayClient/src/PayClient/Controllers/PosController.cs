@@ -1171,8 +1171,9 @@ namespace PayClient.Controllers
         {
             // Only TextLine is checked, but MainText is read below, so a request with text lines
             // and no MainText fails. The display is cleared only once the request has passed this
-            // check.
-            if (requestOutput.TextLine == null)
+            // check. Only a controller that shows a customer display (Petrol Outdoor) assigns
+            // UserControlPos.PuiControl; the others have none to write to.
+            if (requestOutput.TextLine == null || UserControlPos.PuiControl == null)
             {
                 return;
             }

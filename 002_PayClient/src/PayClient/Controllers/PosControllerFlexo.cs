@@ -210,13 +210,35 @@ namespace PayClient.Controllers
 
         public override void ProcessCardServiceResponse(CardServiceResponse response)
         {
+            if (response.Flexo != null)
+            {
+                ShowAcceptedArticles(response.Flexo.paramArrayCollection);
+            }
+            // The base handling runs whether or not the articles were updated.
+            base.ProcessCardServiceResponse(response);
+        }
+
+        /// <summary>
+        /// The Flexo service request's reply carries the accepted articles the same way.
+        /// </summary>
+        public override void ProcessServiceResponse(ServiceResponse response)
+        {
+            if (response.Flexo != null)
+            {
+                ShowAcceptedArticles(response.Flexo.paramArrayCollection);
+            }
+            base.ProcessServiceResponse(response);
+        }
+
+        private void ShowAcceptedArticles(ParamArrayCollection paramArrayCollection)
+        {
             // Both lists must be present in the response before the accepted articles are
             // replaced. If a name appears twice, the later entry wins.
             string[] articles = null;
             string[] quantity = null;
-            if (response.Flexo != null && response.Flexo.paramArrayCollection != null && response.Flexo.paramArrayCollection.Count > 0)
+            if (paramArrayCollection != null && paramArrayCollection.Count > 0)
             {
-                foreach(ParamArray param in response.Flexo.paramArrayCollection)
+                foreach(ParamArray param in paramArrayCollection)
                 {
                     // Names are trimmed before comparison, so padded names in the response still
                     // match.
@@ -244,8 +266,6 @@ namespace PayClient.Controllers
                     UpdateAcceptedArticles(articles, quantity);
                 }
             }
-            // The base handling runs whether or not the articles were updated.
-            base.ProcessCardServiceResponse(response);
         }
 
         /// <summary>

@@ -534,6 +534,9 @@ namespace PayClient.Controllers
 
         public override void ProcessCardServiceResponse(CardServiceResponse response)
         {
+            // The base shows the result in the status box and frees the payment fields first; the
+            // forecourt handling below may then start the next pre-authorisation.
+            base.ProcessCardServiceResponse(response);
             if (response.RequestType == CardRequestType.CardPreAuthorisation)
             {
                 if (response.OverallResult == RequestResultType.Success)

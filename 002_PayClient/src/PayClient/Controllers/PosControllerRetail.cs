@@ -34,6 +34,11 @@ namespace PayClient.Controllers
             get  { return userControlRetail; }
         }
 
+        public override void RefreshUserControl(PayClientConfig payClientConfig)
+        {
+            userControlRetail.RefreshOptions(payClientConfig);
+        }
+
         /// <summary>
         /// Builds a card service request from the transaction type, amount and the optional fields
         /// in the retail panel, and sends it. Returns false when the password check fails or

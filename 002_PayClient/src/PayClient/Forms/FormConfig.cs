@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
@@ -328,6 +329,7 @@ namespace PayClient.Forms
 			this.textBoxMerchantPassword.Text			= payClientConfig.MerchantPassword;
 			this.txtClerkId.Text						= payClientConfig.ClerkId;
 			this.txtShiftNumber.Text					= payClientConfig.ShiftNumber;
+			this.chbKeepTrxFieldsEnabled.Checked		= payClientConfig.KeepTrxFieldsEnabled;
 
 			// Display the product list.
 			this.dgvProductData.Rows.Clear();
@@ -353,14 +355,14 @@ namespace PayClient.Forms
 			}
 
             // Terminal methods of payment go into the same grid after the defaults, so the grid
-            // does not show which table a row came from.
+            // does not show which table a row came from; the row's Tag tells it on save.
             if (payClientConfig.TerminalMopTable != null)
             {
                 foreach (MethodOfPayment mop in payClientConfig.TerminalMopTable)
                 {
                     if (mop != null)
                     {
-                        this.dgvMops.Rows.Add(mop.Description, mop.MopString);
+                        this.dgvMops.Rows[this.dgvMops.Rows.Add(mop.Description, mop.MopString)].Tag = mop;
                     }
                 }
             }
@@ -528,6 +530,20 @@ namespace PayClient.Forms
 			{
 				payClientConfig.ProductTable = null;
 			}
+			// Store the method of payment lists: rows that came from the terminal table go back
+			// there, every other row with a description into the default table.
+			List<MethodOfPayment> defaultMops = new List<MethodOfPayment>();
+			List<MethodOfPayment> terminalMops = new List<MethodOfPayment>();
+			foreach (DataGridViewRow row in this.dgvMops.Rows)
+			{
+				if (!row.IsNewRow && row.Cells[0].Value != null)
+				{
+					(row.Tag != null ? terminalMops : defaultMops).Add(new MethodOfPayment(row.Cells[0].Value.ToString(), Convert.ToString(row.Cells[1].Value)));
+				}
+			}
+			payClientConfig.DefaultMopTable = defaultMops.ToArray();
+			payClientConfig.TerminalMopTable = terminalMops.Count > 0 ? terminalMops.ToArray() : null;
+
 			// Store the PAN table.
 			if (this.dgvPanData.Rows.Count - 1 > 0)
 			{
@@ -560,25 +576,22 @@ namespace PayClient.Forms
             // ---------------------------------
             // Store Flexo Articles
 			payClientConfig.FlexoConfig.FlexoArticlesTable = null;
-			// Returning here skips writing the PayClient XML file, so with no Flexo articles the
-			// other PayClient changes stay only in memory.
-			if (this.dgvFlexoArticles.Rows.Count - 1 <= 0)
+			// With no Flexo articles the table stays null; the rest is still written below.
+			if (this.dgvFlexoArticles.Rows.Count - 1 > 0)
 			{
-				return;
-			}
-
-			// Fill up the list with article data
-			payClientConfig.FlexoConfig.FlexoArticlesTable = new FlexoArticles[this.dgvFlexoArticles.Rows.Count];
-			for (int i = 0; i < this.dgvFlexoArticles.Rows.Count - 1; i++)
-			{
-				if (this.dgvFlexoArticles.Rows[i].Cells[0].Value != null && this.dgvFlexoArticles.Rows[i].Cells[1].Value != null && this.dgvFlexoArticles.Rows[i].Cells[2].Value != null)
+				// Fill up the list with article data
+				payClientConfig.FlexoConfig.FlexoArticlesTable = new FlexoArticles[this.dgvFlexoArticles.Rows.Count];
+				for (int i = 0; i < this.dgvFlexoArticles.Rows.Count - 1; i++)
 				{
-					payClientConfig.FlexoConfig.FlexoArticlesTable[i] = new FlexoArticles
+					if (this.dgvFlexoArticles.Rows[i].Cells[0].Value != null && this.dgvFlexoArticles.Rows[i].Cells[1].Value != null && this.dgvFlexoArticles.Rows[i].Cells[2].Value != null)
 					{
-						ArticleName = this.dgvFlexoArticles.Rows[i].Cells[0].Value.ToString().Trim(),
-						ArticleNumber = this.dgvFlexoArticles.Rows[i].Cells[1].Value.ToString().Trim(),
-						UnitPrice = this.dgvFlexoArticles.Rows[i].Cells[2].Value.ToString().Trim()
-					};
+						payClientConfig.FlexoConfig.FlexoArticlesTable[i] = new FlexoArticles
+						{
+							ArticleName = this.dgvFlexoArticles.Rows[i].Cells[0].Value.ToString().Trim(),
+							ArticleNumber = this.dgvFlexoArticles.Rows[i].Cells[1].Value.ToString().Trim(),
+							UnitPrice = this.dgvFlexoArticles.Rows[i].Cells[2].Value.ToString().Trim()
+						};
+					}
 				}
 			}
 

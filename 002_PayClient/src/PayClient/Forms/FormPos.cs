@@ -431,7 +431,12 @@ namespace PayClient.Forms
             foreach (Control con in filteredControlList)
             {
                 Controls.Remove(con);
-                Width -= con.Width;
+                // The ticket printer's slot is part of the designed window; only the journal and
+                // e-journal widths are added to it below, so only theirs are taken off.
+                if (con.GetType() != typeof(TicketPrinter))
+                {
+                    Width -= con.Width;
+                }
             }
 
             // In this object initializer, ticketPrinter on the right-hand side still refers to the
@@ -1384,9 +1389,9 @@ namespace PayClient.Forms
                 foreach (OutputTextLine textLine in requestOutput.TextLine)
                 {
                     // If more than one line carries a timeout, the last one sets the interval.
-                    // TimeOut is in seconds, so 5 becomes 5000 ms. A Forms timer rejects an
-                    // interval below 1, so a timeout of 0 throws here.
-                    if (textLine.TimeOutSpecified)
+                    // TimeOut is in seconds, so 5 becomes 5000 ms. A timeout of 0 starts no timer:
+                    // the text stays until the next message.
+                    if (textLine.TimeOutSpecified && textLine.TimeOut > 0)
                     {
                         timerCashierDisplay.Interval = (textLine.TimeOut * 1000);   // time-out is in seconds
                         setTimerCashierDisplay(true);
@@ -1536,6 +1541,8 @@ namespace PayClient.Forms
                 XmlConfig.SetXmlConfig(OpiCommConfig.ConfigFile, posConfig, typeof(OpiCommConfig));
 
                 SetFormText();
+                // The Free button follows the terminal's channel mode, as the HTTP response box does.
+                InitializePaymentContainer();
                 InitializePrinters();
                 InitializeTransactionTypes();
                 // The controller gets the updated configuration last, after the printers have been

@@ -321,6 +321,12 @@ namespace PayClient.UserControls
 
 		private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
+			// Reports still queued when fuelling stopped are dropped: they would add volume and,
+			// through the tank handler, start fuelling again.
+			if (pumpState != PumpStates.Fueling)
+			{
+				return;
+			}
 			nudLiter.UpButton();
 
 			// Stops fuelling once volume times unit price reaches the authorised amount; reusing

@@ -89,6 +89,12 @@ namespace PayClient.UserControls
         /// </summary>
         public void SetAcceptedArticle(string articleName, string articleNumber, string unitPrice, string quantity)
         {
+            // Replies arrive on the connection's thread.
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => SetAcceptedArticle(articleName, articleNumber, unitPrice, quantity)));
+                return;
+            }
             string[] theItems = new string[] {articleName, articleNumber, unitPrice, quantity};
             ListViewItem lvi = new ListViewItem(theItems);
             lvArticlesAccepted.Items.Add(lvi);
@@ -123,6 +129,11 @@ namespace PayClient.UserControls
 
         public void ResetAcceptedArticles()
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(ResetAcceptedArticles));
+                return;
+            }
             lvArticlesAccepted.Items.Clear();
         }
 

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
+using PayClient.Config;
 using PayClient.Controllers;
 
 namespace PayClient.UserControls
@@ -18,6 +19,19 @@ namespace PayClient.UserControls
             additionalTransactionOptions = new AdditionalTransactionOptions(posController.PayClientConfiguration);
             additionalTransactionOptions.Dock = DockStyle.Top;
 
+            Controls.Add(additionalTransactionOptions);
+        }
+
+        /// <summary>
+        /// The options panel reads the method-of-payment tables and card PANs only when it is
+        /// built, so a saved configuration gets a new panel.
+        /// </summary>
+        public void RefreshOptions(PayClientConfig payClientConfig)
+        {
+            Controls.Remove(additionalTransactionOptions);
+            additionalTransactionOptions.Dispose();
+            additionalTransactionOptions = new AdditionalTransactionOptions(payClientConfig);
+            additionalTransactionOptions.Dock = DockStyle.Top;
             Controls.Add(additionalTransactionOptions);
         }
 
