@@ -9,6 +9,7 @@
 //   --pos-host H         Classic: the POS-side listener that gets the device requests (127.0.0.1)
 //   --pos-port N         its port (4102); a request's DeviceChannel Host/PortNumber wins over both
 //   --same-connection    Classic: send device requests on the request's own connection instead
+//   --delivery-box       the terminal sits in a vending machine with a delivery box (see Vending below)
 //   --terminal-id ID     TerminalID in replies and device requests (ST000001)
 //   --extra LIST         device requests added to every money-moving card request, comma separated:
 //                        menu, char, decimals, amount, confirm, customer, signature, identification,
@@ -29,8 +30,8 @@
 // as the terminal waits for the next customer; so press Abort, change the amount and press Start for
 // the next swipe. The receipt of a CardFinancialAdvice is sent with 0 copies: the POS prints it at the
 // next swipe of that card.
-// Vending: an approved CardPayment that carries one sale item of quantity 1 asks for the delivery
-// box (Output to DeliveryBox) before its reply; a delivery that fails makes the payment fail.
+// Vending (--delivery-box): an approved CardPayment that carries one sale item of quantity 1 asks for
+// the delivery box (Output to DeliveryBox) before its reply; a failed delivery fails the payment.
 // Each message received or sent is logged in one line to stdout.
 using System;
 using System.Collections.Concurrent;
@@ -55,6 +56,7 @@ namespace TerminalStandIn
         public static string PosHost = "127.0.0.1";
         public static int PosPort = 4102;
         public static bool SameConnection;
+        public static bool DeliveryBox;
         public static string TerminalId = "ST000001";
         public static HashSet<string> Extras = new HashSet<string>();
         public static int Delay;
@@ -78,6 +80,7 @@ namespace TerminalStandIn
                     case "--pos-host": Options.PosHost = next(); break;
                     case "--pos-port": Options.PosPort = int.Parse(next()); break;
                     case "--same-connection": Options.SameConnection = true; break;
+                    case "--delivery-box": Options.DeliveryBox = true; break;
                     case "--terminal-id": Options.TerminalId = next(); break;
                     case "--extra": Options.Extras.UnionWith(Terminal.ExpandExtras(next())); break;
                     case "--delay": Options.Delay = int.Parse(next()); break;

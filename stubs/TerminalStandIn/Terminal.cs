@@ -231,7 +231,7 @@ namespace TerminalStandIn
             {
                 result = Forecourt(transaction, amount);
             }
-            if (type == CardRequestType.CardPayment && result == RequestResultType.Success && !transaction.Abort.IsCancellationRequested
+            if (Options.DeliveryBox && type == CardRequestType.CardPayment && result == RequestResultType.Success && !transaction.Abort.IsCancellationRequested
                 && request.SaleItem?.Count(item => item != null) == 1 && request.SaleItem.First(item => item != null).Quantity == 1)
             {
                 DeviceResponse delivered = Show(transaction, Output(DeviceType.DeliveryBox, 0, "Deliver " + request.SaleItem.First(item => item != null).ProductCode));

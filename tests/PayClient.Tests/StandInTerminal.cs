@@ -20,7 +20,7 @@ namespace PayClient.Tests
         public StandInTerminal()
         {
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TerminalStandIn.exe");
-            string arguments = "--port " + Port + " --http-port " + HttpPort + " --pos-port " + PosPort + " --display-timeout 60";
+            string arguments = "--port " + Port + " --http-port " + HttpPort + " --pos-port " + PosPort + " --display-timeout 60 --delivery-box";
             bool mono = Type.GetType("Mono.Runtime") != null;
             process = new Process
             {
