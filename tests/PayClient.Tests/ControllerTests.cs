@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -22,6 +23,17 @@ namespace PayClient.Tests
         public ControllerTests(StandInTerminal terminal)
         {
             this.terminal = terminal;
+        }
+
+        /// <summary>
+        /// The forecourt script keeps the last card's pre-authorisation open at the stand-in, so
+        /// each Petrol Outdoor test gets a stand-in of its own.
+        /// </summary>
+        private StandInTerminal StartForecourt(PayClientConfig config)
+        {
+            var forecourt = new StandInTerminal();
+            Start(config, forecourt.Port, forecourt.PosPort);
+            return forecourt;
         }
 
         [Fact]
@@ -52,46 +64,48 @@ namespace PayClient.Tests
         {
             PayClientConfig config = Config(ControllerType.PetrolOutdoor);
             config.NozzleTakeoffDelay = 0.1m;
-            Start(config, terminal.Port, terminal.PosPort);
-            List<Pump> pumps = Pumps();
+            using (StartForecourt(config))
+            {
+                List<Pump> pumps = Pumps();
 
-            // The stand-in's card is inserted, the POS answers with both free pumps, the first is
-            // selected and its products come back; the pre-authorised amount claims it.
-            Pay("20.00");
-            WaitFor(() => Text(pumps[0], "lblPumpState") == "Claimed");
-            Assert.Equal("Success", Status);
-            Assert.True(Find("btnStart").Enabled);
-            Assert.Equal(new object[] { "Euro Loodvrij", "Diesel" }, ((ComboBox)Child(pumps[0], "cbbProducts")).Items.Cast<object>());
+                // The stand-in's card is inserted, the POS answers with both free pumps, the first is
+                // selected and its products come back; the pre-authorised amount claims it.
+                Pay("20.00");
+                WaitFor(() => Text(pumps[0], "lblPumpState") == "Claimed");
+                Assert.Equal("Success", Status);
+                Assert.True(Find("btnStart").Enabled);
+                Assert.Equal(new object[] { "Euro Loodvrij", "Diesel" }, ((ComboBox)Child(pumps[0], "cbbProducts")).Items.Cast<object>());
 
-            // The POS started the next pre-authorisation itself; the next customer's card.
-            NextCustomer("30.00");
-            WaitFor(() => Text(pumps[1], "lblPumpState") == "Claimed");
+                // The POS started the next pre-authorisation itself; the next customer's card.
+                NextCustomer("30.00");
+                WaitFor(() => Text(pumps[1], "lblPumpState") == "Claimed");
 
-            // Nozzle up, refuel, nozzle down: the advice goes out (after the open pre-authorisation
-            // is aborted) and its ticket waits for the card.
-            ClickIn(pumps[0], "btnNozzle");
-            ClickIn(pumps[0], "btnTank");
-            WaitFor(() => Text(pumps[0], "lblTotalAmount") != "" && decimal.Parse(Text(pumps[0], "lblTotalAmount")) > 0.5m);
-            ClickIn(pumps[0], "btnTank");
-            ClickIn(pumps[0], "btnNozzle");
-            WaitForAdviceAnswered();
-            Assert.Contains("CardFinancialAdvice", Receipt(form.journalPrinter));
-            Assert.Equal("Idle", Text(pumps[0], "lblPumpState"));
-            XElement advice = Sent("CardServiceRequest").Last(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice");
-            Assert.NotNull(advice.Element(Ns + "OriginalTransaction").Attribute("STAN"));
-            Assert.DoesNotContain("CardFinancialAdvice", Receipt(form.ticketPrinter));
+                // Nozzle up, refuel, nozzle down: the advice goes out (after the open pre-authorisation
+                // is aborted) and its ticket waits for the card.
+                ClickIn(pumps[0], "btnNozzle");
+                ClickIn(pumps[0], "btnTank");
+                WaitFor(() => Text(pumps[0], "lblTotalAmount") != "" && decimal.Parse(Text(pumps[0], "lblTotalAmount")) > 0.5m);
+                ClickIn(pumps[0], "btnTank");
+                ClickIn(pumps[0], "btnNozzle");
+                WaitForAdviceAnswered();
+                Assert.Contains("CardFinancialAdvice", Receipt(form.journalPrinter));
+                Assert.Equal("Idle", Text(pumps[0], "lblPumpState"));
+                XElement advice = Sent("CardServiceRequest").Last(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice");
+                Assert.NotNull(advice.Element(Ns + "OriginalTransaction").Attribute("STAN"));
+                Assert.DoesNotContain("CardFinancialAdvice", Receipt(form.ticketPrinter));
 
-            MenuItem(pumps[1], "toolStripMenuItemTakeNozzle").PerformClick();
-            WaitFor(() => Sent("DeviceRequest").Any(r => (string)r.Attribute("RequestType") == "FillingStarted"));
-            MenuItem(pumps[1], "toolStripMenuItemFreePump").PerformClick();
-            WaitFor(() => Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice") == 2);
-            Assert.Equal("Idle", Text(pumps[1], "lblPumpState"));
+                MenuItem(pumps[1], "toolStripMenuItemTakeNozzle").PerformClick();
+                WaitFor(() => Sent("DeviceRequest").Any(r => (string)r.Attribute("RequestType") == "FillingStarted"));
+                MenuItem(pumps[1], "toolStripMenuItemFreePump").PerformClick();
+                WaitFor(() => Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice") == 2);
+                Assert.Equal("Idle", Text(pumps[1], "lblPumpState"));
 
-            // The same card (the stand-in's card follows the whole units) prints the kept ticket.
-            NextCustomer("20.01");
-            WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
-            Assert.Equal("Aborted", Status);
-            AbortHeldPreAuthorisation();
+                // The same card (the stand-in's card follows the whole units) prints the kept ticket.
+                NextCustomer("20.01");
+                WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
+                WaitFor(() => Status == "Aborted");
+                AbortHeldPreAuthorisation();
+            }
         }
 
         [Fact]
@@ -101,26 +115,28 @@ namespace PayClient.Tests
             config.NumberOfPumps = 1;
             config.NozzleTakeoffDelay = 0.1m;
             config.RefillCompleteDelay = 0.3m;
-            Start(config, terminal.Port, terminal.PosPort);
-            Pump pump = Pumps().Single();
-            ((NumericUpDown)Find("nudAmount")).Value = 5;
-            ((CheckBox)Find("cbAutoRefuel")).Checked = true;
+            using (StartForecourt(config))
+            {
+                Pump pump = Pumps().Single();
+                ((NumericUpDown)Find("nudAmount")).Value = 5;
+                ((CheckBox)Find("cbAutoRefuel")).Checked = true;
 
-            Pay("40.00");
-            WaitForAdviceAnswered();
-            XElement advice = Sent("CardServiceRequest").Last(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice");
-            Assert.Equal("22", advice.Descendants(Ns + "ProductCode").Single().Value);
-            Assert.Contains("CardFinancialAdvice", Receipt(form.journalPrinter));
-            ((CheckBox)Find("cbAutoRefuel")).Checked = false;
+                Pay("40.00");
+                WaitForAdviceAnswered();
+                XElement advice = Sent("CardServiceRequest").Last(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice");
+                Assert.Equal("22", advice.Descendants(Ns + "ProductCode").Single().Value);
+                Assert.Contains("CardFinancialAdvice", Receipt(form.journalPrinter));
+                ((CheckBox)Find("cbAutoRefuel")).Checked = false;
 
-            // One pump: Take Nozzle is a FillingStarted service request.
-            MenuItem(pump, "toolStripMenuItemTakeNozzle").PerformClick();
-            WaitFor(() => Received("ServiceResponse").Any(r => (string)r.Attribute("RequestType") == "FillingStarted"));
+                // One pump: Take Nozzle is a FillingStarted service request.
+                MenuItem(pump, "toolStripMenuItemTakeNozzle").PerformClick();
+                WaitFor(() => Received("ServiceResponse").Any(r => (string)r.Attribute("RequestType") == "FillingStarted"));
 
-            // Reset frees the pump without an advice.
-            MenuItem(pump, "resetToolStripMenuItem").PerformClick();
-            Assert.Equal("Idle", Text(pump, "lblPumpState"));
-            Assert.Equal(1, Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice"));
+                // Reset frees the pump without an advice.
+                MenuItem(pump, "resetToolStripMenuItem").PerformClick();
+                Assert.Equal("Idle", Text(pump, "lblPumpState"));
+                Assert.Equal(1, Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice"));
+            }
         }
 
         [Fact]
@@ -175,6 +191,10 @@ namespace PayClient.Tests
             WaitFor(() => tokens.Items.Count == 1);
             Assert.Equal("Web", tokens.Items[0].Text);
             Assert.Equal("0", Sent("CardServiceRequest").Last().Element(Ns + "TotalAmount").Value);
+            // The token list is filled before the reply's handling ends (which clears the kept card
+            // detection id): let it end before the next request.
+            var settle = Stopwatch.StartNew();
+            WaitFor(() => settle.ElapsedMilliseconds > 500);
 
             SetType("CardDetectionAndPayment");
             Find("txtAmount").Text = "4.00";
