@@ -32,6 +32,8 @@ namespace PayClient.Tests
         public CardTransactionTests(StandInTerminal terminal)
         {
             this.terminal = terminal;
+            // Windows of earlier tests keep pool threads in their channels' receive loops.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             Directory.CreateDirectory(directory);
             Directory.SetCurrentDirectory(directory);
         }

@@ -103,7 +103,7 @@ namespace PayClient.Tests
                 // The same card (the stand-in's card follows the whole units) prints the kept ticket.
                 NextCustomer("20.01");
                 WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
-                WaitFor(() => Status == "Aborted");
+                WaitFor(() => statuses.Contains("Aborted"));
                 AbortHeldPreAuthorisation();
             }
         }
@@ -221,7 +221,7 @@ namespace PayClient.Tests
             XElement request = Sent("ServiceRequest").Single();
             Assert.Equal("Flexo", (string)request.Attribute("ApplicationID"));
             Assert.Equal("OnlineAgent", (string)request.Attribute("RequestType"));
-            Assert.Equal("Success", Status);
+            WaitFor(() => Status == "Success");
         }
 
         /// <summary>

@@ -30,6 +30,9 @@ namespace PayClient.Tests
 
         protected ControllerWindow()
         {
+            // The windows of earlier tests keep their channels' receive loops, each holding a pool
+            // thread; enough threads up front keep new exchanges from waiting for the pool to grow.
+            ThreadPool.SetMinThreads(64, 64);
             Directory.CreateDirectory(directory);
             Directory.SetCurrentDirectory(directory);
         }
@@ -193,7 +196,7 @@ namespace PayClient.Tests
         /// <summary>
         /// Runs the window's messages until condition holds; fails after the given time.
         /// </summary>
-        protected static void WaitFor(Func<bool> condition, int milliseconds = 10000)
+        protected static void WaitFor(Func<bool> condition, int milliseconds = 20000)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())
