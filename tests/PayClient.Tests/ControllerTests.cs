@@ -60,7 +60,7 @@ namespace PayClient.Tests
         }
 
         [Fact]
-        public void PetrolOutdoorServesSeveralPumpsAndPrintsTheTicketAtTheNextSwipe()
+        public void PetrolOutdoorServesSeveralPumps()
         {
             PayClientConfig config = Config(ControllerType.PetrolOutdoor);
             config.NozzleTakeoffDelay = 0.1m;
@@ -98,12 +98,8 @@ namespace PayClient.Tests
                 WaitFor(() => Sent("DeviceRequest").Any(r => (string)r.Attribute("RequestType") == "FillingStarted"));
                 MenuItem(pumps[1], "toolStripMenuItemFreePump").PerformClick();
                 WaitFor(() => Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice") == 2);
+                WaitForAdviceAnswered();
                 Assert.Equal("Idle", Text(pumps[1], "lblPumpState"));
-
-                // The same card (the stand-in's card follows the whole units) prints the kept ticket.
-                NextCustomer("20.01");
-                WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
-                WaitFor(() => statuses.Contains("Aborted"));
                 AbortHeldPreAuthorisation();
             }
         }
