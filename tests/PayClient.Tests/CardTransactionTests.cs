@@ -231,27 +231,7 @@ namespace PayClient.Tests
             }
         }
 
-        /// <summary>
-        /// Hands each form that opens over the main window to answer once, from a timer on the UI
-        /// thread (it also ticks inside a dialog's own loop), until disposed.
-        /// </summary>
-        private IDisposable AnswerDialogs(Action<Form> answer)
-        {
-            var answered = new HashSet<Form>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (sender, e) =>
-            {
-                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    if (open != form && open.Visible && answered.Add(open))
-                    {
-                        answer(open);
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
+        private IDisposable AnswerDialogs(Action<Form> answer) => ControllerWindow.AnswerDialogs(form, answer);
 
         /// <summary>
         /// Runs the window's messages until condition holds; fails after 10 seconds.

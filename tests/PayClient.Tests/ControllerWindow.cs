@@ -175,7 +175,9 @@ namespace PayClient.Tests
         /// Hands each form that opens over the main window to answer once, from a timer on the UI
         /// thread (it also ticks inside a dialog's own loop), until disposed.
         /// </summary>
-        protected IDisposable AnswerDialogs(Action<Form> answer)
+        protected IDisposable AnswerDialogs(Action<Form> answer) => AnswerDialogs(form, answer);
+
+        internal static IDisposable AnswerDialogs(Form main, Action<Form> answer)
         {
             var answered = new HashSet<Form>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -183,7 +185,7 @@ namespace PayClient.Tests
             {
                 foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (open != form && open.Visible && answered.Add(open))
+                    if (open != main && open.Visible && answered.Add(open))
                     {
                         answer(open);
                     }
