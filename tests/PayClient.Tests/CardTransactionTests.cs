@@ -212,7 +212,7 @@ namespace PayClient.Tests
 
         private static int CardRequestsSent()
         {
-            return Session.Records.Cast<SessionRecord>().Count(r => r.sessionAction == SessionAction.XmlRequest && r.shortText.StartsWith("CardServiceRequest"));
+            return Session.Records.ToArray().Cast<SessionRecord>().Count(r => r.sessionAction == SessionAction.XmlRequest && r.shortText.StartsWith("CardServiceRequest"));
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -60,7 +59,7 @@ namespace PayClient.Tests
         }
 
         [Fact]
-        public void PetrolOutdoorServesSeveralPumps()
+        public void PetrolOutdoorServesSeveralPumpsAndPrintsTheTicketAtTheNextSwipe()
         {
             PayClientConfig config = Config(ControllerType.PetrolOutdoor);
             config.NozzleTakeoffDelay = 0.1m;
@@ -100,6 +99,11 @@ namespace PayClient.Tests
                 WaitFor(() => Sent("CardServiceRequest").Count(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice") == 2);
                 WaitForAdviceAnswered();
                 Assert.Equal("Idle", Text(pumps[1], "lblPumpState"));
+
+                // The same card (the stand-in's card follows the whole units) prints the kept ticket.
+                NextCustomer("20.01");
+                WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
+                WaitFor(() => statuses.Contains("Aborted"));
                 AbortHeldPreAuthorisation();
             }
         }
@@ -189,8 +193,7 @@ namespace PayClient.Tests
             Assert.Equal("0", Sent("CardServiceRequest").Last().Element(Ns + "TotalAmount").Value);
             // The token list is filled before the reply's handling ends (which clears the kept card
             // detection id): let it end before the next request.
-            var settle = Stopwatch.StartNew();
-            WaitFor(() => settle.ElapsedMilliseconds > 500);
+            Settle();
 
             SetType("CardDetectionAndPayment");
             Find("txtAmount").Text = "4.00";
@@ -254,6 +257,9 @@ namespace PayClient.Tests
             statuses.Clear();
             Click("btnAbort");
             WaitFor(() => statuses.Contains("Aborted") && statuses.Any(s => s.StartsWith("AbortRequest: ")));
+            // The controller restarts an aborted pre-authorisation unless Abort was pressed; a Start
+            // pressed before it looks would clear that mark.
+            Settle();
         }
     }
 }

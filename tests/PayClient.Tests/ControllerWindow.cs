@@ -208,5 +208,15 @@ namespace PayClient.Tests
                 Thread.Sleep(10);
             }
         }
+
+        /// <summary>
+        /// A reply shows in the status box before its controller's handling of it ends (which may
+        /// start the next transaction): lets that handling end before the next click.
+        /// </summary>
+        protected static void Settle()
+        {
+            var settle = Stopwatch.StartNew();
+            WaitFor(() => settle.ElapsedMilliseconds > 500);
+        }
     }
 }

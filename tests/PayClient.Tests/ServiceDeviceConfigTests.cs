@@ -398,7 +398,7 @@ namespace PayClient.Tests
                 Assert.Contains("EJ RECORD", PosUnderTest.Find<RichTextBox>(pos.Form.eJournal, "rtbTicketPrinter").Text);
                 // Retail shows no customer display: the request is answered without an error.
                 Assert.Equal("Success", (string)exchanged[5].Attribute("OverallResult"));
-                Assert.DoesNotContain(Session.Records.Cast<SessionRecord>(), r => r.sessionAction == SessionAction.SessionError);
+                Assert.DoesNotContain(Session.Records.ToArray().Cast<SessionRecord>(), r => r.sessionAction == SessionAction.SessionError);
             }
         }
 
@@ -539,8 +539,8 @@ namespace PayClient.Tests
                 Session.Records.Clear();
                 pos.Click("loginToolStripMenuItem");
                 pos.Pump(() => choices.Count == 0, "the third edit dialog");
-                Assert.Contains(Session.Records.Cast<SessionRecord>(), r => r.shortText == "Message discarded.");
-                Assert.DoesNotContain(Session.Records.Cast<SessionRecord>(), r => r.sessionAction == SessionAction.XmlRequest && r.shortText.StartsWith("ServiceRequest"));
+                Assert.Contains(Session.Records.ToArray().Cast<SessionRecord>(), r => r.shortText == "Message discarded.");
+                Assert.DoesNotContain(Session.Records.ToArray().Cast<SessionRecord>(), r => r.sessionAction == SessionAction.XmlRequest && r.shortText.StartsWith("ServiceRequest"));
             }
         }
     }
