@@ -1112,23 +1112,11 @@ namespace PayClient.Controllers
         {
             _formPos.ticketPrinter.DisplayTicketInfo(requestOutput.ReceiptCopies);
 
-            if (response.Output != null && response.Output.Length > 0)
+            // A paper or availability check happens only when copies are requested; with zero
+            // ReceiptCopies a failing printer does not fail the response.
+            if (requestOutput.ReceiptCopies > 0)
             {
-                // A paper or availability check happens only when copies are requested; with zero
-                // ReceiptCopies a failing printer does not fail the response.
-                if ((requestOutput.ReceiptCopies > 0) && (_formPos.ticketPrinter.PrinterStatus() == PrinterStatus.PaperEmpty))
-                {
-                    response.OverallResult = RequestResultType.Failure;
-                    response.Output[0].OutResult = RequestResultType.Failure;
-                }
-
-                // Checked after the paper check, so an unavailable printer overrides a paper-empty
-                // result with DeviceUnavailable.
-                if ((requestOutput.ReceiptCopies > 0) && (_formPos.ticketPrinter.PrinterStatus() == PrinterStatus.Unavailable))
-                {
-                    response.OverallResult = RequestResultType.Failure;
-                    response.Output[0].OutResult = RequestResultType.DeviceUnavailable;
-                }
+                SetPrinterResult(_formPos.ticketPrinter.PrinterStatus(), response);
             }
 
             // The ticket is kept so ProcessDeviceResponse can print it again; only the most recent
@@ -1141,23 +1129,23 @@ namespace PayClient.Controllers
         {
             _formPos.journalPrinter.DisplayTicketInfo(requestOutput.ReceiptCopies);
 
-            if (response.Output != null && response.Output.Length > 0)
-            {
-                // Unlike the ticket printer, the journal status is checked whatever ReceiptCopies
-                // holds.
-                if (_formPos.journalPrinter.PrinterStatus() == PrinterStatus.PaperEmpty)
-                {
-                    response.OverallResult = RequestResultType.Failure;
-                    response.Output[0].OutResult = RequestResultType.Failure;
-                }
-                if (_formPos.journalPrinter.PrinterStatus() == PrinterStatus.Unavailable)
-                {
-                    response.OverallResult = RequestResultType.Failure;
-                    response.Output[0].OutResult = RequestResultType.DeviceUnavailable;
-                }
-            }
+            // Unlike the ticket printer, the journal status is checked whatever ReceiptCopies holds.
+            SetPrinterResult(_formPos.journalPrinter.PrinterStatus(), response);
 
             _formPos.journalPrinter.PrintTicketText(CreateTicket(requestOutput));
+        }
+
+        /// <summary>
+        /// A printer without paper fails the output; an unavailable one reports DeviceUnavailable.
+        /// </summary>
+        private static void SetPrinterResult(PrinterStatus printerStatus, DeviceResponse response)
+        {
+            if (response.Output != null && response.Output.Length > 0
+                && (printerStatus == PrinterStatus.PaperEmpty || printerStatus == PrinterStatus.Unavailable))
+            {
+                response.OverallResult = RequestResultType.Failure;
+                response.Output[0].OutResult = printerStatus == PrinterStatus.PaperEmpty ? RequestResultType.Failure : RequestResultType.DeviceUnavailable;
+            }
         }
 
         private void ProcessDeviceRequestEJournalPrinter(IOpiChannel2 channel, DeviceRequestOutput requestOutput, DeviceResponse response)

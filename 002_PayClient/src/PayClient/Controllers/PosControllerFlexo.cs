@@ -210,10 +210,7 @@ namespace PayClient.Controllers
 
         public override void ProcessCardServiceResponse(CardServiceResponse response)
         {
-            if (response.Flexo != null)
-            {
-                ShowAcceptedArticles(response.Flexo.paramArrayCollection);
-            }
+            ShowAcceptedArticles(response.Flexo?.paramArrayCollection);
             // The base handling runs whether or not the articles were updated.
             base.ProcessCardServiceResponse(response);
         }
@@ -223,10 +220,7 @@ namespace PayClient.Controllers
         /// </summary>
         public override void ProcessServiceResponse(ServiceResponse response)
         {
-            if (response.Flexo != null)
-            {
-                ShowAcceptedArticles(response.Flexo.paramArrayCollection);
-            }
+            ShowAcceptedArticles(response.Flexo?.paramArrayCollection);
             base.ProcessServiceResponse(response);
         }
 

@@ -22,12 +22,7 @@ namespace PayClient.UserControls
         {
             InitializeComponent();
 
-            AddMethodsOfPayment(config.DefaultMopTable);
-            AddMethodsOfPayment(config.TerminalMopTable);
-            if (cmbMop.Items.Count > 0)
-            {
-                cmbMop.SelectedIndex = 0;
-            }
+            AddMethodsOfPayment(cmbMop, methodsOfPayment, config);
 
             cmbCardPan.Items.Add("");
             if (config.CardPan != null)
@@ -70,19 +65,26 @@ namespace PayClient.UserControls
             cmbMop_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
-        private void AddMethodsOfPayment(MethodOfPayment[] table)
+        /// <summary>
+        /// Lists the default and then the terminal method-of-payment tables in the combo (by
+        /// description, at the same index as in methodsOfPayment) and selects the first.
+        /// </summary>
+        internal static void AddMethodsOfPayment(ComboBox cmbMop, List<MethodOfPayment> methodsOfPayment, PayClientConfig config)
         {
-            if (table == null)
+            foreach (MethodOfPayment[] table in new[] { config.DefaultMopTable, config.TerminalMopTable })
             {
-                return;
-            }
-            foreach (MethodOfPayment methodOfPayment in table)
-            {
-                if (methodOfPayment != null)
+                foreach (MethodOfPayment methodOfPayment in table ?? new MethodOfPayment[0])
                 {
-                    methodsOfPayment.Add(methodOfPayment);
-                    cmbMop.Items.Add(methodOfPayment.Description);
+                    if (methodOfPayment != null)
+                    {
+                        methodsOfPayment.Add(methodOfPayment);
+                        cmbMop.Items.Add(methodOfPayment.Description);
+                    }
                 }
+            }
+            if (cmbMop.Items.Count > 0)
+            {
+                cmbMop.SelectedIndex = 0;
             }
         }
 

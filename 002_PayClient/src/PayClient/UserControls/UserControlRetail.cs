@@ -15,11 +15,7 @@ namespace PayClient.UserControls
         {
             this.posController = posController;
             InitializeComponent();
-            // The options panel is the only child added here and docks to the top.
-            additionalTransactionOptions = new AdditionalTransactionOptions(posController.PayClientConfiguration);
-            additionalTransactionOptions.Dock = DockStyle.Top;
-
-            Controls.Add(additionalTransactionOptions);
+            AddOptions(posController.PayClientConfiguration);
         }
 
         /// <summary>
@@ -30,8 +26,15 @@ namespace PayClient.UserControls
         {
             Controls.Remove(additionalTransactionOptions);
             additionalTransactionOptions.Dispose();
+            AddOptions(payClientConfig);
+        }
+
+        private void AddOptions(PayClientConfig payClientConfig)
+        {
+            // The options panel is the only child added here and docks to the top.
             additionalTransactionOptions = new AdditionalTransactionOptions(payClientConfig);
             additionalTransactionOptions.Dock = DockStyle.Top;
+
             Controls.Add(additionalTransactionOptions);
         }
 

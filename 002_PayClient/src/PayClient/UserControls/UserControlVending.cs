@@ -42,12 +42,7 @@ namespace PayClient.UserControls
             cmbProduct.SelectedIndex = 0;
             cmbProduct.SelectedIndexChanged += cmbProduct_SelectedIndexChanged;
 
-            AddMethodsOfPayment(config.DefaultMopTable);
-            AddMethodsOfPayment(config.TerminalMopTable);
-            if (cmbMop.Items.Count > 0)
-            {
-                cmbMop.SelectedIndex = 0;
-            }
+            AdditionalTransactionOptions.AddMethodsOfPayment(cmbMop, methodsOfPayment, config);
         }
 
         public string MopString
@@ -213,22 +208,6 @@ namespace PayClient.UserControls
             else
             {
                 action();
-            }
-        }
-
-        private void AddMethodsOfPayment(MethodOfPayment[] table)
-        {
-            if (table == null)
-            {
-                return;
-            }
-            foreach (MethodOfPayment methodOfPayment in table)
-            {
-                if (methodOfPayment != null)
-                {
-                    methodsOfPayment.Add(methodOfPayment);
-                    cmbMop.Items.Add(methodOfPayment.Description);
-                }
             }
         }
 
