@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading;
 using System.Windows.Forms;
-using Midaria.OpiCom;
 using Midaria.OpiCom.Opi.Channel;
 using Midaria.OpiCom.Utility;
 using PayClient.Config;
@@ -19,35 +15,15 @@ namespace PayClient.Tests
     /// The card jobs of the Retail controller, clicked on the main window as Program.Main starts it,
     /// against the stand-in terminal.
     /// </summary>
-    public class CardTransactionTests : IClassFixture<StandInTerminal>, IDisposable
+    public class CardTransactionTests : ControllerWindow, IClassFixture<StandInTerminal>
     {
         private const string Password = "2468";
 
         private readonly StandInTerminal terminal;
-        private readonly string previousDirectory = Directory.GetCurrentDirectory();
-        private readonly string directory = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
-        private readonly List<string> statuses = new List<string>();
-        private FormPos form;
 
-        public CardTransactionTests(StandInTerminal terminal)
+        public CardTransactionTests(StandInTerminal terminal) : base(10000)
         {
             this.terminal = terminal;
-            // Windows of earlier tests keep pool threads in their channels' receive loops.
-            System.Threading.ThreadPool.SetMinThreads(64, 64);
-            Directory.CreateDirectory(directory);
-            Directory.SetCurrentDirectory(directory);
-        }
-
-        public void Dispose()
-        {
-            if (form != null)
-            {
-                form.PosController.Close();
-                form.Close();
-                form.Dispose();
-            }
-            Directory.SetCurrentDirectory(previousDirectory);
-            Directory.Delete(directory, true);
         }
 
         [Theory]
@@ -61,7 +37,7 @@ namespace PayClient.Tests
 
             Assert.Equal("Success", TextOf("txtStatus"));
             Assert.Contains("Present card", TextOf("rtbCashierDisplay"));
-            Assert.Matches(new Regex("^Shop header\n.*12.34 EUR\n.*APPROVED\n.*\nShop footer\n", RegexOptions.Singleline), Receipt());
+            Assert.Matches(new Regex("^Shop header\n.*12.34 EUR\n.*APPROVED\n.*\nShop footer\n", RegexOptions.Singleline), Receipt(form.ticketPrinter));
         }
 
         [Fact]
@@ -86,7 +62,7 @@ namespace PayClient.Tests
             }
             Assert.IsType<PassWordBox>(Assert.Single(asked));
             Assert.Equal("Success", TextOf("txtStatus"));
-            Assert.Contains("PaymentReversal", Receipt());
+            Assert.Contains("PaymentReversal", Receipt(form.ticketPrinter));
         }
 
         [Fact]
@@ -129,7 +105,7 @@ namespace PayClient.Tests
 
             // Reprint empties the ticket printer first.
             Click("btnReprint");
-            WaitFor(() => Receipt().Contains("7.00 EUR"));
+            WaitFor(() => Receipt(form.ticketPrinter).Contains("7.00 EUR"));
             Assert.Equal("Success", TextOf("txtStatus"));
         }
 
@@ -162,53 +138,12 @@ namespace PayClient.Tests
             var payClientConfig = new PayClientConfig { TicketHeader = "Shop header", TicketFooter = "Shop footer", MerchantPassword = Password };
             Terminal profile = payClientConfig.TerminalConfig.GetSelectedTerminal();
             profile.ChannelMode = mode;
-            profile.Port = terminal.Port.ToString();
-            profile.DevicePort = terminal.PosPort.ToString();
             profile.HostHttpEndPoint = "http://127.0.0.1:" + terminal.HttpPort;
             profile.ModeHttpTerminalId = "T1";
-            XmlConfig.SetXmlConfig(PayClientConfig.ConfigFile, payClientConfig, typeof(PayClientConfig));
-            XmlConfig.SetXmlConfig(OpiCommConfig.ConfigFile, new OpiCommConfig { POSIpAddress = "127.0.0.1" }, typeof(OpiCommConfig));
-
-            form = FormPosTests.Start();
-            Control status = Find("txtStatus");
-            status.TextChanged += (sender, e) => statuses.Add(status.Text);
+            Start(payClientConfig, terminal.Port, terminal.PosPort);
         }
 
-        /// <summary>
-        /// Types the amount, presses Start and waits for the terminal's result.
-        /// </summary>
-        private void Pay(string amount)
-        {
-            statuses.Clear();
-            Find("txtAmount").Text = amount;
-            Click("btnStart");
-            WaitFor(() => statuses.Any(s => s != ""));
-        }
-
-        private void SetType(string type)
-        {
-            ((ComboBox)Find("cmbTransactionType")).SelectedItem = type;
-        }
-
-        private Control Find(string name)
-        {
-            return form.Controls.Find(name, true)[0];
-        }
-
-        private string TextOf(string name)
-        {
-            return Find(name).Text;
-        }
-
-        private string Receipt()
-        {
-            return form.ticketPrinter.Controls.Find("rtbTicketPrinter", true)[0].Text;
-        }
-
-        private void Click(string name)
-        {
-            ((Button)Find(name)).PerformClick();
-        }
+        private string TextOf(string name) => Find(name).Text;
 
         private static int CardRequestsSent()
         {
@@ -228,22 +163,6 @@ namespace PayClient.Tests
             else
             {
                 dialog.Close();
-            }
-        }
-
-        private IDisposable AnswerDialogs(Action<Form> answer) => ControllerWindow.AnswerDialogs(form, answer);
-
-        /// <summary>
-        /// Runs the window's messages until condition holds; fails after 10 seconds.
-        /// </summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition())
-            {
-                Assert.True(watch.ElapsedMilliseconds < 10000, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(10);
             }
         }
     }

@@ -227,7 +227,7 @@ namespace PayClient.Tests
         /// An advice stays at the head of the queue until its reply; after it the POS starts the next
         /// pre-authorisation.
         /// </summary>
-        private static void WaitForAdviceAnswered()
+        private void WaitForAdviceAnswered()
         {
             WaitFor(() =>
             {

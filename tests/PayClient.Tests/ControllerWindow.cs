@@ -16,8 +16,8 @@ using Xunit;
 namespace PayClient.Tests
 {
     /// <summary>
-    /// The main window in a working directory of its own, with what the controller tests click and
-    /// read on it.
+    /// The main window in a working directory of its own, with what the card and controller tests
+    /// click and read on it.
     /// </summary>
     public abstract class ControllerWindow : IDisposable
     {
@@ -27,9 +27,11 @@ namespace PayClient.Tests
         private readonly string directory = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
         protected readonly List<string> statuses = new List<string>();
         protected FormPos form;
+        private readonly int waitMilliseconds;
 
-        protected ControllerWindow()
+        protected ControllerWindow(int waitMilliseconds = 20000)
         {
+            this.waitMilliseconds = waitMilliseconds;
             // The windows of earlier tests keep their channels' receive loops, each holding a pool
             // thread; enough threads up front keep new exchanges from waiting for the pool to grow.
             ThreadPool.SetMinThreads(64, 64);
@@ -196,9 +198,11 @@ namespace PayClient.Tests
         }
 
         /// <summary>
-        /// Runs the window's messages until condition holds; fails after the given time.
+        /// Runs the window's messages until condition holds; fails after the test class's time.
         /// </summary>
-        protected static void WaitFor(Func<bool> condition, int milliseconds = 20000)
+        protected void WaitFor(Func<bool> condition) => WaitFor(condition, waitMilliseconds);
+
+        protected static void WaitFor(Func<bool> condition, int milliseconds)
         {
             var watch = Stopwatch.StartNew();
             while (!condition())
@@ -213,7 +217,7 @@ namespace PayClient.Tests
         /// A reply shows in the status box before its controller's handling of it ends (which may
         /// start the next transaction): lets that handling end before the next click.
         /// </summary>
-        protected static void Settle()
+        protected void Settle()
         {
             var settle = Stopwatch.StartNew();
             WaitFor(() => settle.ElapsedMilliseconds > 500);
