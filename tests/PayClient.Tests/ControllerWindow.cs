@@ -23,8 +23,7 @@ namespace PayClient.Tests
     {
         protected static readonly XNamespace Ns = "http://www.nrf-arts.org/IXRetail/namespace";
 
-        private readonly string previousDirectory = Directory.GetCurrentDirectory();
-        private readonly string directory = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
+        private readonly OwnDirectory directory = new OwnDirectory();
         protected readonly List<string> statuses = new List<string>();
         protected FormPos form;
         private readonly int waitMilliseconds;
@@ -35,8 +34,6 @@ namespace PayClient.Tests
             // The windows of earlier tests keep their channels' receive loops, each holding a pool
             // thread; enough threads up front keep new exchanges from waiting for the pool to grow.
             ThreadPool.SetMinThreads(64, 64);
-            Directory.CreateDirectory(directory);
-            Directory.SetCurrentDirectory(directory);
         }
 
         public void Dispose()
@@ -47,8 +44,7 @@ namespace PayClient.Tests
                 form.Close();
                 form.Dispose();
             }
-            Directory.SetCurrentDirectory(previousDirectory);
-            Directory.Delete(directory, true);
+            directory.Dispose();
         }
 
         protected static PayClientConfig Config(ControllerType controller) => new PayClientConfig { ControllerController = controller };

@@ -15,20 +15,9 @@ namespace PayClient.Tests
     /// </summary>
     public class FormPosTests : IDisposable
     {
-        private readonly string previousDirectory = Directory.GetCurrentDirectory();
-        private readonly string directory = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
+        private readonly OwnDirectory directory = new OwnDirectory();
 
-        public FormPosTests()
-        {
-            Directory.CreateDirectory(directory);
-            Directory.SetCurrentDirectory(directory);
-        }
-
-        public void Dispose()
-        {
-            Directory.SetCurrentDirectory(previousDirectory);
-            Directory.Delete(directory, true);
-        }
+        public void Dispose() => directory.Dispose();
 
         internal static FormPos Start()
         {
@@ -62,6 +51,28 @@ namespace PayClient.Tests
                 Assert.Same(form, form.PosController.UserControlPos.FindForm());
                 form.Close();
             }
+        }
+    }
+
+    /// <summary>
+    /// A working directory of its own, where the program reads and writes its configuration, until
+    /// disposed.
+    /// </summary>
+    internal sealed class OwnDirectory : IDisposable
+    {
+        private readonly string previous = Directory.GetCurrentDirectory();
+        private readonly string path = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
+
+        public OwnDirectory()
+        {
+            Directory.CreateDirectory(path);
+            Directory.SetCurrentDirectory(path);
+        }
+
+        public void Dispose()
+        {
+            Directory.SetCurrentDirectory(previous);
+            Directory.Delete(path, true);
         }
     }
 }

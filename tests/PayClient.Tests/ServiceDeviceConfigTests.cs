@@ -30,8 +30,7 @@ namespace PayClient.Tests
 
         public readonly TcpListener TerminalListener = TerminalPeer.Listen();
         public readonly FormPos Form;
-        private readonly string previousDirectory = Directory.GetCurrentDirectory();
-        private readonly string directory = Path.Combine(Path.GetTempPath(), "payclient-" + Guid.NewGuid().ToString("N"));
+        private readonly OwnDirectory directory = new OwnDirectory();
         private readonly System.Windows.Forms.Timer dialogTimer = new System.Windows.Forms.Timer { Interval = 50 };
         private readonly List<KeyValuePair<Type, Action<Form>>> answers = new List<KeyValuePair<Type, Action<Form>>>();
         private readonly HashSet<Form> answered = new HashSet<Form>();
@@ -39,8 +38,6 @@ namespace PayClient.Tests
 
         public PosUnderTest(Action<PayClientConfig, OpiCommConfig> setup = null)
         {
-            Directory.CreateDirectory(directory);
-            Directory.SetCurrentDirectory(directory);
             var payClient = new PayClientConfig();
             Config.Terminal terminal = payClient.TerminalConfig.Terminals[0];
             terminal.Name = "Terminal 1";
@@ -209,8 +206,7 @@ namespace PayClient.Tests
             Form.Close();
             Form.Dispose();
             TerminalListener.Stop();
-            Directory.SetCurrentDirectory(previousDirectory);
-            Directory.Delete(directory, true);
+            directory.Dispose();
         }
     }
 
