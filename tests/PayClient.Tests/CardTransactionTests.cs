@@ -120,6 +120,17 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void CardDetectionCarriesTheTickedRequestToken()
+        {
+            Start(ChannelMode.Classic);
+            SetType("CardDetection");
+            ((CheckBox)Find("ckbRequestToken")).Checked = true;
+            Pay(null);
+
+            Assert.Equal("true", Sent("CardServiceRequest").Last().Element(Ns + "POSdata").Attribute("RequestToken")?.Value);
+        }
+
+        [Fact]
         public void EmptyAmountIsSentAsZeroInTheConfiguredCurrency()
         {
             Start(ChannelMode.Classic);

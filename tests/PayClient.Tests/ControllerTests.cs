@@ -208,15 +208,23 @@ namespace PayClient.Tests
         [Fact]
         public void FlexoSendsTheArticlesAndShowsTheAcceptedOnes()
         {
-            Start(FlexoConfig(), terminal.Port, terminal.PosPort);
+            PayClientConfig config = FlexoConfig();
+            config.FlexoConfig.FlexoArticlesTable[2] = new FlexoArticles { ArticleName = "Example", ArticleNumber = "100", UnitPrice = "0,01" };
+            Start(config, terminal.Port, terminal.PosPort);
+            // Config OK stores the article table the reply's articles are looked up in.
+            using (AnswerDialogs(dialog => ClickIn(dialog, "btnOK")))
+            {
+                PosUnderTest.Field<ToolStripMenuItem>(form, "configToolStripMenuItem").PerformClick();
+            }
             Assert.Equal(6m, Amount());
             AddArticle("Tea", 3);
-            Assert.Equal(12m, Amount());
+            AddArticle("Example", 2);
+            Assert.Equal(12.02m, Amount());
 
             Click("btnStart");
             var accepted = (ListView)Find("lvArticlesAccepted");
-            WaitFor(() => accepted.Items.Count == 2);
-            Assert.Equal(new[] { "Coffee 2", "Tea 3" }, accepted.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[3].Text));
+            WaitFor(() => accepted.Items.Count == 3);
+            Assert.Equal(new[] { "Coffee 2", "Tea 3", "Example 2" }, accepted.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[3].Text));
             XElement request = Sent("ServiceRequest").Single();
             Assert.Equal("Flexo", (string)request.Attribute("ApplicationID"));
             Assert.Equal("OnlineAgent", (string)request.Attribute("RequestType"));

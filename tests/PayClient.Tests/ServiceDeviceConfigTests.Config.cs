@@ -118,6 +118,19 @@ namespace PayClient.Tests
                 second.DevicePort = "4998";
             }))
             {
+                // Terminal 1's journal printer off, Next, then Cancel: the window keeps what is saved.
+                byte[] saved = File.ReadAllBytes(PayClientConfig.ConfigFile);
+                pos.On<FormConfig>(form =>
+                {
+                    Find<TabControl>(form, "tabConfigSettings").SelectedTab = Find<TabPage>(form, "tabTerminals");
+                    Find<CheckBox>(form, "chkbJournalPrinter").Checked = false;
+                    Find<Button>(form, "btnNextTerminal").PerformClick();
+                    Find<Button>(form, "btnCancel").PerformClick();
+                });
+                pos.Click("configToolStripMenuItem");
+                Assert.Equal(saved, File.ReadAllBytes(PayClientConfig.ConfigFile));
+                Assert.Equal(0, PosUnderTest.Field<PayClientConfig>(pos.Form, "payClientConfig").TerminalConfig.SelectedTerminal);
+
                 Find<ComboBox>(pos.Form, "cmbTerminals").SelectedIndex = 1;
                 Assert.EndsWith("(127.0.0.1:4999)", pos.Form.Text);
                 Assert.Equal(4999, ((OpiCommConfig)XmlConfig.GetXmlConfig(OpiCommConfig.ConfigFile, typeof(OpiCommConfig))).MIDARIAPosIpPort);
@@ -129,8 +142,9 @@ namespace PayClient.Tests
                 });
                 Find<Button>(pos.Form, "btnQuickChangeTerminalIp").PerformClick();
                 Assert.EndsWith("(localhost:4999)", pos.Form.Text);
-                var saved = (PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig));
-                Assert.Equal(new[] { "127.0.0.1", "localhost" }, new[] { saved.TerminalConfig.Terminals[0].IpAddress, saved.TerminalConfig.Terminals[1].IpAddress });
+                var written = (PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig));
+                Assert.Equal(new[] { "127.0.0.1", "localhost" }, new[] { written.TerminalConfig.Terminals[0].IpAddress, written.TerminalConfig.Terminals[1].IpAddress });
+                Assert.True(written.TerminalConfig.Terminals[0].Printers.JournalPrinter);
             }
         }
 

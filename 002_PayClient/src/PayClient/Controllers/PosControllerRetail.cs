@@ -173,6 +173,7 @@ namespace PayClient.Controllers
                 if (userControlRetail.additionalTransactionOptions.pnlRequestToken.Visible && userControlRetail.additionalTransactionOptions.ckbRequestToken.Checked)
                 {
                     cardServiceRequest.POSdata.RequestToken = true;
+                    cardServiceRequest.POSdata.RequestTokenSpecified = true;
                 }
 
                 // Adjustment is written and set true only when one of the two adjustment boxes is

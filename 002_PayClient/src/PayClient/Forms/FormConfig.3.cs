@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using PayClient.Config;
 
@@ -149,9 +150,9 @@ namespace PayClient.Forms
             articleQuantity.ShowDialog();
 
             // Quantity and unit price are multiplied as decimal, so no rounding happens before the
-            // limit check. For example, 3 × 12,50 gives 37,50. Convert.ToDecimal uses the current
-            // culture, so a price stored with '.' parses differently from one stored with ','.
-            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * Convert.ToDecimal(dragData.UnitPrice);
+            // limit check. For example, 3 × 12,50 gives 37,50. Commas are read as decimal points,
+            // so a price stored with '.' and one stored with ',' give the same value in any culture.
+            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * Convert.ToDecimal(dragData.UnitPrice.Replace(',', '.'), CultureInfo.InvariantCulture);
             if (TotalAmountExceedsMaximum(totalAmount))
             {
                 return;
@@ -174,8 +175,7 @@ namespace PayClient.Forms
             }
 
             // The unit price goes into the grid with ',' as its decimal separator.
-            // TotalAmountExceedsMaximum later reads cell 2 through Convert.ToDecimal, so the
-            // stored form and the culture used to read it must agree.
+            // TotalAmountExceedsMaximum later reads cell 2 with its commas read as decimal points.
             dgvQuickStartArticles.Rows.Add(dragData.ArticleName, dragData.ArticleNumber, dragData.UnitPrice.Replace('.', ','), articleQuantity.Result);
         }
 
@@ -187,7 +187,7 @@ namespace PayClient.Forms
                 // The running total is rebuilt from the grid on every drop, so rows edited by hand
                 // are counted as they currently stand. Column 2 holds the unit price and column 3
                 // holds the quantity.
-                currentAmount += Convert.ToDecimal(dgvQuickStartArticles.Rows[i].Cells[2].Value) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value);
+                currentAmount += Convert.ToDecimal(dgvQuickStartArticles.Rows[i].Cells[2].Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value);
             }
             // The limit is exclusive. A running total of exactly 100000,00 is rejected, so the
             // highest accepted total is 99999,99, which matches the message text.

@@ -580,7 +580,7 @@ namespace PayClient.Forms
 			if (this.dgvFlexoArticles.Rows.Count - 1 > 0)
 			{
 				// Fill up the list with article data
-				payClientConfig.FlexoConfig.FlexoArticlesTable = new FlexoArticles[this.dgvFlexoArticles.Rows.Count];
+				payClientConfig.FlexoConfig.FlexoArticlesTable = new FlexoArticles[this.dgvFlexoArticles.Rows.Count - 1];
 				for (int i = 0; i < this.dgvFlexoArticles.Rows.Count - 1; i++)
 				{
 					if (this.dgvFlexoArticles.Rows[i].Cells[0].Value != null && this.dgvFlexoArticles.Rows[i].Cells[1].Value != null && this.dgvFlexoArticles.Rows[i].Cells[2].Value != null)

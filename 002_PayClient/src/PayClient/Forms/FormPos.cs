@@ -591,11 +591,9 @@ namespace PayClient.Forms
         {
             FormConfig formConfig = new FormConfig(posConfig, payClientConfig);
             formConfig.ShowDialog(this);
-
-            if (formConfig.DialogResult == DialogResult.OK)
-            {
-                InitializeForm();
-            }
+            // The dialog edits the live configuration; re-reading the files after OK or Cancel
+            // leaves the window with what is saved.
+            InitializeForm();
         }
 
         /// <summary>
