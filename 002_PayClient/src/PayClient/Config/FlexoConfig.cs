@@ -1,5 +1,7 @@
 namespace PayClient.Config
 {
+    using System;
+    using System.Globalization;
     using System.Xml.Serialization;
 
     /// <summary>
@@ -35,6 +37,15 @@ namespace PayClient.Config
             InitializeQuickStartItems();
             // The unit price is stored as text with a comma decimal separator.
             FlexoArticlesTable[0] = new FlexoArticles { ArticleName = "Example", ArticleNumber = "100", UnitPrice = "0,01" };
+        }
+
+        /// <summary>
+        /// Reads a unit price stored with a comma ("0,01") or typed with a dot ("0.01") as the same
+        /// value in any culture: commas are read as decimal points.
+        /// </summary>
+        public static decimal ReadUnitPrice(string unitPrice)
+        {
+            return Convert.ToDecimal(unitPrice.Replace(',', '.'), CultureInfo.InvariantCulture);
         }
 
         private void InitializeQuickStartItems()

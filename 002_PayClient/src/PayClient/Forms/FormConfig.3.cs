@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Windows.Forms;
 using PayClient.Config;
 
@@ -152,7 +151,7 @@ namespace PayClient.Forms
             // Quantity and unit price are multiplied as decimal, so no rounding happens before the
             // limit check. For example, 3 × 12,50 gives 37,50. Commas are read as decimal points,
             // so a price stored with '.' and one stored with ',' give the same value in any culture.
-            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * Convert.ToDecimal(dragData.UnitPrice.Replace(',', '.'), CultureInfo.InvariantCulture);
+            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * FlexoConfig.ReadUnitPrice(dragData.UnitPrice);
             if (TotalAmountExceedsMaximum(totalAmount))
             {
                 return;
@@ -187,7 +186,7 @@ namespace PayClient.Forms
                 // The running total is rebuilt from the grid on every drop, so rows edited by hand
                 // are counted as they currently stand. Column 2 holds the unit price and column 3
                 // holds the quantity.
-                currentAmount += Convert.ToDecimal(dgvQuickStartArticles.Rows[i].Cells[2].Value.ToString().Replace(',', '.'), CultureInfo.InvariantCulture) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value);
+                currentAmount += FlexoConfig.ReadUnitPrice(dgvQuickStartArticles.Rows[i].Cells[2].Value.ToString()) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value);
             }
             // The limit is exclusive. A running total of exactly 100000,00 is rejected, so the
             // highest accepted total is 99999,99, which matches the message text.

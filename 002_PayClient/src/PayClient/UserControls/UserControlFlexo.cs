@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Globalization;
 using System.Windows.Forms;
 using Midaria.OpiCom.Opi;
 using PayClient.Config;
@@ -248,7 +247,7 @@ namespace PayClient.UserControls
             {
                 // Unit price and quantity come back from the dialog as text; a value that does not
                 // parse throws here before anything is added.
-                decimal newArticleTotalAmount = Convert.ToDecimal(formSelectFlexoArticle.UnitPrice.Replace(',', '.'), CultureInfo.InvariantCulture)*Convert.ToInt32(formSelectFlexoArticle.Quantity);
+                decimal newArticleTotalAmount = FlexoConfig.ReadUnitPrice(formSelectFlexoArticle.UnitPrice)*Convert.ToInt32(formSelectFlexoArticle.Quantity);
                 // The cap is checked against the current total plus this article, e.g. 99990.00 +
                 // 2 x 5.00 = 100000.00 is refused. A duplicate whose quantity is merged below is
                 // checked the same way.
@@ -290,7 +289,7 @@ namespace PayClient.UserControls
             for (int i = 0; i < lvArticles.Items.Count; i++)
             {
                 // newamount = previous articles + quantity * unitprice
-                newAmount += Convert.ToDecimal(lvArticles.Items[i].SubItems[UnitPriceSubItemIndex].Text.Trim().Replace(',', '.'), CultureInfo.InvariantCulture) * Convert.ToInt32(lvArticles.Items[i].SubItems[QuantitySubItemIndex].Text.Trim());
+                newAmount += FlexoConfig.ReadUnitPrice(lvArticles.Items[i].SubItems[UnitPriceSubItemIndex].Text.Trim()) * Convert.ToInt32(lvArticles.Items[i].SubItems[QuantitySubItemIndex].Text.Trim());
             }
 
             _posControllerFlexo.UpdateTransactionAmount(newAmount);
