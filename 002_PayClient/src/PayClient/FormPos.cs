@@ -147,7 +147,6 @@ namespace PayClient
       {
         if (control is JournalPrinter || control is EJournal)
         {
-          this.Width -= control.Width;
           printersToRemove.Add(control);
         }
       }
@@ -176,7 +175,7 @@ namespace PayClient
           Location = new Point(this.Width, this.ticketPrinter.Location.Y)
         };
         this.Controls.Add(this.eJournal);
-        this.Width += this.ticketPrinter.Width;
+        this.Width += this.eJournal.Width;
       }
     }
 
@@ -291,6 +290,7 @@ namespace PayClient
         InitializePrinters();
         SetFormText();
       }
+      formConfig.Dispose();
     }
 
     private void sessionToolStripMenuItem_Click(object sender, EventArgs e)
@@ -414,16 +414,17 @@ namespace PayClient
         String extractedAmount = match.Groups["amount"].Value;
         // If the current culture's decimal separator comes after its group separator, the culture
         // parses the text. In a culture using "," for decimals and "." for groups, "1.234,56" has
-        // "," at 5 and "." at 1, giving 1234.56. Otherwise commas become dots and the text is
-        // parsed invariantly, so "12,50" in en-US (no "." present, so -1 is not greater than 2)
-        // becomes 12.50.
+        // "," at 5 and "." at 1, giving 1234.56. Otherwise the culture's decimal separator, which
+        // then only groups digits, is dropped, commas become dots and the text is parsed
+        // invariantly, so "12,50" in en-US (no "." present, so -1 is not greater than 2) becomes
+        // 12.50 and "1.234,56" in en-US becomes 1234.56.
         if (extractedAmount.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) > extractedAmount.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator))
         {
           amount = Convert.ToDecimal(extractedAmount);
         }
         else
         {
-          amount = Convert.ToDecimal(extractedAmount.Replace(',', '.'), CultureInfo.InvariantCulture);
+          amount = Convert.ToDecimal(extractedAmount.Replace(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator, "").Replace(',', '.'), CultureInfo.InvariantCulture);
         }
       }
 
@@ -507,6 +508,7 @@ namespace PayClient
     {
       FormAbout formAbout = new FormAbout();
       formAbout.ShowDialog(this);
+      formAbout.Dispose();
     }
 
     private void petrolOutdoorToolStripMenuItem_Click(object sender, EventArgs e)
@@ -953,6 +955,7 @@ namespace PayClient
           serviceRequest.POSdata.DateOfShiftSpecified = true;
         }
       }
+      formDeviceInputSimple.Dispose();
 
       posController.ProcessMessages.SendServiceRequest(serviceRequest);
     }
