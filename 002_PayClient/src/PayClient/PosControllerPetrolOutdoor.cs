@@ -82,12 +82,16 @@ namespace PayClient
 		}
 		
 		/// <summary>
-		/// This runs on a System.Timers thread pool thread, not the UI thread. By this point
-		/// Enabled is already false for a one-shot timer, so StartTransaction goes ahead.
+		/// This runs on a System.Timers thread pool thread, not the UI thread, so it takes the
+		/// same lock that serializes the OPI message handlers. By this point Enabled is already
+		/// false for a one-shot timer, so StartTransaction goes ahead.
 		/// </summary>
 		private void startTransactionDelayTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			StartTransaction();
+			lock (ProcessMessages)
+			{
+				StartTransaction();
+			}
 		}
 		
 		/// <summary>
@@ -193,13 +197,13 @@ namespace PayClient
 			{
 				if (transaction.ticketLines.Count > 0)
 				{
-					// Stored lines are kept when the printer is not Ok. In the normal flow,
-					// though, the transaction is still removed below, so its receipt is then lost.
+					// Stored lines are kept when the printer is not Ok. In the normal flow the
+					// transaction is removed below only once its receipt has been printed.
 					if (printerStatus == Midaria.OPI.PrinterStatus.Ok)
 					{
 						pos.ticketPrinter.PrintTicketText(transaction.ticketLines);
 					}
-					if (userControlPetrolOutdoor.chkNormalCardswipeFlow.Checked)
+					if (printerStatus == Midaria.OPI.PrinterStatus.Ok && userControlPetrolOutdoor.chkNormalCardswipeFlow.Checked)
 					{
 						transactions.Remove(transaction);
 						NextCardSwipe(true);
@@ -485,7 +489,7 @@ namespace PayClient
 			
 			// A card-stopped refuel gives reason Other, and a zero amount gives NoGoods. Stop
 			// takes priority, so a stopped fill at 0 still gives Other.
-			if (lastTransaction != null && lastTransaction.stopRefueling)
+			if (transaction.stopRefueling)
 			{
 				req.ReasonCodeSpecified = true;
 				req.ReasonCode = ReasonCode.Other;
@@ -557,9 +561,15 @@ namespace PayClient
 					// Device requests go out over a short-lived channel that is opened and closed
 					// for each request.
 					OpiChannel eventChannel = new OpiChannel(OpiChannelType.Device, "EventChannel");
-					eventChannel.Connect(PosConfig.MIDARIAPosIpAddress, PosConfig.MIDARIAPosIpPort);
-					eventChannel.SendRequest(jobQueue.Dequeue(), PosConfig.EditRequestMessages, FormPos);
-					eventChannel.Close();
+					try
+					{
+						eventChannel.Connect(PosConfig.MIDARIAPosIpAddress, PosConfig.MIDARIAPosIpPort);
+						eventChannel.SendRequest(jobQueue.Dequeue(), PosConfig.EditRequestMessages, FormPos);
+					}
+					finally
+					{
+						eventChannel.Close();
+					}
 				}
 			}
 		}
@@ -622,7 +632,9 @@ namespace PayClient
 			{
 				if (response.OverallResult == RequestResultType.Success)
 				{
-					if (lastTransaction != null)
+					// A single pump reuses the card's stored transaction, which is already in the
+					// list and is not added again.
+					if (lastTransaction != null && !transactions.Contains(lastTransaction))
 					{
 						// Inserted at the front, so GetTransaction finds the newest transaction
 						// for a card index first.
@@ -746,9 +758,8 @@ namespace PayClient
 					handled = true;
 					Transaction transaction = GetTransaction(request.Event.EventData.CardIndex);
 					CardIndexActions action = CardIndexAction(transaction, response.PrinterStatus);
-					// None comes only from unshown handling. CardIndexAction itself never returns
-					// it.
-					if (action == CardIndexActions.None)
+					// A new refuel gets a transaction and is offered products or pumps.
+					if (action == CardIndexActions.NewRefuel)
 					{
 						// A single pump is assigned at once and products are offered. With several
 						// pumps a dispenser must first be chosen.
