@@ -50,25 +50,34 @@ namespace PayClient
 
         /// <summary>
         /// EndAccept throws once the listener has been closed; returning then stops the accept
-        /// loop.
+        /// loop. A client resetting before its accept completes does not stop the loop while the
+        /// listener is still open.
         /// </summary>
         private void AcceptSocket(IAsyncResult asyncResult)
         {
+            Socket listener = (Socket)asyncResult.AsyncState;
             Socket newSocket;
             try
             {
-                newSocket = ((Socket)asyncResult.AsyncState).EndAccept(asyncResult);
+                newSocket = listener.EndAccept(asyncResult);
+            }
+            catch (SocketException ex)
+            {
+                if (ex.SocketErrorCode == SocketError.ConnectionReset && socket == listener)
+                    StartAccepting();
+                return;
             }
             catch (Exception)
             {
                 return;
             }
-            Session.AddText(SessionAction.SocketAccept, "SocketAccept", "EFTEngine:" + socket.LocalEndPoint);
+            Session.AddText(SessionAction.SocketAccept, "SocketAccept", "EFTEngine:" + newSocket.LocalEndPoint);
             OpiChannel opiChannel = new OpiChannel(OpiChannelType.Device, "ChannelDevice", newSocket);
             // The callback runs before the next accept is started, so a slow handler delays
-            // accepting further connections.
+            // accepting further connections. Once Close has run, no further accept is started.
             this.incommingConnection(opiChannel);
-            StartAccepting();
+            if (socket == listener)
+                StartAccepting();
         }
 
         public void Close()

@@ -83,6 +83,8 @@ namespace PayClient
         public void Close()
         {
             opiListener.Close();
+            timerOpiInterface.Stop();
+            timerRepeatTransaction.Stop();
         }
 
         private void IncommingDeviceConnection(OpiChannel channel)
@@ -130,11 +132,12 @@ namespace PayClient
         {
             // A response whose RequestID does not match the request in flight is ignored. A late
             // reply from an earlier request then cannot close the current one or restart the
-            // repeat timer.
+            // repeat timer. An abort response is matched against the abort request only.
             if (((response.RequestType == CardRequestType.AbortRequest) &&
                  (channelAbort != null) &&
                  (channelAbort.CardServiceRequest.RequestID != response.RequestID)) ||
-                ((channelService != null) &&
+                ((response.RequestType != CardRequestType.AbortRequest) &&
+                 (channelService != null) &&
                  (channelService.CardServiceRequest != null) &&
                  (channelService.CardServiceRequest.RequestID != response.RequestID)))
             {
@@ -193,10 +196,11 @@ namespace PayClient
             catch (Exception ex)
             {
                 Session.AddText(SessionAction.SessionError, "Error processing DeviceRequest", ex.Message);    
+                response.OverallResult = RequestResultType.Failure;
             }
 
-            // This also runs after an exception in the controller, so the terminal still gets the
-            // default Success reply.
+            // This also runs after an exception in the controller, so the terminal then gets a
+            // Failure reply.
             if (!sendDefaultResponse)
             {
                 channel.SendResponse(response, posConfig.EditRequestMessages, formPos);
@@ -497,16 +501,16 @@ namespace PayClient
             {
                 try
                 {
-                    // Device requests get a "P" prefix. Any later numeric increment then fails to
-                    // parse and reuses this id unchanged.
-                    posConfig.RequestId = "P" + (long.Parse(posConfig.RequestId) + 1);
+                    // Device requests are sent with a "P" prefix; the stored id stays numeric, so
+                    // later requests keep counting from it.
+                    posConfig.RequestId = (long.Parse(posConfig.RequestId) + 1).ToString();
                 }
                 catch
                 {
                     // too bad
                 }
                 request.POPID = posConfig.POPId;
-                request.RequestID = posConfig.RequestId;
+                request.RequestID = "P" + posConfig.RequestId;
                 request.WorkstationID = posConfig.WorkstationId;
 
                 channelDeviceRequest = new OpiChannel(OpiChannelType.CardService, "ChannelDeviceRequest");
@@ -535,6 +539,14 @@ namespace PayClient
             {
                 Session.AddText(SessionAction.SessionError, "SessionError", ex.Message);
                 formPos.DisplayCardServiceResponse(ex.Message);
+            }
+            finally
+            {
+                // The channel serves this one request and its response.
+                if (channelDeviceRequest != null)
+                {
+                    channelDeviceRequest.Close();
+                }
             }
             // Null means the send or receive failed, and the error has already been logged and
             // shown.
