@@ -138,8 +138,9 @@ namespace PayClient
                             options.pnlAuthorisationCode.Visible = false;
                             break;
 
-                        // PreAuthorisation has no case here, so it cannot be set while the options
-                        // control exists, even though StartTransaction maps it.
+                        case TransactionType.PreAuthorisation:
+                            break;
+
                         default:
                             throw new ArgumentOutOfRangeException();
                     }
@@ -534,11 +535,10 @@ namespace PayClient
                         }
                         finally
                         {
-                            // GetBuffer returns the whole internal buffer, which can be longer
-                            // than the bytes actually written.
                             System.IO.MemoryStream stream = new System.IO.MemoryStream();
                             image.Save(stream, image.RawFormat);
-                            (t as OutputLogo).BmpData = stream.GetBuffer();
+                            (t as OutputLogo).BmpData = stream.ToArray();
+                            image.Dispose();
                         }
 
                     }
@@ -564,13 +564,13 @@ namespace PayClient
                                         System.Drawing.Bitmap bitMap = ean13.CreateBitmap(System.Drawing.Color.White);
                                             
                                         bitMap.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
-                                        (t as BitmapOutputTextLine).BmpData = stream.GetBuffer();
+                                        (t as BitmapOutputTextLine).BmpData = stream.ToArray();
                                         break;
                                     }
                                 default:
                                     System.Drawing.Bitmap bitMapUnsupported = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("PayClient.Resources.unsupported_barcode.bmp"));
                                     bitMapUnsupported.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
-                                    (t as BitmapOutputTextLine).BmpData = stream.GetBuffer();
+                                    (t as BitmapOutputTextLine).BmpData = stream.ToArray();
                                     break;
                             }
                         }
@@ -654,7 +654,8 @@ namespace PayClient
                         {
                             System.IO.MemoryStream stream = new System.IO.MemoryStream();
                             image.Save(stream, image.RawFormat);
-                            (t as OutputLogo).BmpData = stream.GetBuffer();
+                            (t as OutputLogo).BmpData = stream.ToArray();
+                            image.Dispose();
                         }
 
                     }
@@ -679,7 +680,7 @@ namespace PayClient
                                         System.Drawing.Bitmap bitMap = ean13.CreateBitmap(System.Drawing.Color.White);
 
                                         bitMap.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
-                                        (t as BitmapOutputTextLine).BmpData = stream.GetBuffer();
+                                        (t as BitmapOutputTextLine).BmpData = stream.ToArray();
                                         break;
                                     }
                                 default:
@@ -687,7 +688,7 @@ namespace PayClient
                                         System.Drawing.Bitmap bitMapUnsupported = new System.Drawing.Bitmap(this.GetType().Assembly.GetManifestResourceStream("PayClient.Resources.unsupported_barcode.bmp"));
 
                                         bitMapUnsupported.Save(stream, System.Drawing.Imaging.ImageFormat.Bmp);
-                                        (t as BitmapOutputTextLine).BmpData = stream.GetBuffer();
+                                        (t as BitmapOutputTextLine).BmpData = stream.ToArray();
 
                                         break;
                                     }
@@ -747,8 +748,7 @@ namespace PayClient
 
         private void ProcessDeviceRequestCustomerDisplay(DeviceRequestOutput requestOutput)
         {
-            // Only TextLine is checked for null before MainText.Value is read.
-            if (requestOutput.TextLine != null)
+            if (requestOutput.MainText != null)
             {
                 UserControlPos.PuiControl.ClearPuiText();
                 UserControlPos.PuiControl.AddPuiText(WidthType.Single, HeightType.Double, requestOutput.MainText.Value);
