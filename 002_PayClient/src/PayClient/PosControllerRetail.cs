@@ -20,8 +20,7 @@ namespace PayClient
 
 		/// <summary>
 		/// Builds a card service request from the amount, currency and the option panels, then
-		/// sends it. Any exception is swallowed, so a failing request sends nothing and shows no
-		/// error.
+		/// sends it. Any exception stops the request, and its message is shown to the user.
 		/// </summary>
 		public override void StartTransaction(string currency, decimal amount)
 		{
@@ -180,8 +179,9 @@ namespace PayClient
 				}
 				ProcessMessages.SendCardServiceRequest(cardServiceRequest);
 			}
-			catch
+			catch (Exception ex)
 			{
+				System.Windows.Forms.MessageBox.Show(ex.Message, "Transaction not started", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
 			}
 		}
 	}

@@ -20,6 +20,7 @@ namespace PayClient
             this.UnitMeasure = sold.UnitMeasure;
             this.UnitPrice = sold.UnitPrice;
             this.ProductCode = sold.ProductCode;
+            this.TaxCode = sold.TaxCode;
             this.Quantity = sold.Quantity;
             this.TotalAmount = sold.TotalAmount;
         }
