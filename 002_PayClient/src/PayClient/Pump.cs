@@ -125,7 +125,8 @@ namespace PayClient
         /// <summary>
         /// Claims an idle pump for an authorised amount and fills the product list with the
         /// requested products this pump supports. Returns false and changes nothing if the pump is
-        /// not idle. Calls from other threads are marshalled to the UI thread, and the result is
+        /// not idle, and returns false with the pump left idle if it supports none of the
+        /// products. Calls from other threads are marshalled to the UI thread, and the result is
         /// passed back through the captured local.
         /// </summary>
         public bool Claim(CardServiceResponseTenderTotalAmount totalAmount, ProductRecord[] products, List<byte[]> index)
@@ -187,11 +188,16 @@ namespace PayClient
             {
                 cbbProducts.SelectedItem = selectedItem;
             }
+            else if (cbbProducts.Items.Count > 0)
+            {
+                // Falls back to the first entry.
+                cbbProducts.SelectedItem = cbbProducts.Items[0];
+            }
             else
             {
-                // Falls back to the first entry, so this throws when none of the requested
-                // products is supported by the pump.
-                cbbProducts.SelectedItem = cbbProducts.Items[0];
+                // None of the requested products is supported by the pump, so the claim is
+                // declined.
+                return false;
             }
 
             SetState(PumpStates.Claimed);
@@ -259,13 +265,17 @@ namespace PayClient
 
                 case PumpStates.Fueling:
                     // Does not start a second worker while the last one is still finishing its
-                    // cancellation.
+                    // cancellation; the pump then keeps its state.
                     if (!backgroundWorker.IsBusy)
                     {
                         backgroundWorker.RunWorkerAsync();
 
                         btnTank.Image = Properties.Resources.refuelStart;
                         btnNozzle.Enabled = false;
+                    }
+                    else
+                    {
+                        return;
                     }
                     break;
 
@@ -372,9 +382,9 @@ namespace PayClient
             {
                 while (!worker.CancellationPending)
                 {
-                    // Reads the control from the worker thread; stepping stops at the 10000
-                    // maximum while the loop keeps waiting for cancellation.
-                    if (this.nudLiter.Value < nudLiter.Maximum)
+                    // Reads the control on the UI thread; stepping stops at the 10000 maximum while
+                    // the loop keeps waiting for cancellation.
+                    if ((bool)this.Invoke(new Func<bool>(() => nudLiter.Value < nudLiter.Maximum)))
                     {
                         worker.ReportProgress(1);
                     }
@@ -386,6 +396,12 @@ namespace PayClient
 
         private void backgroundWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
+            // Steps still queued when fueling stopped are dropped.
+            if (pumpState != PumpStates.Fueling)
+            {
+                return;
+            }
+
             // One step is the control's Increment, 0.01 L.
             nudLiter.UpButton();
 
@@ -444,15 +460,20 @@ namespace PayClient
                     autoRefillTimer.Start();
                 }
             }
-            else if (pumpState == PumpStates.Fueling)
+            else if (pumpState == PumpStates.Fueling || pumpState == PumpStates.Nozzle)
             {
                 autoRefillTimer.Stop();
 
-                btnTank_Click(sender, e);
+                // Fueling may already have stopped at the authorised amount, leaving the pump in
+                // Nozzle with the litres it counted.
+                if (pumpState == PumpStates.Fueling)
+                {
+                    btnTank_Click(sender, e);
 
-                // Litres derived from money: 30.00 at 1.50 per litre gives 20. NumericUpDown
-                // throws if the result is above its 10000 maximum.
-                nudLiter.Value = ((decimal) autoRefillTimer.Tag)/product.UnitPrice;
+                    // Litres derived from money: 30.00 at 1.50 per litre gives 20. NumericUpDown
+                    // throws if the result is above its 10000 maximum.
+                    nudLiter.Value = ((decimal) autoRefillTimer.Tag)/product.UnitPrice;
+                }
 
                 // In the Nozzle state this returns the pump to Idle.
                 this.btnNozzle_Click(sender, e);
