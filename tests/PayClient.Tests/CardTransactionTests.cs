@@ -66,6 +66,20 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void RefundIsRefusedWithoutAConfiguredPassword()
+        {
+            Start(new PayClientConfig(), terminal.Port, terminal.PosPort);
+            SetType("Refund");
+            int sent = CardRequestsSent();
+            using (AnswerDialogs(dialog => Enter(dialog, "99999")))
+            {
+                Click("btnStart");
+            }
+            Settle();
+            Assert.Equal(sent, CardRequestsSent());
+        }
+
+        [Fact]
         public void AbortEndsTheTransactionInProgress()
         {
             Start(ChannelMode.Http);
@@ -138,6 +152,12 @@ namespace PayClient.Tests
 
             Assert.Equal("Success", TextOf("txtStatus"));
             Assert.Equal("€ " + 0m.ToString("N"), TextOf("txtAmount"));
+
+            // An unknown currency sends nothing and says why.
+            int sent = CardRequestsSent();
+            Pay("XYZ 1.00");
+            Assert.Equal(sent, CardRequestsSent());
+            Assert.Contains("XYZ", TextOf("txtStatus"));
         }
 
         /// <summary>

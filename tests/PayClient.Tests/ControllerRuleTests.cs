@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
+using Midaria.OpiCom.Utility;
 using PayClient.Config;
 using PayClient.Forms;
 using PayClient.UserControls;
@@ -48,6 +49,8 @@ namespace PayClient.Tests
             var authorised = new CardServiceResponseTenderTotalAmount { Value = 0.50m, Currency = CurrencyCode.EUR };
             ProductRecord[] offered = config.ProductTable.Where(p => p.ProductCode == 30 || p.ProductCode == 41).ToArray();
 
+            // Motor oil (41) alone is not sold at this pump: the claim is declined.
+            Assert.False(pump.Claim(authorised, offered.Where(p => p.ProductCode == 41).ToArray(), new List<byte[]>()));
             Assert.True(pump.Claim(authorised, offered, new List<byte[]>()));
             Assert.False(pump.Claim(authorised, offered, new List<byte[]>()));
             Assert.Equal(new object[] { "Diesel" }, ((ComboBox)Child(pump, "cbbProducts")).Items.Cast<object>());
@@ -75,8 +78,15 @@ namespace PayClient.Tests
                 Pump pump = Pumps().Single();
 
                 // The card goes in on the request's own connection; one pump: its products come back.
-                Task<XElement> preAuthorisation = Answer(listener, (request, peer) =>
+                Func<XElement, TerminalPeer, OpiHeader> swipe = (request, peer) =>
                 {
+                    // A customer display output with text lines and no main text shows nothing.
+                    peer.Send(new DeviceRequest
+                    {
+                        RequestType = DeviceRequestType.Output, RequestID = "0",
+                        Output = new DeviceRequestOutputCollection { new DeviceRequestOutput { OutDeviceTarget = DeviceType.CustomerDisplay, TextLine = new OutputTextLineCollection { new OutputTextLine { Value = "Welcome" } } } },
+                    });
+                    peer.Receive();
                     peer.Send(new DeviceRequest
                     {
                         RequestType = DeviceRequestType.Event, RequestID = "1",
@@ -84,10 +94,12 @@ namespace PayClient.Tests
                     });
                     Assert.Contains(peer.Receive().Descendants(Ns + "ProductCode"), code => code.Value == "30");
                     return Reply(request, RequestResultType.Success);
-                });
+                };
+                Task<XElement> preAuthorisation = Answer(listener, swipe);
                 Find("txtAmount").Text = "10.00";
                 Click("btnStart");
                 WaitFor(() => preAuthorisation.IsCompleted && Text(pump, "lblPumpState") == "Claimed");
+                Assert.DoesNotContain(Session.Records.ToArray().Cast<SessionRecord>(), r => r.shortText == "Error processing DeviceRequest");
 
                 Task<XElement> failed = Answer(listener, (request, peer) => Reply(request, RequestResultType.Failure));
                 ClickIn(pump, "btnNozzle");
@@ -100,6 +112,12 @@ namespace PayClient.Tests
                 Assert.Equal("CardFinancialAdvice", (string)retried.Result.Attribute("RequestType"));
                 Assert.Equal((string)failed.Result.Element(Ns + "OriginalTransaction").Attribute("STAN"), (string)retried.Result.Element(Ns + "OriginalTransaction").Attribute("STAN"));
                 Assert.Equal("0", retried.Result.Element(Ns + "ReasonCode")?.Value);
+
+                // The POS starts the next pre-authorisation: the same card again refuels on its
+                // stored transaction, which stays stored once.
+                Task<XElement> again = Answer(listener, swipe);
+                WaitFor(() => again.IsCompleted && Text(pump, "lblPumpState") == "Claimed");
+                Assert.Single(PosUnderTest.Field<List<PayClient.Controllers.Transaction>>(form.PosController, "transactions"));
             }
             finally
             {

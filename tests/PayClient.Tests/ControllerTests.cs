@@ -100,11 +100,63 @@ namespace PayClient.Tests
                 WaitForAdviceAnswered();
                 Assert.Equal("Idle", Text(pumps[1], "lblPumpState"));
 
-                // The same card (the stand-in's card follows the whole units) prints the kept ticket.
+                // A printer with no paper keeps the ticket; the same card (the stand-in's card follows
+                // the whole units) prints it once the printer is back.
+                var printerStatus = (ComboBox)Child(form.ticketPrinter, "cmbPrinterStatus");
+                printerStatus.SelectedItem = "PaperEmpty";
                 NextCustomer("20.01");
+                WaitFor(() => statuses.Contains("Aborted"));
+                printerStatus.SelectedItem = "Available";
+                NextCustomer("20.02");
                 WaitFor(() => Receipt(form.ticketPrinter).Contains("CardFinancialAdvice"));
                 WaitFor(() => statuses.Contains("Aborted"));
                 AbortHeldPreAuthorisation();
+            }
+        }
+
+        [Fact]
+        public void PetrolOutdoorCardStopsOnlyItsOwnRefuel()
+        {
+            PayClientConfig config = Config(ControllerType.PetrolOutdoor);
+            config.NozzleTakeoffDelay = 0.1m;
+            using (StartForecourt(config))
+            {
+                List<Pump> pumps = Pumps();
+                Pay("20.00");
+                WaitFor(() => Text(pumps[0], "lblPumpState") == "Claimed");
+                NextCustomer("30.00");
+                WaitFor(() => Text(pumps[1], "lblPumpState") == "Claimed");
+
+                // The first card comes back while its pump fuels; the other pump ends normally
+                // before the stopped refuel's advice is answered.
+                ClickIn(pumps[0], "btnNozzle");
+                ClickIn(pumps[0], "btnTank");
+                NextCustomer("20.01");
+                WaitFor(() => Text(pumps[0], "lblPumpState") == "Idle");
+                ClickIn(pumps[1], "btnNozzle");
+                ClickIn(pumps[1], "btnNozzle");
+                WaitForAdviceAnswered();
+                IEnumerable<XElement> advices = Sent("CardServiceRequest").Where(r => (string)r.Attribute("RequestType") == "CardFinancialAdvice");
+                Assert.Equal(new[] { "20", "0" }, advices.Select(a => a.Element(Ns + "ReasonCode")?.Value));
+            }
+        }
+
+        [Fact]
+        public void PetrolOutdoorAutoRefuelHangsUpAtTheAuthorisedAmount()
+        {
+            PayClientConfig config = Config(ControllerType.PetrolOutdoor);
+            config.NumberOfPumps = 1;
+            config.NozzleTakeoffDelay = 0.1m;
+            config.RefillCompleteDelay = 3;
+            using (StartForecourt(config))
+            {
+                ((NumericUpDown)Find("nudAmount")).Value = 5;
+                ((CheckBox)Find("cbAutoRefuel")).Checked = true;
+
+                // The authorised amount is reached before the refill delay ends: then the pump hangs up.
+                Pay("0.50");
+                WaitForAdviceAnswered();
+                Assert.Equal("Idle", Text(Pumps().Single(), "lblPumpState"));
             }
         }
 

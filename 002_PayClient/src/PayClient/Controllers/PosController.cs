@@ -27,9 +27,6 @@ namespace PayClient.Controllers
     /// </summary>
     public abstract partial class PosController : IOpiClient
     {
-        // The default password if anything is misconfigured in PayClient Config we'll have a default value to live by.
-        private const string DefaultMerchantPassword = "99999";
-
         #region Constructor and Destructor
         /// <summary>
         /// PosController Constructor
@@ -799,9 +796,14 @@ namespace PayClient.Controllers
             // Merchant password is required for refunds and reversals
             if (requestType != CardRequestType.PaymentRefund && requestType != CardRequestType.PaymentReversal) return true;  // Not a Refund or Reversal, no password required
 
-            // An empty or missing MerchantPassword falls back to DefaultMerchantPassword, so the
-            // check never compares against an empty string.
-            var configuredPassword = (string.IsNullOrEmpty(_payClientConfig.MerchantPassword)) ? DefaultMerchantPassword : _payClientConfig.MerchantPassword;
+            // An empty or missing MerchantPassword refuses refunds and reversals: there is no
+            // built-in password to fall back to, and the check never compares against an empty string.
+            var configuredPassword = _payClientConfig.MerchantPassword;
+            if (string.IsNullOrEmpty(configuredPassword))
+            {
+                MessageBox.Show("No merchant password configured\ntransaction not started", "Password Error!!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return false;
+            }
 
             var pp = new PassWordBox();
             pp.ShowDialog();
@@ -1157,11 +1159,10 @@ namespace PayClient.Controllers
 
         private void ProcessDeviceRequestCustomerDisplay(DeviceRequestOutput requestOutput)
         {
-            // Only TextLine is checked, but MainText is read below, so a request with text lines
-            // and no MainText fails. The display is cleared only once the request has passed this
-            // check. Only a controller that shows a customer display (Petrol Outdoor) assigns
-            // UserControlPos.PuiControl; the others have none to write to.
-            if (requestOutput.TextLine == null || UserControlPos.PuiControl == null)
+            // A request without MainText shows nothing. The display is cleared only once the
+            // request has passed this check. Only a controller that shows a customer display
+            // (Petrol Outdoor) assigns UserControlPos.PuiControl; the others have none to write to.
+            if (requestOutput.MainText == null || UserControlPos.PuiControl == null)
             {
                 return;
             }

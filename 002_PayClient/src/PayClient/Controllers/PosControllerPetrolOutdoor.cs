@@ -161,7 +161,8 @@ namespace PayClient.Controllers
             if (transaction != null)
             {
                 // Stored ticket lines mean a refuel was already settled for this card. With the
-                // normal flow on, swiping the card prints that ticket and removes the transaction.
+                // normal flow on, swiping the card prints that ticket and removes the transaction;
+                // a ticket the printer could not take stays for the next swipe.
                 if (transaction.ticketLines.Count > 0)
                 {
                     if (printerStatus == PrinterStatus.Available)
@@ -171,7 +172,8 @@ namespace PayClient.Controllers
 
                     if (userControlPetrolOutdoor.chkNormalCardswipeFlow.Checked)
                     {
-                        this.transactions.Remove(transaction);
+                        if (printerStatus == PrinterStatus.Available)
+                            this.transactions.Remove(transaction);
                         this.NextCardSwipe(true);
                         return CardIndexActions.PrintTicket;
                     }
@@ -424,7 +426,7 @@ namespace PayClient.Controllers
 
                 // Reason code 20 marks a refuel the customer stopped. Code 0 marks a zero amount.
                 // Any other amount sends no reason code.
-                if (lastTransaction != null && lastTransaction.stopRefueling)
+                if (transaction.stopRefueling)
                 {
                     request.ReasonCodeSpecified = true;
                     request.ReasonCode = 20;
@@ -504,9 +506,9 @@ namespace PayClient.Controllers
         {
             if (pump != null)
             {
-                // Removing by index while counting up skips the entry after each removal. A null
-                // pump clears every transaction.
-                for (int i = 0; i < transactions.Count; i++)
+                // Removing by index while counting down reaches every entry. A null pump clears
+                // every transaction.
+                for (int i = transactions.Count - 1; i >= 0; i--)
                 {
                     if (transactions[i].pump == pump)
                         this.transactions.RemoveAt(i);
@@ -542,8 +544,9 @@ namespace PayClient.Controllers
                 if (response.OverallResult == RequestResultType.Success)
                 {
                     // A successful pre-authorisation commits the swipe context as a transaction.
-                    // Insert at 0 makes the newest transaction the first one matched.
-                    if (this.lastTransaction != null)
+                    // Insert at 0 makes the newest transaction the first one matched; a stored one
+                    // the single pump reused is not inserted twice.
+                    if (this.lastTransaction != null && !this.transactions.Contains(this.lastTransaction))
                         this.transactions.Insert(0, this.lastTransaction);
                     this.ClaimPump(response);
                     this.lastTransaction = null;

@@ -42,7 +42,7 @@ namespace PayClient.Controllers
         /// <summary>
         /// Builds a card service request from the transaction type, amount and the optional fields
         /// in the retail panel, and sends it. Returns false when the password check fails or
-        /// anything throws; errors are not passed on.
+        /// anything throws; the error is then shown in the status box.
         /// </summary>
         public override bool StartTransaction(string currency, decimal amount)
         {
@@ -101,7 +101,7 @@ namespace PayClient.Controllers
                     }
                     cardServiceRequest.TotalAmount.Value = amount;
                     // Throws for a currency text that is not a CurrencyCode name, which the outer
-                    // catch turns into a false return.
+                    // catch shows and turns into a false return.
                     cardServiceRequest.TotalAmount.CurrencyCode = (CurrencyCode)Enum.Parse(typeof(CurrencyCode), currency, true);
                     cardServiceRequest.TotalAmount.CurrencyCodeSpecified = true;
                     // The DCC currency is optional; an empty or unknown text leaves it out of the
@@ -244,8 +244,10 @@ namespace PayClient.Controllers
 
                 return true;
             }
-            catch
+            catch (Exception exception)
             {
+                // The reason shows in the status box, as a request error does.
+                FormPos.DisplayCardServiceResponse(exception.Message);
                 return false;
             }
         }

@@ -261,18 +261,19 @@ namespace PayClient.Controllers
                     {
                         _userControlVending.EnableDeliveryBox();
 
-                        // Releases any earlier wait that is still pending before a new handle
-                        // replaces it.
+                        // Releases any earlier wait that is still pending, and the handle, before
+                        // a new handle replaces it.
                         if (_deliveryWaitHandle != null)
                         {
                             _deliveryWaitHandle.Set();
+                            _deliveryWaitHandle.Dispose();
                         }
                         _deliveryWaitHandle = new ManualResetEvent(false);
-                        _deliveryWaitHandle.WaitOne(TimeSpan.FromMinutes(2));
+                        bool confirmed = _deliveryWaitHandle.WaitOne(TimeSpan.FromMinutes(2));
 
-                        // On a timeout, the result from the previous delivery is reused. It is
-                        // false if no delivery has been reported yet.
-                        response.OverallResult = _lastDeliveryResult ? RequestResultType.Success : RequestResultType.Failure;
+                        // A delivery not confirmed in time fails; an earlier delivery's result is
+                        // not reused.
+                        response.OverallResult = confirmed && _lastDeliveryResult ? RequestResultType.Success : RequestResultType.Failure;
 
                         responded = true;
                     }

@@ -102,9 +102,9 @@ namespace PayClient.UserControls
 			}
 			else
 			{
-				// A pump can only be claimed while Idle. Any other state refuses the claim, and no
-				// field is changed.
-				if (pumpState != PumpStates.Idle)
+				// A pump can only be claimed while Idle and for an offered product it supports. Any
+				// other claim is refused, and no field is changed.
+				if (pumpState != PumpStates.Idle || !Array.Exists(SupportedProducts, s => Array.Exists(products, p => p.ProductCode == s.ProductCode)))
 				{
 					return false;
 				}
@@ -148,8 +148,7 @@ namespace PayClient.UserControls
 				}
 				else
 				{
-					// Throws when no offered product is supported by this pump, because the list
-					// is empty.
+					// The list holds at least one product, as checked above.
 					cbbProducts.SelectedItem = cbbProducts.Items[0];
 				}
 
@@ -243,14 +242,19 @@ namespace PayClient.UserControls
 			if (pumpState == PumpStates.Claimed)
 			{
 				timer.Enabled = false;
-				// The last product whose name matches the selection wins, and the product remains
-				// null when none matches.
+				// The last product whose name matches the selection wins; when none matches the
+				// nozzle stays in.
+				product = null;
 				foreach (var productRecord in payClientConfig.ProductTable)
 				{
 				if (productRecord.ProductName == (string)cbbProducts.SelectedItem)
 				{
 					product = productRecord;
 				}
+				}
+				if (product == null)
+				{
+					return;
 				}
 				lblLiterCost.Text = product.UnitPrice.ToString("F3");
 				SetState(PumpStates.Nozzle);
@@ -279,7 +283,8 @@ namespace PayClient.UserControls
 					btnTank.Enabled = false;
 				}
 			}
-			else if (pumpState == PumpStates.Nozzle)
+			// Fuelling starts again only once the stopped worker has ended.
+			else if (pumpState == PumpStates.Nozzle && !backgroundWorker.IsBusy)
 			{
 				SetState(PumpStates.Fueling);
 			}
@@ -306,12 +311,9 @@ namespace PayClient.UserControls
 			if (worker != null)
 				while (!worker.CancellationPending)
 				{
-					// Runs off the UI thread and only reads the value control. The increment
-					// happens in ProgressChanged on the UI thread.
-					if (nudLiter.Value < nudLiter.Maximum)
-					{
-						worker.ReportProgress(1);
-					}
+					// Runs off the UI thread and reads no control. The maximum check and the
+					// increment happen in ProgressChanged on the UI thread.
+					worker.ReportProgress(1);
 					// Ticks about every 5 ms, so with an increment of 0.01 the volume rises
 					// roughly 2 litres per second, less UI overhead.
 					Thread.Sleep(5);
@@ -323,7 +325,7 @@ namespace PayClient.UserControls
 		{
 			// Reports still queued when fuelling stopped are dropped: they would add volume and,
 			// through the tank handler, start fuelling again.
-			if (pumpState != PumpStates.Fueling)
+			if (pumpState != PumpStates.Fueling || nudLiter.Value >= nudLiter.Maximum)
 			{
 				return;
 			}
@@ -383,6 +385,18 @@ namespace PayClient.UserControls
 				// 20.00 / 1.45 gives about 13.79 litres; the value control rounds it to one
 				// decimal place.
 				nudLiter.Value = (decimal) autoRefillTimer.Tag/product.UnitPrice;
+				btnNozzle_Click(sender, e);
+				autoRefillTimer.Interval = (int) (payClientConfig.NozzleTakeoffDelay*1000);
+
+				if (autoRefuel)
+				{
+					autoRefillTimer.Start();
+				}
+			}
+			else if (pumpState == PumpStates.Nozzle)
+			{
+				// Fuelling stopped at the authorised amount before the delay: hang up as counted.
+				autoRefillTimer.Stop();
 				btnNozzle_Click(sender, e);
 				autoRefillTimer.Interval = (int) (payClientConfig.NozzleTakeoffDelay*1000);
 

@@ -41,6 +41,7 @@ namespace PayClient.UserControls
         public List<Pump> CreatePumps(PosControllerPetrolOutdoor posControllerPetrolOutdoor)
         {
             pnlPumps.Controls.Clear();
+            pumps.Clear();
             // populate the pumps-panel:
             for (int pumpNumber = 0; pumpNumber < posController.PayClientConfiguration.NumberOfPumps; pumpNumber++)
             {
@@ -153,7 +154,7 @@ namespace PayClient.UserControls
             // pump.
             if (lines.Count > 1)
             {
-                FormDeviceInputMenu formDeviceInputMenu = new FormDeviceInputMenu(lines, timeout); 
+                using FormDeviceInputMenu formDeviceInputMenu = new FormDeviceInputMenu(lines, timeout);
 
                 formDeviceInputMenu.ShowDialog(this);
 
