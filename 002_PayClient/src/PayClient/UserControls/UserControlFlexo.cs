@@ -238,7 +238,7 @@ namespace PayClient.UserControls
 
         private void btnAddParameter_Click(object sender, EventArgs e)
         {
-            FormSelectFlexoArticle formSelectFlexoArticle = new FormSelectFlexoArticle(_payClientConfig.FlexoConfig.FlexoArticlesTable);
+            using FormSelectFlexoArticle formSelectFlexoArticle = new FormSelectFlexoArticle(_payClientConfig.FlexoConfig.FlexoArticlesTable);
             formSelectFlexoArticle.ShowDialog();
             // A cancelled or incomplete dialog adds nothing, but the total is still recalculated
             // below.

@@ -50,7 +50,7 @@ namespace PayClient.UserControls
 
         private void btnAddProduct_Click(object sender, EventArgs e)
         {
-            FormSelectProduct formSelectProduct = new FormSelectProduct(posController.PayClientConfiguration.ProductTable);
+            using FormSelectProduct formSelectProduct = new FormSelectProduct(posController.PayClientConfiguration.ProductTable);
             formSelectProduct.ShowDialog();
 
             // A closed dialog without a choice, or a zero amount, adds nothing.

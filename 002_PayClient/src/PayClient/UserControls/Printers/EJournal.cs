@@ -71,6 +71,8 @@ namespace PayClient.UserControls.Printers
                     maxWidth = font.SizeInPoints*tickline.Length;
                 }
             }
+            brush.Dispose();
+            font.Dispose();
         }
 
         #region Nested type: DelegateEJournalStatus

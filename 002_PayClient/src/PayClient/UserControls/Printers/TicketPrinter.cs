@@ -140,8 +140,8 @@ namespace PayClient.UserControls.Printers
         }
 
         /// <summary>
-        /// Prints ticketLines from printLine onward; when the next line would pass the margin
-        /// height it asks for another page and goes on from the same line.
+        /// Prints ticketLines from printLine onward; when the next line would pass the bottom
+        /// margin it asks for another page and goes on from the same line.
         /// </summary>
         protected override void printDocument_PrintPage(object sender, PrintPageEventArgs e)
         {
@@ -152,31 +152,30 @@ namespace PayClient.UserControls.Printers
                 int yPos = e.MarginBounds.Top;
                 float ticketLength = 0;
                 Brush ticketPen = new SolidBrush(rtbTicketPrinter.ForeColor);
+                Font ticketFont = null;
                 while (printLine < ticketLines.Count)
                 {
                     OutputTextLine line = ticketLines[printLine];
-                    Font ticketFont = new Font(rtbTicketPrinter.SelectionFont.FontFamily,
+                    ticketFont?.Dispose();
+                    ticketFont = new Font(rtbTicketPrinter.SelectionFont.FontFamily,
                                                      line.DoubleWidth ? rtbTicketPrinter.Font.Size * 2 : rtbTicketPrinter.Font.Size,
                                                      (FontStyle)(line.DoubleHeight ? FontStyle.Bold : FontStyle.Regular));
                     if (line is BitmapOutputTextLine)
                     {
-                        MemoryStream ms = new MemoryStream((line as BitmapOutputTextLine).BmpData);
-                        height = new Bitmap(ms).Height;
+                        using (MemoryStream ms = new MemoryStream((line as BitmapOutputTextLine).BmpData))
+                        using (Bitmap image = new Bitmap(ms))
+                        {
+                            height = image.Height;
+                        }
                     }
                     else
                     {
                         height = ticketFont.Height;
                     }
                     //These bounds are not working for bmp data so we have to do it manually.
-                    if (yPos + height >= e.MarginBounds.Height && printLine < ticketLines.Count)
+                    if (yPos + height >= e.MarginBounds.Bottom && printLine < ticketLines.Count)
                     {
                         e.HasMorePages = true;
-                        break;
-                    }
-                    else if (printLine == ticketLines.Count - 1)
-                    {
-                        printLine = 0;
-                        e.HasMorePages = false;
                         break;
                     }
                     if (line is BitmapOutputTextLine)
@@ -189,6 +188,7 @@ namespace PayClient.UserControls.Printers
                         e.Graphics.DrawImage(bmp, leftMargin + stringWidth / 2, yPos, bmp.Width, bmp.Height);
                         yPos += bmp.Height;
                         ticketLength = ticketFont.SizeInPoints * 40;
+                        bmp.Dispose();
                     }
                     else
                     {
@@ -205,7 +205,16 @@ namespace PayClient.UserControls.Printers
                         }
                     }
                     printLine++;
+                    // The last line is drawn; the next print starts from the first line again.
+                    if (printLine == ticketLines.Count)
+                    {
+                        printLine = 0;
+                        e.HasMorePages = false;
+                        break;
+                    }
                 }
+                ticketFont?.Dispose();
+                ticketPen.Dispose();
                 // Narrows the frame by 20 and moves it 10 to the left of the text, then draws the
                 // four sides from the top margin down to the last printed line.
                 if (ticketLength > 20)
