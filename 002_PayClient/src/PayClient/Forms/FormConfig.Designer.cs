@@ -375,7 +375,7 @@ namespace PayClient.Forms
 			this.lblDefaultMerchantPassword.Name = "lblDefaultMerchantPassword";
 			this.lblDefaultMerchantPassword.Size = new System.Drawing.Size (137, 13);
 			this.lblDefaultMerchantPassword.TabIndex = 10;
-			this.lblDefaultMerchantPassword.Text = "Default when empty: 99999";
+			this.lblDefaultMerchantPassword.Text = "Needed for refunds, reversals";
 			// 
 			// labelMerchantPassword
 			// 
