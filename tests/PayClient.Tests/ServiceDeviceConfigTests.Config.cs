@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Enums;
@@ -249,6 +250,8 @@ namespace PayClient.Tests
                 Assert.Equal(new object[] { "Third", ChannelMode.FlatMode, "BYE", "DEBIT; CREDIT", 4, "1,50" }, new object[] { read.Name, read.ChannelMode,
                     read.Printers.TicketPrintLocalFooterLines[4].TextLine, readPayClient.TerminalMopTable.Single().MopString, readPayClient.NumberOfPumps,
                     readPayClient.FlexoConfig.Items[1].FlexoQuickStartArticles.Single().UnitPrice });
+                // Flexo settings without quick-start items list no item names.
+                Assert.Null(((FlexoConfig)new XmlSerializer(typeof(FlexoConfig)).Deserialize(new StringReader("<FlexoConfig />"))).GetFirstItemName());
 
                 var opi = new OpiCommConfig { ActiveOpiChannelMode = ChannelMode.ComPort, Comport = 3, IncludeFlexo = IncludeFlexoMode.Disabled, EditRequestMessages = true };
                 opi.TicketPrintLocalHeaderLines[0].TextLine = "HEAD";

@@ -140,8 +140,8 @@ namespace PayClient.Config
             }
             do
             {
-                // find first item not empty
-                if (!string.IsNullOrEmpty(Items[SelectedItem].FlexoItemName))
+                // find first item not empty; a slot left null by deserialization counts as empty
+                if (Items[SelectedItem] != null && !string.IsNullOrEmpty(Items[SelectedItem].FlexoItemName))
                 {
                     SelectedItem++;
                     return Items[SelectedItem - 1].FlexoItemName;
