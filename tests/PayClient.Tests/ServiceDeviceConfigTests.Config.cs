@@ -173,6 +173,21 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void DecimalsPrompt_StaysOpenOnTextThatIsNoNumber()
+        {
+            using (var form = new FormDeviceInputSimple(new OutputTextLineCollection(), new DeviceRequestInputCommand { Value = CommandType.GetDecimals }))
+            {
+                form.Show();
+                Find<TextBox>(form, "textBox").Text = "12x";
+                Find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(RequestResultType.Failure, form.RequestResult);
+                Find<TextBox>(form, "textBox").Text = "12";
+                Find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(new object[] { RequestResultType.Success, 12m }, new object[] { form.RequestResult, form.InNumber });
+            }
+        }
+
+        [Fact]
         public void ComPortTerminal_ReachesTheChannelFactory()
         {
             using (var pos = new PosUnderTest((payClient, opi) =>

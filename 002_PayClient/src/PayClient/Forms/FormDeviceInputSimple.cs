@@ -157,9 +157,11 @@ namespace PayClient.Forms
                     break;
                 case CommandType.GetDecimals:
                 case CommandType.GetAmount:
-                    // decimal.Parse uses the current culture and throws FormatException on text
-                    // that is not a number.
-                    this.inNumber = decimal.Parse(this.textBox.Text.Trim());
+                    // Read in the current culture; text that is not a number keeps the dialog open.
+                    if (!decimal.TryParse(this.textBox.Text.Trim(), out this.inNumber))
+                    {
+                        return;
+                    }
                     break;
                 case CommandType.GetConfirmation:
                     this.inBoolean = true;
