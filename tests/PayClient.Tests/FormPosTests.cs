@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Utility;
@@ -37,6 +39,26 @@ namespace PayClient.Tests
                 Assert.IsType<UserControlRetail>(form.PosController.UserControlPos);
                 Assert.Same(form, form.PosController.UserControlPos.FindForm());
                 Assert.NotNull(form.PosController.UserControlPos.AdditionalTransactionOptions);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AmountWithBothSeparatorsInTheOtherCulturesOrder()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            using (var form = Start())
+            {
+                foreach (var typed in new[] { new[] { "en-US", "€ 1.234,50" }, new[] { "nl-NL", "€ 1,234.50" } })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(typed[0]);
+                    form.Controls.Find("txtAmount", true)[0].Text = typed[1];
+                    string currency;
+                    decimal amount;
+                    try { form.GetCurrencyAndAmount(out currency, out amount); }
+                    finally { Thread.CurrentThread.CurrentCulture = culture; }
+                    Assert.Equal(new object[] { "EUR", 1234.50m }, new object[] { currency, amount });
+                }
                 form.Close();
             }
         }

@@ -827,10 +827,10 @@ namespace PayClient.Forms
                 string amountString = match.Groups["amount"].Value;
                 // Chooses how to read the separators. If the culture's decimal separator appears
                 // after its group separator, or the group separator is absent, the string is
-                // parsed in the current culture. Otherwise every comma is turned into a dot and
-                // the string is parsed invariantly. In nl-NL, "12,50" gives 12.50 through the
-                // culture, and "12.50" has no ',' so it falls through to the invariant path and
-                // also gives 12.50. In en-US, "1,234.50" gives 1234.50 through the culture.
+                // parsed in the current culture. Otherwise the culture's decimal separator is
+                // dropped, every comma is turned into a dot and the string is parsed invariantly.
+                // In nl-NL, "12,50" gives 12.50 through the culture, and "12.50" has no ',' so it
+                // falls through to the invariant path and also gives 12.50. In en-US, "1,234.50" gives 1234.50 through the culture.
                 if (amountString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) >
                     amountString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator))
                 {
@@ -838,10 +838,10 @@ namespace PayClient.Forms
                 }
                 else
                 {
-                    // After this replace, a string with both group and decimal separators, such as
-                    // "1.234,50" in en-US, ends up with two dots, and Convert.ToDecimal throws a
-                    // FormatException.
-                    amount = Convert.ToDecimal(amountString.Replace(',', '.'), CultureInfo.InvariantCulture);
+                    // A culture decimal separator found here comes before a group separator, so the
+                    // amount is in the other order and it is a group separator: it is dropped first.
+                    // "1.234,50" in en-US gives 1234.50, as "1,234.50" does in nl-NL.
+                    amount = Convert.ToDecimal(amountString.Replace(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator, "").Replace(',', '.'), CultureInfo.InvariantCulture);
                 }
             }
 
