@@ -33,6 +33,7 @@ namespace PayClient.Tests
             using (var pos = new PosUnderTest())
             {
                 string defaultPort = null;
+                PayClientConfig edited = null;
                 pos.On<FormArticleQuantity>(form =>
                 {
                     Find<NumericUpDown>(form, "nudQuantity").Value = 3;
@@ -40,6 +41,7 @@ namespace PayClient.Tests
                 });
                 pos.On<FormConfig>(form =>
                 {
+                    edited = PosUnderTest.Field<PayClientConfig>(form, "_payClientConfig");
                     // Terminals: clear all, then an Http first terminal and a Classic second one.
                     Find<TabControl>(form, "tabConfigSettings").SelectedTab = Find<TabPage>(form, "tabTerminals");
                     Find<Button>(form, "btnClearAllTerminals").PerformClick();
@@ -80,6 +82,7 @@ namespace PayClient.Tests
                 pos.Click("configToolStripMenuItem");
 
                 Assert.Equal("4100", defaultPort);
+                Assert.DoesNotContain(null, edited.ProductTable);
                 var payClient = (PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig));
                 Config.Terminal first = payClient.TerminalConfig.Terminals[0], second = payClient.TerminalConfig.Terminals[1];
                 Assert.Equal(new object[] { ChannelMode.Http, "T9", true, false }, new object[] { first.ChannelMode, first.ModeHttpTerminalId, first.Printers.EJournal, first.Printers.JournalPrinter });
@@ -104,6 +107,34 @@ namespace PayClient.Tests
                 Assert.Single(pos.Form.Controls.OfType<EJournal>());
                 Assert.Empty(pos.Form.Controls.OfType<JournalPrinter>());
                 Assert.Contains("Mine", Find<ComboBox>(pos.Form.PosController.UserControlPos, "cmbMop").Items.Cast<object>().Select(i => i.ToString()));
+            }
+        }
+
+        [Fact]
+        public void ConfigDialog_KeepsAParameterLeftEmpty_AndADropWhoseQuantityIsClosedAddsNothing()
+        {
+            using (var pos = new PosUnderTest())
+            {
+                pos.On<FormArticleQuantity>(form => form.Close());
+                pos.On<FormConfig>(form =>
+                {
+                    Find<TabControl>(form, "tabConfigSettings").SelectedTab = Find<TabPage>(form, "tabFlexo");
+                    Find<CheckBox>(form, "chkbArticles").Checked = false;
+                    Find<DataGridView>(form, "dgvFlexoParameters").Rows.Add("Key");
+                    Find<Button>(form, "btnNextQuickStartItem").PerformClick();
+                    Find<CheckBox>(form, "chkbArticles").Checked = true;
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        var drop = new DragEventArgs(new DataObject(new FlexoArticles { ArticleName = "Tea", ArticleNumber = "8", UnitPrice = "1" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                        typeof(FormConfig).GetMethod("dgvQuickStartArticles_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, drop });
+                        Find<Button>(form, "btnOK").PerformClick();
+                    }));
+                });
+                pos.Click("configToolStripMenuItem");
+
+                FlexoConfig flexo = ((PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig))).FlexoConfig;
+                Assert.Equal(new[] { "Key", "" }, new[] { flexo.Items[0].FlexoParameters.Single().Key, flexo.Items[0].FlexoParameters.Single().Value });
+                Assert.Null(flexo.Items[1].FlexoQuickStartArticles);
             }
         }
 

@@ -347,17 +347,16 @@ namespace PayClient.Forms
             {
                 // With zero rows the articles stay null rather than becoming an empty array.
                 if (dgvQuickStartArticles.Rows.Count <= 0) return;
-                // The array has one slot per grid row. Every cell must hold a value, because a
-                // null cell value throws when ToString is called on it.
+                // The array has one slot per grid row. A cell left empty is stored as empty text.
                 flexoConfig.FlexoQuickStartArticles = new FlexoQuickStartArticles[dgvQuickStartArticles.Rows.Count];
                 for (var i = 0; i < dgvQuickStartArticles.Rows.Count; i++)
                 {
                     flexoConfig.FlexoQuickStartArticles[i] = new FlexoQuickStartArticles
                     {
-                        ArticleName = dgvQuickStartArticles.Rows[i].Cells[0].Value.ToString().Trim(),
-                        ArticleNumber = dgvQuickStartArticles.Rows[i].Cells[1].Value.ToString().Trim(),
-                        UnitPrice = dgvQuickStartArticles.Rows[i].Cells[2].Value.ToString().Trim(),
-                        Quantity = dgvQuickStartArticles.Rows[i].Cells[3].Value.ToString().Trim()
+                        ArticleName = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[0].Value).Trim(),
+                        ArticleNumber = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[1].Value).Trim(),
+                        UnitPrice = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[2].Value).Trim(),
+                        Quantity = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[3].Value).Trim()
                     };
                 }
             }
@@ -370,8 +369,8 @@ namespace PayClient.Forms
                 {
                     flexoConfig.FlexoParameters[i] = new FlexoParameter
                     {
-                        Key = dgvFlexoParameters.Rows[i].Cells[0].Value.ToString().Trim(),
-                        Value = dgvFlexoParameters.Rows[i].Cells[1].Value.ToString().Trim()
+                        Key = Convert.ToString(dgvFlexoParameters.Rows[i].Cells[0].Value).Trim(),
+                        Value = Convert.ToString(dgvFlexoParameters.Rows[i].Cells[1].Value).Trim()
                     };
                 }
             }

@@ -142,16 +142,21 @@ namespace PayClient.Forms
                 return;
             }
 
-            // Open modal for quantity
-            var articleQuantity = new FormArticleQuantity();
-            // The dialog result is not checked. Whatever ends up in Result is used as the
-            // quantity, and Convert.ToInt32 throws if it is not numeric.
-            articleQuantity.ShowDialog();
+            // Open modal for quantity; closing it without OK drops nothing.
+            string quantity;
+            using (var articleQuantity = new FormArticleQuantity())
+            {
+                if (articleQuantity.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                quantity = articleQuantity.Result;
+            }
 
             // Quantity and unit price are multiplied as decimal, so no rounding happens before the
             // limit check. For example, 3 × 12,50 gives 37,50. Commas are read as decimal points,
             // so a price stored with '.' and one stored with ',' give the same value in any culture.
-            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * FlexoConfig.ReadUnitPrice(dragData.UnitPrice);
+            decimal totalAmount = Convert.ToInt32(quantity) * FlexoConfig.ReadUnitPrice(dragData.UnitPrice);
             if (TotalAmountExceedsMaximum(totalAmount))
             {
                 return;
@@ -167,15 +172,15 @@ namespace PayClient.Forms
                 if (dgvQuickStartArticles.Rows[i].Cells[0].Value.ToString().Trim() == dragData.ArticleName.Trim())
                 {
                     // The merged quantity is written back as a string, the same form a new row
-                    // gets from articleQuantity.Result.
-                    dgvQuickStartArticles.Rows[i].Cells[3].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value) + Convert.ToInt32(articleQuantity.Result)).ToString();
+                    // gets from the quantity dialog.
+                    dgvQuickStartArticles.Rows[i].Cells[3].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value) + Convert.ToInt32(quantity)).ToString();
                     return;
                 }
             }
 
             // The unit price goes into the grid with ',' as its decimal separator.
             // TotalAmountExceedsMaximum later reads cell 2 with its commas read as decimal points.
-            dgvQuickStartArticles.Rows.Add(dragData.ArticleName, dragData.ArticleNumber, dragData.UnitPrice.Replace('.', ','), articleQuantity.Result);
+            dgvQuickStartArticles.Rows.Add(dragData.ArticleName, dragData.ArticleNumber, dragData.UnitPrice.Replace('.', ','), quantity);
         }
 
         private bool TotalAmountExceedsMaximum(decimal amountToAdd)

@@ -514,10 +514,9 @@ namespace PayClient.Forms
 			// Store the product list.
 			if (this.dgvProductData.Rows.Count - 1 > 0)
 			{
-				// The array has one slot per grid row, including the new-row placeholder, while
-				// the loop fills one fewer; with N data rows the last slot stays null (5 rows
-				// shown gives 6 slots, 5 filled).
-				payClientConfig.ProductTable = new ProductRecord[this.dgvProductData.Rows.Count];
+				// The array has one slot per data row, without the new-row placeholder, so every
+				// slot is filled (5 rows shown give 5 records).
+				payClientConfig.ProductTable = new ProductRecord[this.dgvProductData.Rows.Count - 1];
 				for (int i = 0; i < this.dgvProductData.Rows.Count - 1; i++)
 				{
 					// Cells are read by position: code, name, unit of measure, price, tax code. A
