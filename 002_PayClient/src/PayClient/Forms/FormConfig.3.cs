@@ -38,15 +38,16 @@ namespace PayClient.Forms
             chkbTicketPrintLocalFooter.Checked = selectedTerminal.Printers.TicketPrintLocalFooter;
             chkbTicketPrintLocalHeader.Checked = selectedTerminal.Printers.TicketPrintLocalHeader;
 
-            // An empty array is replaced with five blank lines so the indexes 0 to 4 below are
-            // valid. The replacement is written into the selected terminal's configuration itself.
-            if (selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length == 0)
+            // An array of fewer than five lines is padded with blank lines so the indexes 0 to 4
+            // below are valid. The padding is written into the selected terminal's configuration
+            // itself.
+            if (selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length < 5)
             {
-                selectedTerminal.Printers.TicketPrintLocalHeaderLines = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine[5];
+                Array.Resize(ref selectedTerminal.Printers.TicketPrintLocalHeaderLines, 5);
 
                 for (int i = 0; i < selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length; i++)
                 {
-                    selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
+                    selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] = selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] ?? new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
                 }
             }
             txtTicketPrintLocalHeaderLine1.Text = selectedTerminal.Printers.TicketPrintLocalHeaderLines[0].TextLine;
@@ -69,15 +70,15 @@ namespace PayClient.Forms
             chkbTicketPrintLocalHeaderDoubleHeigthLine4.Checked = (selectedTerminal.Printers.TicketPrintLocalHeaderLines[3].Height == "Double");
             chkbTicketPrintLocalHeaderDoubleHeigthLine5.Checked = (selectedTerminal.Printers.TicketPrintLocalHeaderLines[4].Height == "Double");
 
-            // The footer lines follow the same rule as the header lines: five blank lines are
-            // created when the array is empty.
-            if (selectedTerminal.Printers.TicketPrintLocalFooterLines.Length == 0)
+            // The footer lines follow the same rule as the header lines: an array of fewer than
+            // five lines is padded with blank lines.
+            if (selectedTerminal.Printers.TicketPrintLocalFooterLines.Length < 5)
             {
-                selectedTerminal.Printers.TicketPrintLocalFooterLines = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine[5];
+                Array.Resize(ref selectedTerminal.Printers.TicketPrintLocalFooterLines, 5);
 
                 for (int i = 0; i < selectedTerminal.Printers.TicketPrintLocalFooterLines.Length; i++)
                 {
-                    selectedTerminal.Printers.TicketPrintLocalFooterLines[i] = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
+                    selectedTerminal.Printers.TicketPrintLocalFooterLines[i] = selectedTerminal.Printers.TicketPrintLocalFooterLines[i] ?? new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
                 }
             }
             txtTicketPrintLocalFooterLine1.Text = selectedTerminal.Printers.TicketPrintLocalFooterLines[0].TextLine;

@@ -591,6 +591,7 @@ namespace PayClient.Forms
         {
             FormConfig formConfig = new FormConfig(posConfig, payClientConfig);
             formConfig.ShowDialog(this);
+            formConfig.Dispose();
             // The dialog edits the live configuration; re-reading the files after OK or Cancel
             // leaves the window with what is saved.
             InitializeForm();
@@ -962,6 +963,7 @@ namespace PayClient.Forms
         {
             FormAbout formAbout = new FormAbout();
             formAbout.ShowDialog(this);
+            formAbout.Dispose();
         }
         #endregion
 
@@ -1473,6 +1475,8 @@ namespace PayClient.Forms
                 DateTime.TryParse(formDeviceInputSimpleRequestDate.InString, out serviceReconciliation.POSdata.DateOfShift))
             serviceReconciliation.POSdata.DateOfShiftSpecified = true;
 
+            formDeviceInputSimpleRequestDate.Dispose();
+            formDeviceInputSimpleRequestShift.Dispose();
             posController.ProcessMessages.SendServiceRequest(serviceReconciliation);
         }
 
