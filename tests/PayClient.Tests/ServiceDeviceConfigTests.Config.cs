@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Enums;
@@ -32,6 +33,7 @@ namespace PayClient.Tests
             using (var pos = new PosUnderTest())
             {
                 string defaultPort = null;
+                PayClientConfig edited = null;
                 pos.On<FormArticleQuantity>(form =>
                 {
                     Find<NumericUpDown>(form, "nudQuantity").Value = 3;
@@ -39,6 +41,7 @@ namespace PayClient.Tests
                 });
                 pos.On<FormConfig>(form =>
                 {
+                    edited = PosUnderTest.Field<PayClientConfig>(form, "_payClientConfig");
                     // Terminals: clear all, then an Http first terminal and a Classic second one.
                     Find<TabControl>(form, "tabConfigSettings").SelectedTab = Find<TabPage>(form, "tabTerminals");
                     Find<Button>(form, "btnClearAllTerminals").PerformClick();
@@ -79,6 +82,7 @@ namespace PayClient.Tests
                 pos.Click("configToolStripMenuItem");
 
                 Assert.Equal("4100", defaultPort);
+                Assert.DoesNotContain(null, edited.ProductTable);
                 var payClient = (PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig));
                 Config.Terminal first = payClient.TerminalConfig.Terminals[0], second = payClient.TerminalConfig.Terminals[1];
                 Assert.Equal(new object[] { ChannelMode.Http, "T9", true, false }, new object[] { first.ChannelMode, first.ModeHttpTerminalId, first.Printers.EJournal, first.Printers.JournalPrinter });
@@ -103,6 +107,34 @@ namespace PayClient.Tests
                 Assert.Single(pos.Form.Controls.OfType<EJournal>());
                 Assert.Empty(pos.Form.Controls.OfType<JournalPrinter>());
                 Assert.Contains("Mine", Find<ComboBox>(pos.Form.PosController.UserControlPos, "cmbMop").Items.Cast<object>().Select(i => i.ToString()));
+            }
+        }
+
+        [Fact]
+        public void ConfigDialog_KeepsAParameterLeftEmpty_AndADropWhoseQuantityIsClosedAddsNothing()
+        {
+            using (var pos = new PosUnderTest())
+            {
+                pos.On<FormArticleQuantity>(form => form.Close());
+                pos.On<FormConfig>(form =>
+                {
+                    Find<TabControl>(form, "tabConfigSettings").SelectedTab = Find<TabPage>(form, "tabFlexo");
+                    Find<CheckBox>(form, "chkbArticles").Checked = false;
+                    Find<DataGridView>(form, "dgvFlexoParameters").Rows.Add("Key");
+                    Find<Button>(form, "btnNextQuickStartItem").PerformClick();
+                    Find<CheckBox>(form, "chkbArticles").Checked = true;
+                    form.BeginInvoke(new MethodInvoker(() =>
+                    {
+                        var drop = new DragEventArgs(new DataObject(new FlexoArticles { ArticleName = "Tea", ArticleNumber = "8", UnitPrice = "1" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                        typeof(FormConfig).GetMethod("dgvQuickStartArticles_DragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, drop });
+                        Find<Button>(form, "btnOK").PerformClick();
+                    }));
+                });
+                pos.Click("configToolStripMenuItem");
+
+                FlexoConfig flexo = ((PayClientConfig)XmlConfig.GetXmlConfig(PayClientConfig.ConfigFile, typeof(PayClientConfig))).FlexoConfig;
+                Assert.Equal(new[] { "Key", "" }, new[] { flexo.Items[0].FlexoParameters.Single().Key, flexo.Items[0].FlexoParameters.Single().Value });
+                Assert.Null(flexo.Items[1].FlexoQuickStartArticles);
             }
         }
 
@@ -168,6 +200,21 @@ namespace PayClient.Tests
                 pos.Click("aboutToolStripMenuItem");
                 Assert.False(string.IsNullOrEmpty(about));
 
+            }
+        }
+
+        [Fact]
+        public void DecimalsPrompt_StaysOpenOnTextThatIsNoNumber()
+        {
+            using (var form = new FormDeviceInputSimple(new OutputTextLineCollection(), new DeviceRequestInputCommand { Value = CommandType.GetDecimals }))
+            {
+                form.Show();
+                Find<TextBox>(form, "textBox").Text = "12x";
+                Find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(RequestResultType.Failure, form.RequestResult);
+                Find<TextBox>(form, "textBox").Text = "12";
+                Find<Button>(form, "btnOK").PerformClick();
+                Assert.Equal(new object[] { RequestResultType.Success, 12m }, new object[] { form.RequestResult, form.InNumber });
             }
         }
 
@@ -249,6 +296,8 @@ namespace PayClient.Tests
                 Assert.Equal(new object[] { "Third", ChannelMode.FlatMode, "BYE", "DEBIT; CREDIT", 4, "1,50" }, new object[] { read.Name, read.ChannelMode,
                     read.Printers.TicketPrintLocalFooterLines[4].TextLine, readPayClient.TerminalMopTable.Single().MopString, readPayClient.NumberOfPumps,
                     readPayClient.FlexoConfig.Items[1].FlexoQuickStartArticles.Single().UnitPrice });
+                // Flexo settings without quick-start items list no item names.
+                Assert.Null(((FlexoConfig)new XmlSerializer(typeof(FlexoConfig)).Deserialize(new StringReader("<FlexoConfig />"))).GetFirstItemName());
 
                 var opi = new OpiCommConfig { ActiveOpiChannelMode = ChannelMode.ComPort, Comport = 3, IncludeFlexo = IncludeFlexoMode.Disabled, EditRequestMessages = true };
                 opi.TicketPrintLocalHeaderLines[0].TextLine = "HEAD";

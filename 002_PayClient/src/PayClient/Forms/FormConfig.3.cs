@@ -38,15 +38,16 @@ namespace PayClient.Forms
             chkbTicketPrintLocalFooter.Checked = selectedTerminal.Printers.TicketPrintLocalFooter;
             chkbTicketPrintLocalHeader.Checked = selectedTerminal.Printers.TicketPrintLocalHeader;
 
-            // An empty array is replaced with five blank lines so the indexes 0 to 4 below are
-            // valid. The replacement is written into the selected terminal's configuration itself.
-            if (selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length == 0)
+            // An array of fewer than five lines is padded with blank lines so the indexes 0 to 4
+            // below are valid. The padding is written into the selected terminal's configuration
+            // itself.
+            if (selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length < 5)
             {
-                selectedTerminal.Printers.TicketPrintLocalHeaderLines = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine[5];
+                Array.Resize(ref selectedTerminal.Printers.TicketPrintLocalHeaderLines, 5);
 
                 for (int i = 0; i < selectedTerminal.Printers.TicketPrintLocalHeaderLines.Length; i++)
                 {
-                    selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
+                    selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] = selectedTerminal.Printers.TicketPrintLocalHeaderLines[i] ?? new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
                 }
             }
             txtTicketPrintLocalHeaderLine1.Text = selectedTerminal.Printers.TicketPrintLocalHeaderLines[0].TextLine;
@@ -69,15 +70,15 @@ namespace PayClient.Forms
             chkbTicketPrintLocalHeaderDoubleHeigthLine4.Checked = (selectedTerminal.Printers.TicketPrintLocalHeaderLines[3].Height == "Double");
             chkbTicketPrintLocalHeaderDoubleHeigthLine5.Checked = (selectedTerminal.Printers.TicketPrintLocalHeaderLines[4].Height == "Double");
 
-            // The footer lines follow the same rule as the header lines: five blank lines are
-            // created when the array is empty.
-            if (selectedTerminal.Printers.TicketPrintLocalFooterLines.Length == 0)
+            // The footer lines follow the same rule as the header lines: an array of fewer than
+            // five lines is padded with blank lines.
+            if (selectedTerminal.Printers.TicketPrintLocalFooterLines.Length < 5)
             {
-                selectedTerminal.Printers.TicketPrintLocalFooterLines = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine[5];
+                Array.Resize(ref selectedTerminal.Printers.TicketPrintLocalFooterLines, 5);
 
                 for (int i = 0; i < selectedTerminal.Printers.TicketPrintLocalFooterLines.Length; i++)
                 {
-                    selectedTerminal.Printers.TicketPrintLocalFooterLines[i] = new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
+                    selectedTerminal.Printers.TicketPrintLocalFooterLines[i] = selectedTerminal.Printers.TicketPrintLocalFooterLines[i] ?? new Midaria.OpiCom.Opi.PrinterTicketCustomTextLine();
                 }
             }
             txtTicketPrintLocalFooterLine1.Text = selectedTerminal.Printers.TicketPrintLocalFooterLines[0].TextLine;
@@ -142,16 +143,21 @@ namespace PayClient.Forms
                 return;
             }
 
-            // Open modal for quantity
-            var articleQuantity = new FormArticleQuantity();
-            // The dialog result is not checked. Whatever ends up in Result is used as the
-            // quantity, and Convert.ToInt32 throws if it is not numeric.
-            articleQuantity.ShowDialog();
+            // Open modal for quantity; closing it without OK drops nothing.
+            string quantity;
+            using (var articleQuantity = new FormArticleQuantity())
+            {
+                if (articleQuantity.ShowDialog() != DialogResult.OK)
+                {
+                    return;
+                }
+                quantity = articleQuantity.Result;
+            }
 
             // Quantity and unit price are multiplied as decimal, so no rounding happens before the
             // limit check. For example, 3 × 12,50 gives 37,50. Commas are read as decimal points,
             // so a price stored with '.' and one stored with ',' give the same value in any culture.
-            decimal totalAmount = Convert.ToInt32(articleQuantity.Result) * FlexoConfig.ReadUnitPrice(dragData.UnitPrice);
+            decimal totalAmount = Convert.ToInt32(quantity) * FlexoConfig.ReadUnitPrice(dragData.UnitPrice);
             if (TotalAmountExceedsMaximum(totalAmount))
             {
                 return;
@@ -167,15 +173,15 @@ namespace PayClient.Forms
                 if (dgvQuickStartArticles.Rows[i].Cells[0].Value.ToString().Trim() == dragData.ArticleName.Trim())
                 {
                     // The merged quantity is written back as a string, the same form a new row
-                    // gets from articleQuantity.Result.
-                    dgvQuickStartArticles.Rows[i].Cells[3].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value) + Convert.ToInt32(articleQuantity.Result)).ToString();
+                    // gets from the quantity dialog.
+                    dgvQuickStartArticles.Rows[i].Cells[3].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value) + Convert.ToInt32(quantity)).ToString();
                     return;
                 }
             }
 
             // The unit price goes into the grid with ',' as its decimal separator.
             // TotalAmountExceedsMaximum later reads cell 2 with its commas read as decimal points.
-            dgvQuickStartArticles.Rows.Add(dragData.ArticleName, dragData.ArticleNumber, dragData.UnitPrice.Replace('.', ','), articleQuantity.Result);
+            dgvQuickStartArticles.Rows.Add(dragData.ArticleName, dragData.ArticleNumber, dragData.UnitPrice.Replace('.', ','), quantity);
         }
 
         private bool TotalAmountExceedsMaximum(decimal amountToAdd)
