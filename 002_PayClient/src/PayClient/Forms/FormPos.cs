@@ -831,7 +831,8 @@ namespace PayClient.Forms
                 // parsed in the current culture. Otherwise the culture's decimal separator is
                 // dropped, every comma is turned into a dot and the string is parsed invariantly.
                 // In nl-NL, "12,50" gives 12.50 through the culture, and "12.50" has no ',' so it
-                // falls through to the invariant path and also gives 12.50. In en-US, "1,234.50" gives 1234.50 through the culture.
+                // falls through to the invariant path and also gives 12.50. In en-US, "1,234.50"
+                // gives 1234.50 through the culture.
                 if (amountString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) >
                     amountString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator))
                 {
