@@ -25,11 +25,14 @@ namespace PayClient.Tests
         [Fact]
         public void SoldProductsMergeByCodeAndStayUnderTheLimit()
         {
-            Start(Config(ControllerType.PetrolIndoor), TerminalPeer.FreePort(), TerminalPeer.FreePort());
+            PayClientConfig config = Config(ControllerType.PetrolIndoor);
+            config.ProductTable.First(p => p.ProductCode == 30).TaxCode = 2;
+            Start(config, TerminalPeer.FreePort(), TerminalPeer.FreePort());
             AddProduct(30, 10);
             AddProduct(30, 5);
             ProductSoldRecord diesel = ((UserControlPetrolIndoor)form.PosController.UserControlPos).SoldProducts[0];
             Assert.Equal(15m, diesel.Quantity);
+            Assert.Equal(2, diesel.TaxCode);
             Assert.Equal(16.64m, Amount());
 
             AddProduct(83, 999);

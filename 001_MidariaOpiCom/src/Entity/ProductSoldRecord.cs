@@ -11,6 +11,7 @@ namespace Midaria.OpiCom.Entity
             ProductName = sold.ProductName;
             UnitMeasure = sold.UnitMeasure;
             UnitPrice = sold.UnitPrice;
+            TaxCode = sold.TaxCode;
             ProductCode = sold.ProductCode;
             Quantity = sold.Quantity;
             TotalAmount = sold.TotalAmount;

@@ -19,6 +19,7 @@ namespace PayClient
             this.ProductName = sold.ProductName;
             this.UnitMeasure = sold.UnitMeasure;
             this.UnitPrice = sold.UnitPrice;
+            this.TaxCode = sold.TaxCode;
             this.ProductCode = sold.ProductCode;
             this.Quantity = sold.Quantity;
             this.TotalAmount = sold.TotalAmount;
