@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -108,6 +109,27 @@ namespace PayClient.Tests
                     Assert.True(completed.Wait(TerminalPeer.TimeoutMs));
                     Assert.Empty(client.CardResponses);
                 }
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
+        public void Classic_ConnectionClosedInsideTheBody_EndsTheSendWithAChannelError()
+        {
+            var terminal = TerminalPeer.Listen();
+            using (var pos = new ProcessMessages(client, Config(ChannelMode.Classic, terminal)))
+            {
+                var completed = new BlockingCollection<OpiMessageArgs>();
+                pos.opiCommunication.SendCompleted += (s, e) => completed.Add(e);
+
+                SendPayment(pos);
+                using (var peer = TerminalPeer.Accept(terminal))
+                {
+                    peer.Receive();
+                    peer.Write(0, 0, 0, 100, (byte)'<');
+                }
+                Assert.True(completed.TryTake(out OpiMessageArgs args, TerminalPeer.TimeoutMs));
+                Assert.IsType<OpiChannelException>(args.Exception);
             }
             terminal.Stop();
         }

@@ -93,6 +93,11 @@ namespace PayClient.Tests
             stream.Write(frame.ToArray(), 0, (int)frame.Length);
         }
 
+        public void Write(params byte[] bytes)
+        {
+            stream.Write(bytes, 0, bytes.Length);
+        }
+
         /// <summary>
         /// True when the POS has closed its side of the connection.
         /// </summary>

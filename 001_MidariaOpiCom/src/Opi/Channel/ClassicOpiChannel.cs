@@ -199,7 +199,7 @@ namespace Midaria.OpiCom.Opi.Channel
             {
                 int receivedResult = DataStream.Read(receiveBuffer, receivedBytes, receiveBuffer.Length - receivedBytes); //read remainder
                 if (receivedResult == 0) //zero, but waited for more bytes, must be interrupted
-                    break;
+                    return null;
 
                 receivedBytes += receivedResult;
                 if (receivedBytes == headerSize)
