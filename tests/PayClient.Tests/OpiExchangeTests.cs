@@ -135,6 +135,21 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void Classic_SendEmptiedByTheEditor_LeavesNoSendActive()
+        {
+            var terminal = TerminalPeer.Listen();
+            OpiCommConfig config = Config(ChannelMode.Classic, terminal);
+            config.EditRequestMessages = true;
+            using (var pos = new ProcessMessages(client, config))
+            {
+                pos.EditOpiMessage = (ref byte[] message) => message = new byte[0];
+                SendPayment(pos);
+                Assert.False(pos.opiCommunication.IsActive);
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
         public void FlatMode_FramesCarryExtendedHeaderAndCrc()
         {
             var terminal = TerminalPeer.Listen();

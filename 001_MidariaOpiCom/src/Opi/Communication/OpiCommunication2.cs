@@ -25,8 +25,9 @@ namespace Midaria.OpiCom.Opi.Communication
         private IOpiChannel2 channelAwaitingResponse;
 
         /// <summary>
-        /// Raised in SendAsync and lowered in OnSendCompleted, both under lock(this), so IsActive
-        /// is true while any send is still waiting for its reply.
+        /// Raised in SendAsync and lowered in OnSendCompleted, or in SendAsync when the send is
+        /// dropped, always under lock(this), so IsActive is true while any send is still waiting
+        /// for its reply.
         /// </summary>
         protected int activeSession = 0;
 
@@ -46,8 +47,8 @@ namespace Midaria.OpiCom.Opi.Communication
         {
             lock (this)
             {
-                // Counted before any early return below, so a send dropped by an empty edited
-                // message never reaches OnSendCompleted and leaves the count raised.
+                // Counted before the send; a send dropped below by an empty edited message never
+                // reaches OnSendCompleted, so it takes its count off there.
                 activeSession++;
             }
 
@@ -79,6 +80,10 @@ namespace Midaria.OpiCom.Opi.Communication
             if (message.Length == 0)
             {
                 // Request was not properly modified before sending
+                lock (this)
+                {
+                    activeSession--;
+                }
                 return;
             }
             var xmlRequest = request.GetType().Name + " " + request.RequestID;
