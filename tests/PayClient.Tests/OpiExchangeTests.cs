@@ -3,11 +3,13 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
 using Midaria.OpiCom.Opi.Channel;
+using Midaria.OpiCom.Utility;
 using Xunit;
 
 namespace PayClient.Tests
@@ -147,6 +149,15 @@ namespace PayClient.Tests
                 Assert.False(pos.opiCommunication.IsActive);
             }
             terminal.Stop();
+        }
+
+        [Fact]
+        public void SequenceGivesEachConcurrentCallerItsOwnNumber()
+        {
+            Sequence.Initialize("Concurrent", 0);
+            var numbers = new ConcurrentBag<int>();
+            Parallel.For(0, 100000, i => numbers.Add(Sequence.Next("Concurrent")));
+            Assert.Equal(100000, numbers.Distinct().Count());
         }
 
         [Fact]

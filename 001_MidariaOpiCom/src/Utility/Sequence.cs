@@ -44,20 +44,19 @@ namespace Midaria.OpiCom.Utility
         /// </summary>
         public static int Next(string sequenceName)
         {
+            int retVal;
             lock (_synchRoot)
             {
                 if (_sequenceValues.ContainsKey(sequenceName))
                 {
-                    _sequenceValues[sequenceName]++;
+                    retVal = ++_sequenceValues[sequenceName];
                 }
                 else
                 {
                     throw new ApplicationException(string.Format("Sequence {0} not initialized", sequenceName));
                 }
             }
-            // This read happens after the lock is released, so a concurrent Next on the same name
-            // can show through.
-            return _sequenceValues[sequenceName];
+            return retVal;
         }
 
         /// <summary>
