@@ -93,6 +93,28 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void Classic_DeviceRequestOnTheCardConnection_IsAnsweredThereAfterAnAbortWasSent()
+        {
+            var terminal = TerminalPeer.Listen();
+            using (var pos = new ProcessMessages(client, Config(ChannelMode.Classic, terminal)))
+            {
+                SendPayment(pos);
+                using (var payment = TerminalPeer.Accept(terminal))
+                {
+                    payment.Receive();
+                    pos.SendCardServiceRequest(pos.CreateCardServiceRequest(CardRequestType.AbortRequest, null, new TransactionMetadata()));
+                    using (var abort = TerminalPeer.Accept(terminal))
+                    {
+                        abort.Receive();
+                        payment.Send(PrinterRequest("D1"));
+                        AssertDeviceResponse(payment.Receive(), "D1");
+                    }
+                }
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
         public void Classic_ReplyWithOtherRequestId_IsDropped()
         {
             var terminal = TerminalPeer.Listen();

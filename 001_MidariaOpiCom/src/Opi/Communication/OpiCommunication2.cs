@@ -64,10 +64,7 @@ namespace Midaria.OpiCom.Opi.Communication
             // Add events only for new reference ID
             if (channel.GetHashCode() != cachedChannelHash)
             {
-                // The lambda reads the field, not a copy, so a message on an older channel is
-                // handled and logged with whatever channel is current when it arrives.
-                channel.ReceiveMessage += (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage += ChannelReceiveMessage;
             }
 
             var message = Serialize(request);
@@ -115,8 +112,7 @@ namespace Midaria.OpiCom.Opi.Communication
             if (channel == null)
             {
                 channel = channelFactory.GetChannel(OpiChannelId.Unspecified);
-                channel.ReceiveMessage += (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage += ChannelReceiveMessage;
             }
 
             Session.AddText(SessionAction.SessionInfo, MessageInitiator.POS, "Free", "(Free)");
@@ -155,6 +151,15 @@ namespace Midaria.OpiCom.Opi.Communication
                 channel.Close();
                 channel = null;
             }
+        }
+
+        /// <summary>
+        /// Handles a message with the channel that raised it, so a message on an older channel is
+        /// handled, logged and answered on that channel, not on the current one.
+        /// </summary>
+        private void ChannelReceiveMessage(object sender, OpiChannelMessageArgs args)
+        {
+            ProcessMessageReceivedFromChannel((IOpiChannel2)sender, args);
         }
 
         /// <summary>
@@ -330,10 +335,7 @@ namespace Midaria.OpiCom.Opi.Communication
         {
             if (channel != null)
             {
-                // This removes a new lambda instance, which never matches the one added in
-                // SendAsync, so the subscription stays on the disposed channel.
-                channel.ReceiveMessage -= (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage -= ChannelReceiveMessage;
                 channel.Dispose();
             }
         }
