@@ -9,6 +9,7 @@ using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
 using Midaria.OpiCom.Opi.Channel;
+using Midaria.OpiCom.Opi.Listener;
 using Midaria.OpiCom.Utility;
 using Xunit;
 
@@ -171,6 +172,24 @@ namespace PayClient.Tests
                 Assert.False(pos.opiCommunication.IsActive);
             }
             terminal.Stop();
+        }
+
+        [Fact]
+        public void ListenerStoppedAndStartedAgain_KeepsAccepting()
+        {
+            int port = TerminalPeer.FreePort();
+            var listener = new OpiListener2 { EndPoint = new IPEndPoint(IPAddress.Loopback, port) };
+            var accepted = new ManualResetEventSlim();
+            listener.ChannelAccepted += (s, e) => accepted.Set();
+            listener.Start();
+            listener.Stop();
+            listener.Start();
+            Thread.Sleep(500);
+            using (TerminalPeer.Connect(port))
+            {
+                Assert.True(accepted.Wait(TerminalPeer.TimeoutMs));
+            }
+            listener.Stop();
         }
 
         [Fact]

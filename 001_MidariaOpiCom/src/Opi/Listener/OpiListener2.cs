@@ -47,28 +47,40 @@ namespace Midaria.OpiCom.Opi.Listener
             IsStarted = false;
 
             // Stopping the TcpListener finishes the pending BeginAccept callback, whose EndAccept
-            // throws; that path calls Stop again, which returns early because IsStarted is already
-            // false.
+            // throws; that path sees IsStarted false and ends the accept loop.
             tcpListener.Stop();
         }
 
         private void BeginStartAccepting()
         {
-            tcpListener.BeginAcceptTcpClient(AcceptSocket, null);
+            // The listener goes along as the state, so the callback ends the accept on the
+            // listener it was begun on. One that Stop ended meanwhile throws, and stays stopped.
+            var listener = tcpListener;
+            try
+            {
+                listener.BeginAcceptTcpClient(AcceptSocket, listener);
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         private void AcceptSocket(IAsyncResult asyncResult)
         {
+            var listener = (TcpListener)asyncResult.AsyncState;
             TcpClient tcpClient;
             try
             {
-                // Any accept failure, including one caused by Stop, shuts the listener down and
-                // ends the accept loop.
-                tcpClient = tcpListener.EndAcceptTcpClient(asyncResult);
+                tcpClient = listener.EndAcceptTcpClient(asyncResult);
             }
             catch (Exception)
             {
-                Stop();
+                // A failure caused by Stop, or on a listener that a later Start replaced, ends
+                // this accept loop; a failed accept on the running listener goes on accepting.
+                if (IsStarted && listener == tcpListener)
+                {
+                    BeginStartAccepting();
+                }
                 return;
             }
 
