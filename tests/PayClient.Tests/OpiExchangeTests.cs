@@ -1,7 +1,9 @@
+using System;
 using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
@@ -172,6 +174,30 @@ namespace PayClient.Tests
                 Assert.False(pos.opiCommunication.IsActive);
             }
             terminal.Stop();
+        }
+
+        [Fact]
+        public void Http_ErrorStatus_KeepsTheResultCodeAndMessage()
+        {
+            int port = TerminalPeer.FreePort();
+            var host = new HttpListener();
+            host.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            host.Start();
+            var channel = new HttpOpiChannel { BaseUri = new Uri("http://127.0.0.1:" + port), WorkstationId = "W", TerminalId = "T" };
+            var received = new BlockingCollection<OpiChannelMessageArgs>();
+            channel.ReceiveMessage += (s, e) => received.Add(e);
+            channel.SendMessage(null, "CardPayment", OpiChannelId.Service);
+
+            HttpListenerResponse response = host.GetContext().Response;
+            response.StatusCode = 409;
+            byte[] body = Encoding.UTF8.GetBytes("<ResultMessage><Code>Unexpected</Code><Message>busy</Message></ResultMessage>");
+            response.OutputStream.Write(body, 0, body.Length);
+            response.Close();
+
+            Assert.True(received.TryTake(out OpiChannelMessageArgs args, TerminalPeer.TimeoutMs));
+            HttpResult result = Assert.IsType<HttpOpiChannelException>(args.Exception).HttpResult;
+            Assert.Equal(new[] { "Unexpected", "busy" }, new[] { result.ResultCode, result.ResultMessage });
+            host.Stop();
         }
 
         [Fact]

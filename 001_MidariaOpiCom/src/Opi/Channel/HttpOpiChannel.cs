@@ -140,7 +140,7 @@ namespace Midaria.OpiCom.Opi.Channel
                                         HttpResponseBody = responseBody
                                     };
 
-            if (responseData.Length > 0)
+            if (responseBody.Length > 0)
             {
                 XmlDocument resultMessageDocument = new XmlDocument();
                 resultMessageDocument.XmlResolver = null;
