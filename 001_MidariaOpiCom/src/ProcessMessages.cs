@@ -307,6 +307,7 @@ namespace Midaria.OpiCom
             catch (Exception e)
             {
                 Session.AddText(SessionAction.SessionError, "Error processing DeviceRequest", e.Message);
+                response.OverallResult = RequestResultType.Failure;
             }
 
             args.SetResponse(response);
@@ -786,10 +787,13 @@ namespace Midaria.OpiCom
 
         protected virtual void Dispose(bool disposing)
         {
-            // Only the communication object is disposed. The timers are left as they are.
+            // The communication object and the timers are disposed, so no timeout fires afterwards.
             if (disposing && this.opiCommunication != null)
             {
                 this.opiCommunication.Dispose();
+                timerOpiInterface.Dispose();
+                timerRepeatCardServiceRequest.Dispose();
+                timerRepeatServiceRequest.Dispose();
             }
         }
 

@@ -164,12 +164,14 @@ namespace Midaria.OpiCom.Opi.Communication
 
         /// <summary>
         /// A non-null message ends at the inner return after a single SendCompleted or device
-        /// request. A null message, or any failure while deserializing, logging or running
-        /// handlers, falls through to the error path with the caught exception.
+        /// request. A null message, or any failure while deserializing or logging, falls through
+        /// to the error path with the caught exception; a failure in the handlers is only logged,
+        /// as the message was already handed to them.
         /// </summary>
         private void ProcessMessageReceivedFromChannel(IOpiChannel2 channel, OpiChannelMessageArgs args)
         {
             var exception = args.Exception;
+            var handedOn = false;
             try
             {
                 if (args.Message != null)
@@ -180,6 +182,7 @@ namespace Midaria.OpiCom.Opi.Communication
                     {
                         var xmlResponse = response.GetType().Name + " " + response.RequestID;
                         Session.AddXml(SessionAction.XmlResponse, channel.RemoteEndpoint, xmlResponse, args.Message);
+                        handedOn = true;
 
                         // Device requests coming from the terminal are answered here and do not
                         // raise SendCompleted, so activeSession is not lowered for them.
@@ -201,6 +204,7 @@ namespace Midaria.OpiCom.Opi.Communication
                         // An empty payload deserializes to null and still finishes the send, with
                         // a null Message and no Exception.
                         Session.AddText(SessionAction.SessionInfo, channel.RemoteEndpoint, "Empty response", "(Empty response)");
+                        handedOn = true;
                         OnSendCompleted(new OpiMessageArgs
                         {
                             Message = null,
@@ -217,6 +221,10 @@ namespace Midaria.OpiCom.Opi.Communication
             }
 
             AddSessionError(channel, exception);
+            if (handedOn)
+            {
+                return;
+            }
             OnSendCompleted(new OpiMessageArgs
             {
                 Exception = exception,

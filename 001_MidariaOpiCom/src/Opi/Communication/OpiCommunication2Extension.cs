@@ -23,7 +23,8 @@ namespace Midaria.OpiCom.Opi.Communication
             using (var waiter = new DeviceResponseWaiter(communication, request.RequestID))
             {
                 communication.SendAsync(request);
-                // Disposing the waiter on return or on timeout removes its SendCompleted handler.
+                // Disposing the waiter on return or on timeout removes its SendCompleted handler
+                // and releases its wait handle.
                 return waiter.WaitForResponse(timeout);
             }
         }
@@ -74,6 +75,7 @@ namespace Midaria.OpiCom.Opi.Communication
             public void Dispose()
             {
                 communication.SendCompleted -= ResponseReceived;
+                waitHandle.Close();
             }
         }
     }
