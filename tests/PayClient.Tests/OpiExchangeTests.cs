@@ -1,12 +1,18 @@
+using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using Midaria.OpiCom;
 using Midaria.OpiCom.Entity;
 using Midaria.OpiCom.Opi;
 using Midaria.OpiCom.Opi.Channel;
+using Midaria.OpiCom.Opi.Listener;
+using Midaria.OpiCom.Utility;
 using Xunit;
 
 namespace PayClient.Tests
@@ -90,6 +96,28 @@ namespace PayClient.Tests
         }
 
         [Fact]
+        public void Classic_DeviceRequestOnTheCardConnection_IsAnsweredThereAfterAnAbortWasSent()
+        {
+            var terminal = TerminalPeer.Listen();
+            using (var pos = new ProcessMessages(client, Config(ChannelMode.Classic, terminal)))
+            {
+                SendPayment(pos);
+                using (var payment = TerminalPeer.Accept(terminal))
+                {
+                    payment.Receive();
+                    pos.SendCardServiceRequest(pos.CreateCardServiceRequest(CardRequestType.AbortRequest, null, new TransactionMetadata()));
+                    using (var abort = TerminalPeer.Accept(terminal))
+                    {
+                        abort.Receive();
+                        payment.Send(PrinterRequest("D1"));
+                        AssertDeviceResponse(payment.Receive(), "D1");
+                    }
+                }
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
         public void Classic_ReplyWithOtherRequestId_IsDropped()
         {
             var terminal = TerminalPeer.Listen();
@@ -110,6 +138,93 @@ namespace PayClient.Tests
                 }
             }
             terminal.Stop();
+        }
+
+        [Fact]
+        public void Classic_ConnectionClosedInsideTheBody_EndsTheSendWithAChannelError()
+        {
+            var terminal = TerminalPeer.Listen();
+            using (var pos = new ProcessMessages(client, Config(ChannelMode.Classic, terminal)))
+            {
+                var completed = new BlockingCollection<OpiMessageArgs>();
+                pos.opiCommunication.SendCompleted += (s, e) => completed.Add(e);
+
+                SendPayment(pos);
+                using (var peer = TerminalPeer.Accept(terminal))
+                {
+                    peer.Receive();
+                    peer.Write(0, 0, 0, 100, (byte)'<');
+                }
+                Assert.True(completed.TryTake(out OpiMessageArgs args, TerminalPeer.TimeoutMs));
+                Assert.IsType<OpiChannelException>(args.Exception);
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
+        public void Classic_SendEmptiedByTheEditor_LeavesNoSendActive()
+        {
+            var terminal = TerminalPeer.Listen();
+            OpiCommConfig config = Config(ChannelMode.Classic, terminal);
+            config.EditRequestMessages = true;
+            using (var pos = new ProcessMessages(client, config))
+            {
+                pos.EditOpiMessage = (ref byte[] message) => message = new byte[0];
+                SendPayment(pos);
+                Assert.False(pos.opiCommunication.IsActive);
+            }
+            terminal.Stop();
+        }
+
+        [Fact]
+        public void Http_ErrorStatus_KeepsTheResultCodeAndMessage()
+        {
+            int port = TerminalPeer.FreePort();
+            var host = new HttpListener();
+            host.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            host.Start();
+            var channel = new HttpOpiChannel { BaseUri = new Uri("http://127.0.0.1:" + port), WorkstationId = "W", TerminalId = "T" };
+            var received = new BlockingCollection<OpiChannelMessageArgs>();
+            channel.ReceiveMessage += (s, e) => received.Add(e);
+            channel.SendMessage(null, "CardPayment", OpiChannelId.Service);
+
+            HttpListenerResponse response = host.GetContext().Response;
+            response.StatusCode = 409;
+            byte[] body = Encoding.UTF8.GetBytes("<ResultMessage><Code>Unexpected</Code><Message>busy</Message></ResultMessage>");
+            response.OutputStream.Write(body, 0, body.Length);
+            response.Close();
+
+            Assert.True(received.TryTake(out OpiChannelMessageArgs args, TerminalPeer.TimeoutMs));
+            HttpResult result = Assert.IsType<HttpOpiChannelException>(args.Exception).HttpResult;
+            Assert.Equal(new[] { "Unexpected", "busy" }, new[] { result.ResultCode, result.ResultMessage });
+            host.Stop();
+        }
+
+        [Fact]
+        public void ListenerStoppedAndStartedAgain_KeepsAccepting()
+        {
+            int port = TerminalPeer.FreePort();
+            var listener = new OpiListener2 { EndPoint = new IPEndPoint(IPAddress.Loopback, port) };
+            var accepted = new ManualResetEventSlim();
+            listener.ChannelAccepted += (s, e) => accepted.Set();
+            listener.Start();
+            listener.Stop();
+            listener.Start();
+            Thread.Sleep(500);
+            using (TerminalPeer.Connect(port))
+            {
+                Assert.True(accepted.Wait(TerminalPeer.TimeoutMs));
+            }
+            listener.Stop();
+        }
+
+        [Fact]
+        public void SequenceGivesEachConcurrentCallerItsOwnNumber()
+        {
+            Sequence.Initialize("Concurrent", 0);
+            var numbers = new ConcurrentBag<int>();
+            Parallel.For(0, 100000, i => numbers.Add(Sequence.Next("Concurrent")));
+            Assert.Equal(100000, numbers.Distinct().Count());
         }
 
         [Fact]

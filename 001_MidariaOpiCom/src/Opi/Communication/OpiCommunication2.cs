@@ -25,8 +25,9 @@ namespace Midaria.OpiCom.Opi.Communication
         private IOpiChannel2 channelAwaitingResponse;
 
         /// <summary>
-        /// Raised in SendAsync and lowered in OnSendCompleted, both under lock(this), so IsActive
-        /// is true while any send is still waiting for its reply.
+        /// Raised in SendAsync and lowered in OnSendCompleted, or in SendAsync when the send is
+        /// dropped, always under lock(this), so IsActive is true while any send is still waiting
+        /// for its reply.
         /// </summary>
         protected int activeSession = 0;
 
@@ -46,8 +47,8 @@ namespace Midaria.OpiCom.Opi.Communication
         {
             lock (this)
             {
-                // Counted before any early return below, so a send dropped by an empty edited
-                // message never reaches OnSendCompleted and leaves the count raised.
+                // Counted before the send; a send dropped below by an empty edited message never
+                // reaches OnSendCompleted, so it takes its count off there.
                 activeSession++;
             }
 
@@ -63,10 +64,7 @@ namespace Midaria.OpiCom.Opi.Communication
             // Add events only for new reference ID
             if (channel.GetHashCode() != cachedChannelHash)
             {
-                // The lambda reads the field, not a copy, so a message on an older channel is
-                // handled and logged with whatever channel is current when it arrives.
-                channel.ReceiveMessage += (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage += ChannelReceiveMessage;
             }
 
             var message = Serialize(request);
@@ -79,6 +77,10 @@ namespace Midaria.OpiCom.Opi.Communication
             if (message.Length == 0)
             {
                 // Request was not properly modified before sending
+                lock (this)
+                {
+                    activeSession--;
+                }
                 return;
             }
             var xmlRequest = request.GetType().Name + " " + request.RequestID;
@@ -110,8 +112,7 @@ namespace Midaria.OpiCom.Opi.Communication
             if (channel == null)
             {
                 channel = channelFactory.GetChannel(OpiChannelId.Unspecified);
-                channel.ReceiveMessage += (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage += ChannelReceiveMessage;
             }
 
             Session.AddText(SessionAction.SessionInfo, MessageInitiator.POS, "Free", "(Free)");
@@ -153,13 +154,24 @@ namespace Midaria.OpiCom.Opi.Communication
         }
 
         /// <summary>
+        /// Handles a message with the channel that raised it, so a message on an older channel is
+        /// handled, logged and answered on that channel, not on the current one.
+        /// </summary>
+        private void ChannelReceiveMessage(object sender, OpiChannelMessageArgs args)
+        {
+            ProcessMessageReceivedFromChannel((IOpiChannel2)sender, args);
+        }
+
+        /// <summary>
         /// A non-null message ends at the inner return after a single SendCompleted or device
-        /// request. A null message, or any failure while deserializing, logging or running
-        /// handlers, falls through to the error path with the caught exception.
+        /// request. A null message, or any failure while deserializing or logging, falls through
+        /// to the error path with the caught exception; a failure in the handlers is only logged,
+        /// as the message was already handed to them.
         /// </summary>
         private void ProcessMessageReceivedFromChannel(IOpiChannel2 channel, OpiChannelMessageArgs args)
         {
             var exception = args.Exception;
+            var handedOn = false;
             try
             {
                 if (args.Message != null)
@@ -170,6 +182,7 @@ namespace Midaria.OpiCom.Opi.Communication
                     {
                         var xmlResponse = response.GetType().Name + " " + response.RequestID;
                         Session.AddXml(SessionAction.XmlResponse, channel.RemoteEndpoint, xmlResponse, args.Message);
+                        handedOn = true;
 
                         // Device requests coming from the terminal are answered here and do not
                         // raise SendCompleted, so activeSession is not lowered for them.
@@ -191,6 +204,7 @@ namespace Midaria.OpiCom.Opi.Communication
                         // An empty payload deserializes to null and still finishes the send, with
                         // a null Message and no Exception.
                         Session.AddText(SessionAction.SessionInfo, channel.RemoteEndpoint, "Empty response", "(Empty response)");
+                        handedOn = true;
                         OnSendCompleted(new OpiMessageArgs
                         {
                             Message = null,
@@ -207,6 +221,10 @@ namespace Midaria.OpiCom.Opi.Communication
             }
 
             AddSessionError(channel, exception);
+            if (handedOn)
+            {
+                return;
+            }
             OnSendCompleted(new OpiMessageArgs
             {
                 Exception = exception,
@@ -325,10 +343,7 @@ namespace Midaria.OpiCom.Opi.Communication
         {
             if (channel != null)
             {
-                // This removes a new lambda instance, which never matches the one added in
-                // SendAsync, so the subscription stays on the disposed channel.
-                channel.ReceiveMessage -= (sender, args) =>
-                    ProcessMessageReceivedFromChannel(channel, args);
+                channel.ReceiveMessage -= ChannelReceiveMessage;
                 channel.Dispose();
             }
         }
