@@ -21,7 +21,6 @@ namespace PayClient
             this.UnitPrice = sold.UnitPrice;
             this.TaxCode = sold.TaxCode;
             this.ProductCode = sold.ProductCode;
-            this.TaxCode = sold.TaxCode;
             this.Quantity = sold.Quantity;
             this.TotalAmount = sold.TotalAmount;
         }
