@@ -303,6 +303,7 @@ namespace PayClient
             {
                 timer.Enabled = false;
 
+                this.product = null;
                 foreach (ProductRecord item in posConfig.ProductTable)
                 {
                     if (item.ProductName == (string) this.cbbProducts.SelectedItem)
@@ -311,8 +312,11 @@ namespace PayClient
                     }
                 }
 
-                // product stays null if no table entry has the selected name, and this line would
-                // then throw.
+                // When no table entry has the selected name, the nozzle stays in.
+                if (this.product == null)
+                {
+                    return;
+                }
                 lblLiterCost.Text = product.UnitPrice.ToString("F3");
 
                 SetState(PumpStates.Nozzle);
