@@ -45,8 +45,8 @@ namespace PayClient
         }
 
         /// <summary>
-        /// Synchronous read of one frame. The header is read until all 4 bytes have arrived, and a
-        /// peer that closes before the frame is complete ends the read with an IOException.
+        /// Synchronous read of one frame. A short read of the header is not retried; a peer that
+        /// closes before the body is complete ends the read with an IOException.
         /// </summary>
         public byte[] Receive()
         {
@@ -54,14 +54,7 @@ namespace PayClient
             byte[] messageData = null;
 
             Initialize();
-            int headerBytesRead = 0;
-            while (headerBytesRead < 4)
-            {
-                int read = socket.Receive(messageLengthAsByteArray, headerBytesRead, 4 - headerBytesRead, SocketFlags.None);
-                if (read == 0)
-                    throw new IOException("Channel closed unexpectedly");
-                headerBytesRead += read;
-            }
+            socket.Receive(messageLengthAsByteArray, 4, SocketFlags.None);
             // Big-endian decode, e.g. 00 00 01 2C gives 300. A first byte of 0x80 or higher
             // overflows int to a negative value, which is rejected below.
             int messageLength = messageLengthAsByteArray[0] * 256 * 256 * 256 + messageLengthAsByteArray[1] * 256 * 256 + messageLengthAsByteArray[2] * 256 + messageLengthAsByteArray[3];
@@ -231,9 +224,6 @@ namespace PayClient
 
         public void Close()
         {
-            // Connect leaves the socket null when the host name does not resolve.
-            if (socket == null)
-                return;
             if (socket.Connected)
             {
                 try
@@ -243,8 +233,8 @@ namespace PayClient
                 catch
                 {
                 }
+                socket.Close();
             }
-            socket.Close();
         }
     }
 }

@@ -561,15 +561,9 @@ namespace PayClient
 					// Device requests go out over a short-lived channel that is opened and closed
 					// for each request.
 					OpiChannel eventChannel = new OpiChannel(OpiChannelType.Device, "EventChannel");
-					try
-					{
-						eventChannel.Connect(PosConfig.MIDARIAPosIpAddress, PosConfig.MIDARIAPosIpPort);
-						eventChannel.SendRequest(jobQueue.Dequeue(), PosConfig.EditRequestMessages, FormPos);
-					}
-					finally
-					{
-						eventChannel.Close();
-					}
+					eventChannel.Connect(PosConfig.MIDARIAPosIpAddress, PosConfig.MIDARIAPosIpPort);
+					eventChannel.SendRequest(jobQueue.Dequeue(), PosConfig.EditRequestMessages, FormPos);
+					eventChannel.Close();
 				}
 			}
 		}

@@ -540,14 +540,6 @@ namespace PayClient
                 Session.AddText(SessionAction.SessionError, "SessionError", ex.Message);
                 formPos.DisplayCardServiceResponse(ex.Message);
             }
-            finally
-            {
-                // The channel serves this one request and its response.
-                if (channelDeviceRequest != null)
-                {
-                    channelDeviceRequest.Close();
-                }
-            }
             // Null means the send or receive failed, and the error has already been logged and
             // shown.
             return null;
