@@ -377,26 +377,19 @@ namespace PayClient.UserControls
 					autoRefillTimer.Start();
 				}
 			}
-			else if (pumpState == PumpStates.Fueling)
+			else if (pumpState == PumpStates.Fueling || pumpState == PumpStates.Nozzle)
 			{
 				autoRefillTimer.Stop();
-				btnTank_Click(sender, e);
-				// Overwrites the counted volume so the amount equals the Tag value exactly, e.g.
-				// 20.00 / 1.45 gives about 13.79 litres; the value control rounds it to one
-				// decimal place.
-				nudLiter.Value = (decimal) autoRefillTimer.Tag/product.UnitPrice;
-				btnNozzle_Click(sender, e);
-				autoRefillTimer.Interval = (int) (payClientConfig.NozzleTakeoffDelay*1000);
-
-				if (autoRefuel)
+				// Fuelling may already have stopped at the authorised amount before the delay,
+				// leaving the pump in Nozzle with what it counted.
+				if (pumpState == PumpStates.Fueling)
 				{
-					autoRefillTimer.Start();
+					btnTank_Click(sender, e);
+					// Overwrites the counted volume so the amount equals the Tag value exactly, e.g.
+					// 20.00 / 1.45 gives about 13.79 litres; the value control rounds it to one
+					// decimal place.
+					nudLiter.Value = (decimal) autoRefillTimer.Tag/product.UnitPrice;
 				}
-			}
-			else if (pumpState == PumpStates.Nozzle)
-			{
-				// Fuelling stopped at the authorised amount before the delay: hang up as counted.
-				autoRefillTimer.Stop();
 				btnNozzle_Click(sender, e);
 				autoRefillTimer.Interval = (int) (payClientConfig.NozzleTakeoffDelay*1000);
 
