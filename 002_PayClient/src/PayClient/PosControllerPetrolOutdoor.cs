@@ -59,6 +59,7 @@ namespace PayClient
 			userControlPetrolOutdoor = new UserControlPetrolOutdoor(this);
 			Pumps = userControlPetrolOutdoor.CreatePumps(this);
 			startTransactionDelayTimer.Elapsed += new ElapsedEventHandler(startTransactionDelayTimer_Elapsed);
+			startTransactionDelayTimer.SynchronizingObject = pos;
 		}
 		
 		public override UserControlPos UserControlPos		/* overrides UserControlPos property of PosController */
@@ -82,16 +83,14 @@ namespace PayClient
 		}
 		
 		/// <summary>
-		/// This runs on a System.Timers thread pool thread, not the UI thread, so it takes the
-		/// same lock that serializes the OPI message handlers. By this point Enabled is already
-		/// false for a one-shot timer, so StartTransaction goes ahead.
+		/// The timer raises this on the UI thread, through the form, so the restart does not run
+		/// alongside the UI handlers that change the queue, the transactions and lastTransaction.
+		/// By this point Enabled is already false for a one-shot timer, so StartTransaction goes
+		/// ahead.
 		/// </summary>
 		private void startTransactionDelayTimer_Elapsed(object sender, ElapsedEventArgs e)
 		{
-			lock (ProcessMessages)
-			{
-				StartTransaction();
-			}
+			StartTransaction();
 		}
 		
 		/// <summary>

@@ -46,6 +46,7 @@ namespace PayClient.Controllers
             Pumps = userControlPetrolOutdoor.CreatePumps(this);
 
             startTransactionDelayTimer.Elapsed += new System.Timers.ElapsedEventHandler(startTransactionDelayTimer_Elapsed);
+            startTransactionDelayTimer.SynchronizingObject = pos;
         }
 
         /// <summary>
@@ -67,8 +68,9 @@ namespace PayClient.Controllers
         }
 
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread, because System.Timers.Timer raises
-        /// Elapsed there. StartTransaction sees the timer already disabled since AutoReset is
+        /// Runs on the UI thread: the timer raises Elapsed through the form, so the restart does
+        /// not run alongside the UI handlers that change the queue, the transactions and
+        /// lastTransaction. StartTransaction sees the timer already disabled since AutoReset is
         /// false.
         /// </summary>
         void startTransactionDelayTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
