@@ -98,17 +98,22 @@ namespace PayClient.Tests
             Start(ChannelMode.FlatMode);
             Pay("5.00");
             var shown = new List<string>();
-            using (AnswerDialogs(dialog => dialog.BeginInvoke((MethodInvoker)(() =>
+            using (AnswerDialogs(dialog =>
             {
-                shown.Add(dialog.Controls.Find("txtRequestType", true)[0].Text);
-                shown.Add(dialog.Controls.Find("txtTransactionResult", true)[0].Text);
-                dialog.Close();
-            }))))
+                // Mono's Windows Forms cannot bear a dialog shown off the main window's thread.
+                shown.Add(dialog.InvokeRequired ? "other thread" : "main thread");
+                dialog.BeginInvoke((MethodInvoker)(() =>
+                {
+                    shown.Add(dialog.Controls.Find("txtRequestType", true)[0].Text);
+                    shown.Add(dialog.Controls.Find("txtTransactionResult", true)[0].Text);
+                    dialog.Close();
+                }));
+            }))
             {
                 Click("btnRepeat");
-                WaitFor(() => shown.Count == 2);
+                WaitFor(() => shown.Count == 3);
             }
-            Assert.Equal(new[] { "CardPayment", "Success" }, shown);
+            Assert.Equal(new[] { "main thread", "CardPayment", "Success" }, shown);
         }
 
         [Fact]

@@ -21,8 +21,8 @@ namespace PayClient.Tests
 {
     /// <summary>
     /// The main window started as Program.Main does, in a directory of its own, with the first
-    /// terminal profile on a loopback peer. A forms timer answers the dialogs the jobs open,
-    /// whichever thread shows them.
+    /// terminal profile on a loopback peer. A forms timer answers the dialogs the jobs open; one
+    /// shown off the main window's thread fails the test.
     /// </summary>
     internal sealed class PosUnderTest : IDisposable
     {
@@ -99,6 +99,8 @@ namespace PayClient.Tests
                 }
                 if (form.InvokeRequired)
                 {
+                    // Mono's Windows Forms cannot bear a dialog shown off the main window's thread.
+                    failure = failure ?? new InvalidOperationException(form.GetType().Name + " was shown off the main window's thread");
                     form.BeginInvoke(answer, form);
                 }
                 else

@@ -359,18 +359,18 @@ namespace PayClient.Controllers
                 || message.RequestType == ServiceRequestType.ReconciliationWithClosure)
             {
                 // Reconciliation and method-of-payment results are shown in modal dialogs only on
-                // success. The overall result text is shown in every case, after any dialog
-                // closes.
+                // success, on the main window's thread. The overall result text is shown in every
+                // case, after any dialog closes.
                 if (message.OverallResult == RequestResultType.Success)
                 {
-                    (new FormReconciliationResult(message.Reconciliation)).ShowDialog();
+                    _formPos.Invoke(new MethodInvoker(() => (new FormReconciliationResult(message.Reconciliation)).ShowDialog()));
                 }
             }
 
             if (message.RequestType == ServiceRequestType.GetCardCircuits
                 && message.OverallResult == RequestResultType.Success)
             {
-                (new FormGetMethodOfPaymentsResult(message.CardCircuitCollection, _payClientConfig)).ShowDialog();
+                _formPos.Invoke(new MethodInvoker(() => (new FormGetMethodOfPaymentsResult(message.CardCircuitCollection, _payClientConfig)).ShowDialog()));
             }
 
             _formPos.DisplayCardServiceResponse(overallResult);
@@ -563,7 +563,7 @@ namespace PayClient.Controllers
             if (response.RequestType == CardRequestType.RepeatLastMessage)
             {
                 Session.AddText(SessionAction.SessionInfo, "OPI Timer event", "RepeatLastMessage response");
-                (new FormRepeatLastMessage(response)).ShowDialog();
+                _formPos.Invoke(new MethodInvoker(() => (new FormRepeatLastMessage(response)).ShowDialog()));
             }
         }
 
