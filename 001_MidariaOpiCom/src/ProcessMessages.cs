@@ -24,7 +24,7 @@ namespace Midaria.OpiCom
         static ProcessMessages()
         {
             //Initialize the sequence for FIFO error handling
-            Sequence.Initialize("RequestID", 0);
+            Sequence.Initialize(Sequence.RequestId, 0);
         }
 
         public IOpiCommunication2 opiCommunication;
@@ -542,7 +542,7 @@ namespace Midaria.OpiCom
             try
             {
                 // Every send, including an abort, draws a fresh ID from the shared sequence.
-                cardServiceRequest.RequestID = Sequence.Next("RequestID").ToString();
+                cardServiceRequest.RequestID = Sequence.Next(Sequence.RequestId).ToString();
 
                 //Only start new session for new transactions, not for repeating the last one
                 this.opiClient.StartNewSession();
@@ -634,7 +634,7 @@ namespace Midaria.OpiCom
             try
             {
                 serviceRequest.POPID = posConfig.POPId;
-                serviceRequest.RequestID = Sequence.Next("RequestID").ToString();
+                serviceRequest.RequestID = Sequence.Next(Sequence.RequestId).ToString();
                 serviceRequest.WorkstationID = posConfig.WorkstationId;
 
                 if ((posConfig.Host != "") || (posConfig.PortNumber != ""))
@@ -704,7 +704,7 @@ namespace Midaria.OpiCom
             // Device requests sent this way reuse the last issued number without advancing the
             // sequence, prefixed with "P". For example, after card request "7" this one is sent as
             // "P7", which ties it to that transaction.
-            request.RequestID = "P" + Sequence.Last("RequestID");
+            request.RequestID = "P" + Sequence.Last(Sequence.RequestId);
             opiCommunication.SendAsync(request);
         }
 
@@ -738,7 +738,7 @@ namespace Midaria.OpiCom
                 // Unlike SendDeviceRequest, this advances the shared sequence. The next card or
                 // service request therefore gets a higher number, e.g. "P8" here makes the next
                 // card request "9".
-                request.RequestID = "P" + Sequence.Next("RequestID");
+                request.RequestID = "P" + Sequence.Next(Sequence.RequestId);
                 request.WorkstationID = posConfig.WorkstationId;
 
                 // This blocks for up to 5 seconds. It returns null when an error is caught and
