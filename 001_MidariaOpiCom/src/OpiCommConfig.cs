@@ -75,8 +75,7 @@ namespace Midaria.OpiCom
 
         public static OpiCommConfig Load()
         {
-            OpiCommConfig config = (OpiCommConfig)XmlConfig.GetXmlConfig(ConfigFile, typeof(OpiCommConfig));
-            return config;
+            return (OpiCommConfig)XmlConfig.GetXmlConfig(ConfigFile, typeof(OpiCommConfig));
         }
         #endregion
     }

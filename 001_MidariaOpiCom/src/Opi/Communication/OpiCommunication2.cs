@@ -321,8 +321,7 @@ namespace Midaria.OpiCom.Opi.Communication
             using (var stream = new MemoryStream())
             {
                 serializer.Serialize(stream, message);
-                var messageData = stream.ToArray();
-                return messageData;
+                return stream.ToArray();
             }
         }
 
@@ -335,8 +334,7 @@ namespace Midaria.OpiCom.Opi.Communication
                 return null;
             }
 
-            var message = (OpiHeader) serializer.Deserialize(messageData);
-            return message;
+            return (OpiHeader) serializer.Deserialize(messageData);
         }
 
         public virtual void Dispose()
