@@ -250,9 +250,9 @@ namespace Midaria.OpiCom.Opi.Communication
             Session.AddText(SessionAction.SessionError, channel.RemoteEndpoint, exception.GetType().Name, message);
         }
 
-        protected void ProcessDeviceRequestFromChannel(IOpiChannel2 channel, DeviceRequest response)
+        protected void ProcessDeviceRequestFromChannel(IOpiChannel2 channel, DeviceRequest request)
         {
-            OnDeviceRequest(response, channel);
+            OnDeviceRequest(request, channel);
         }
 
         /// <summary>
@@ -306,12 +306,12 @@ namespace Midaria.OpiCom.Opi.Communication
             var handler = EditMessage;
             if (handler != null)
             {
-                var request = new OpiEditMessageArgs
+                var args = new OpiEditMessageArgs
                 {
                     Message = message
                 };
-                handler(this, request);
-                return request.Message;
+                handler(this, args);
+                return args.Message;
             }
             return message;
         }

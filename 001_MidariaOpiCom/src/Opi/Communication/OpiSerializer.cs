@@ -36,7 +36,7 @@ namespace Midaria.OpiCom.Opi.Communication
 			ns.Add("", "http://www.nrf-arts.org/IXRetail/namespace");
 			// FromTypes returns serializers in the same order as the type array, so the indexes
 			// below must follow that order.
-			XmlSerializer[] array = XmlSerializer.FromTypes(new Type[6]
+			XmlSerializer[] serializers = XmlSerializer.FromTypes(new Type[6]
 			{
 				typeof(CardServiceRequest),
 				typeof(CardServiceResponse),
@@ -45,12 +45,12 @@ namespace Midaria.OpiCom.Opi.Communication
 				typeof(DeviceRequest),
 				typeof(DeviceResponse)
 			});
-			cardServiceRequest = array[0];
-			cardServiceResponse = array[1];
-			serviceRequest = array[2];
-			serviceResponse = array[3];
-			deviceRequest = array[4];
-			deviceResponse = array[5];
+			cardServiceRequest = serializers[0];
+			cardServiceResponse = serializers[1];
+			serviceRequest = serializers[2];
+			serviceResponse = serializers[3];
+			deviceRequest = serializers[4];
+			deviceResponse = serializers[5];
 		}
 
 		public object Deserialize(byte[] data)
