@@ -172,17 +172,17 @@ namespace Midaria.OpiCom.Opi.Channel
             return GetResponseData(completeMessage, out channelId);
         }
 
-        private byte[] GetResponseData(byte[] completeRequest, out OpiChannelId channelId)
+        private byte[] GetResponseData(byte[] completeMessage, out OpiChannelId channelId)
         {
             int headerPrefix = ExtendedHeader ? 8 : 4;
             int headerSuffix = ExtendedHeader ? 2 : 0;
 
-            byte[] data = new byte[completeRequest.Length - headerPrefix - headerSuffix];
-            Array.Copy(completeRequest, headerPrefix, data, 0, data.Length);
+            byte[] data = new byte[completeMessage.Length - headerPrefix - headerSuffix];
+            Array.Copy(completeMessage, headerPrefix, data, 0, data.Length);
 
             channelId = OpiChannelId.Unspecified;
             if (ExtendedHeader)
-                channelId = (OpiChannelId)(completeRequest[2] * 256 + completeRequest[3]);
+                channelId = (OpiChannelId)(completeMessage[2] * 256 + completeMessage[3]);
 
             return data;
         }
