@@ -112,7 +112,7 @@ namespace PayClient
         /// </summary>
         public bool IsPumpFree
         {
-            get { return (int) pumpState == (int) PumpStates.Idle; }
+            get { return pumpState == PumpStates.Idle; }
         }
 
         public List<byte[]> CardIndex

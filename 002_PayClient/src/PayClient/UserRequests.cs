@@ -39,7 +39,7 @@ namespace PayClient
 			List<string> list = new List<string>();
 			// Only requests not shown before are used. For example, with Requests 7 and
 			// AlreadyRequested 1, only the cardholder signature and identification are shown.
-			RequestTypes requestTypes = (RequestTypes)(requests & ~alreadyRequested);
+			RequestTypes requestTypes = requests & ~alreadyRequested;
 			if ((requestTypes & RequestTypes.Identification) != 0)
 			{
 				list.Add("ASK IDENTIFICATION");

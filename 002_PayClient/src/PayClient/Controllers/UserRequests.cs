@@ -37,7 +37,7 @@ namespace PayClient.Controllers
             List<string> questions = new List<string>();
             // Only flags requested and not yet shown, e.g. Requests 0x07 with 0x01 already shown
             // gives 0x06.
-            RequestTypes toBeRequested = (RequestTypes)((int)requests & ~((int)alreadyRequested));
+            RequestTypes toBeRequested = requests & ~alreadyRequested;
 
             if ((toBeRequested & RequestTypes.Identification) != 0)
             {

@@ -41,7 +41,7 @@ namespace PayClient.UserControls
             // and weight.
             rtbPUIDisplay.SelectionFont = new Font(rtbPUIDisplay.SelectionFont.FontFamily,
                                                          width == WidthType.Double ? rtbPUIDisplay.Font.Size * 2 : rtbPUIDisplay.Font.Size,
-                                                         (FontStyle)(height == HeightType.Double ? FontStyle.Bold : FontStyle.Regular));
+                                                         height == HeightType.Double ? FontStyle.Bold : FontStyle.Regular);
             for (int i = 0; i < splitValues.Length - 1; i++)
             {
                 rtbPUIDisplay.AppendText(splitValues[i] + "\n");

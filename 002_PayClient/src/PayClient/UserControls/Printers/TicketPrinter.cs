@@ -97,7 +97,7 @@ namespace PayClient.UserControls.Printers
             }
             // A double-size separator ends each ticket so that tickets following one another stay
             // apart in the display.
-            finalTicket.AddTicketText((WidthType)WidthType.Double, (HeightType)HeightType.Double, "~~~~~~~~~~~~~~~~~~~~");
+            finalTicket.AddTicketText(WidthType.Double, HeightType.Double, "~~~~~~~~~~~~~~~~~~~~");
 
 
 
@@ -159,7 +159,7 @@ namespace PayClient.UserControls.Printers
                     ticketFont?.Dispose();
                     ticketFont = new Font(rtbTicketPrinter.SelectionFont.FontFamily,
                                                      line.DoubleWidth ? rtbTicketPrinter.Font.Size * 2 : rtbTicketPrinter.Font.Size,
-                                                     (FontStyle)(line.DoubleHeight ? FontStyle.Bold : FontStyle.Regular));
+                                                     line.DoubleHeight ? FontStyle.Bold : FontStyle.Regular);
                     if (line is BitmapOutputTextLine)
                     {
                         using (MemoryStream ms = new MemoryStream((line as BitmapOutputTextLine).BmpData))
