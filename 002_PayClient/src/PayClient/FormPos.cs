@@ -255,13 +255,13 @@ namespace PayClient
       inputForm.ShowDialog(this);
     }
 
-    private delegate void DelegateDisplauFormRequestSimple(FormDeviceInputSimple inputForm);
+    private delegate void DelegateDisplayFormRequestSimple(FormDeviceInputSimple inputForm);
 
     public void DisplayFormRequestInputSimple(FormDeviceInputSimple inputForm)
     {
       if (this.InvokeRequired)
       {
-        this.Invoke(new FormPos.DelegateDisplauFormRequestSimple(this.DisplayFormRequestInputSimple), new object[] { inputForm });
+        this.Invoke(new FormPos.DelegateDisplayFormRequestSimple(this.DisplayFormRequestInputSimple), new object[] { inputForm });
         return;
       }
       inputForm.ShowDialog(this);

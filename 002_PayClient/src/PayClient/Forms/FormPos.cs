@@ -29,7 +29,7 @@ namespace PayClient.Forms
         private delegate void DelegateDisplayText(string text);
         private delegate void DelegateDisplayFormRequestInput(List<string> messageList);
         private delegate void DelegateFormRequestInputMenu(FormDeviceInputMenu inputForm);
-        private delegate void DelegateDisplauFormRequestSimple(FormDeviceInputSimple inputForm);
+        private delegate void DelegateDisplayFormRequestSimple(FormDeviceInputSimple inputForm);
         private delegate FormEditMessage DelegateEditMessage(string text);
         private delegate void DelegateEnableReprintButton(bool enabled);
         private delegate void DelegateClearText(bool clearStatusAndCashierDisplay);
@@ -569,7 +569,7 @@ namespace PayClient.Forms
         {
             if (InvokeRequired)
             {
-                Invoke(new DelegateDisplauFormRequestSimple(DisplayFormRequestInputSimple), new object[] { inputForm });
+                Invoke(new DelegateDisplayFormRequestSimple(DisplayFormRequestInputSimple), new object[] { inputForm });
                 return;
             }
 
