@@ -353,10 +353,10 @@ namespace PayClient.Forms
                 {
                     flexoConfig.FlexoQuickStartArticles[i] = new FlexoQuickStartArticles
                     {
-                        ArticleName = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[0].Value).Trim(),
-                        ArticleNumber = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[1].Value).Trim(),
-                        UnitPrice = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[2].Value).Trim(),
-                        Quantity = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[3].Value).Trim()
+                        ArticleName = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[ArticleNameSubItemIndex].Value).Trim(),
+                        ArticleNumber = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[ArticleNumberSubItemIndex].Value).Trim(),
+                        UnitPrice = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[UnitPriceSubItemIndex].Value).Trim(),
+                        Quantity = Convert.ToString(dgvQuickStartArticles.Rows[i].Cells[QuantitySubItemIndex].Value).Trim()
                     };
                 }
             }

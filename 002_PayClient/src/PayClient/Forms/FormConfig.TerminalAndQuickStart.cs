@@ -170,11 +170,11 @@ namespace PayClient.Forms
                 // Articles are matched by name after trimming, not by article number. Dropping an
                 // article whose name is already listed adds to the existing quantity instead of
                 // adding a new row.
-                if (dgvQuickStartArticles.Rows[i].Cells[0].Value.ToString().Trim() == dragData.ArticleName.Trim())
+                if (dgvQuickStartArticles.Rows[i].Cells[ArticleNameSubItemIndex].Value.ToString().Trim() == dragData.ArticleName.Trim())
                 {
                     // The merged quantity is written back as a string, the same form a new row
                     // gets from the quantity dialog.
-                    dgvQuickStartArticles.Rows[i].Cells[3].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value) + Convert.ToInt32(quantity)).ToString();
+                    dgvQuickStartArticles.Rows[i].Cells[QuantitySubItemIndex].Value = (Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[QuantitySubItemIndex].Value) + Convert.ToInt32(quantity)).ToString();
                     return;
                 }
             }
@@ -192,7 +192,7 @@ namespace PayClient.Forms
                 // The running total is rebuilt from the grid on every drop, so rows edited by hand
                 // are counted as they currently stand. Column 2 holds the unit price and column 3
                 // holds the quantity.
-                currentAmount += FlexoConfig.ReadUnitPrice(dgvQuickStartArticles.Rows[i].Cells[2].Value.ToString()) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[3].Value);
+                currentAmount += FlexoConfig.ReadUnitPrice(dgvQuickStartArticles.Rows[i].Cells[UnitPriceSubItemIndex].Value.ToString()) * Convert.ToInt32(dgvQuickStartArticles.Rows[i].Cells[QuantitySubItemIndex].Value);
             }
             // The limit is exclusive. A running total of exactly 100000,00 is rejected, so the
             // highest accepted total is 99999,99, which matches the message text.
@@ -210,15 +210,15 @@ namespace PayClient.Forms
             {
                 // A drag starts only when the name, number and price cells are all filled. This
                 // keeps the placeholder row for new entries from being dragged.
-                if (dgvFlexoArticles.Rows[e.RowIndex].Cells[0].Value != null &&
-                    dgvFlexoArticles.Rows[e.RowIndex].Cells[1].Value != null &&
-                    dgvFlexoArticles.Rows[e.RowIndex].Cells[2].Value != null)
+                if (dgvFlexoArticles.Rows[e.RowIndex].Cells[ArticleNameSubItemIndex].Value != null &&
+                    dgvFlexoArticles.Rows[e.RowIndex].Cells[ArticleNumberSubItemIndex].Value != null &&
+                    dgvFlexoArticles.Rows[e.RowIndex].Cells[UnitPriceSubItemIndex].Value != null)
                 {
                     var dragData = new FlexoArticles
                     {
-                        ArticleName = dgvFlexoArticles.Rows[e.RowIndex].Cells[0].Value.ToString().Trim(),
-                        ArticleNumber = dgvFlexoArticles.Rows[e.RowIndex].Cells[1].Value.ToString().Trim(),
-                        UnitPrice = dgvFlexoArticles.Rows[e.RowIndex].Cells[2].Value.ToString().Trim()
+                        ArticleName = dgvFlexoArticles.Rows[e.RowIndex].Cells[ArticleNameSubItemIndex].Value.ToString().Trim(),
+                        ArticleNumber = dgvFlexoArticles.Rows[e.RowIndex].Cells[ArticleNumberSubItemIndex].Value.ToString().Trim(),
+                        UnitPrice = dgvFlexoArticles.Rows[e.RowIndex].Cells[UnitPriceSubItemIndex].Value.ToString().Trim()
                     };
 
 
@@ -240,7 +240,7 @@ namespace PayClient.Forms
         {
             // RowCount includes the placeholder row for new entries, so subtracting 1 gives the
             // real rows. Adding is switched off once 50 articles exist.
-            if (dgvFlexoArticles.RowCount - 1 >= 50)
+            if (dgvFlexoArticles.RowCount - 1 >= FlexoConfig.MaxNumberArticles)
             {
                 dgvFlexoArticles.AllowUserToAddRows = false;
             }

@@ -582,13 +582,13 @@ namespace PayClient.Forms
 				payClientConfig.FlexoConfig.FlexoArticlesTable = new FlexoArticles[this.dgvFlexoArticles.Rows.Count - 1];
 				for (int i = 0; i < this.dgvFlexoArticles.Rows.Count - 1; i++)
 				{
-					if (this.dgvFlexoArticles.Rows[i].Cells[0].Value != null && this.dgvFlexoArticles.Rows[i].Cells[1].Value != null && this.dgvFlexoArticles.Rows[i].Cells[2].Value != null)
+					if (this.dgvFlexoArticles.Rows[i].Cells[ArticleNameSubItemIndex].Value != null && this.dgvFlexoArticles.Rows[i].Cells[ArticleNumberSubItemIndex].Value != null && this.dgvFlexoArticles.Rows[i].Cells[UnitPriceSubItemIndex].Value != null)
 					{
 						payClientConfig.FlexoConfig.FlexoArticlesTable[i] = new FlexoArticles
 						{
-							ArticleName = this.dgvFlexoArticles.Rows[i].Cells[0].Value.ToString().Trim(),
-							ArticleNumber = this.dgvFlexoArticles.Rows[i].Cells[1].Value.ToString().Trim(),
-							UnitPrice = this.dgvFlexoArticles.Rows[i].Cells[2].Value.ToString().Trim()
+							ArticleName = this.dgvFlexoArticles.Rows[i].Cells[ArticleNameSubItemIndex].Value.ToString().Trim(),
+							ArticleNumber = this.dgvFlexoArticles.Rows[i].Cells[ArticleNumberSubItemIndex].Value.ToString().Trim(),
+							UnitPrice = this.dgvFlexoArticles.Rows[i].Cells[UnitPriceSubItemIndex].Value.ToString().Trim()
 						};
 					}
 				}

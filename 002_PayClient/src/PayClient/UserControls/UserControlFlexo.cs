@@ -262,13 +262,13 @@ namespace PayClient.UserControls
                 for (int i = 0; i < lvArticles.Items.Count; i++)
                 {
                     //name field already present in listview, keep name but update quantity
-                    if (lvArticles.Items[i].SubItems[0].Text == formSelectFlexoArticle.ArticleName)
+                    if (lvArticles.Items[i].SubItems[ArticleNameSubItemIndex].Text == formSelectFlexoArticle.ArticleName)
                     {
                         // A matching name only raises the quantity of the existing row, e.g. 2 + 3
                         // gives 3 → 5; that row's article number and unit price are kept.
-                        int numberOfArticles = (Convert.ToInt32(lvArticles.Items[i].SubItems[3].Text) + Convert.ToInt32(formSelectFlexoArticle.Quantity));
+                        int numberOfArticles = (Convert.ToInt32(lvArticles.Items[i].SubItems[QuantitySubItemIndex].Text) + Convert.ToInt32(formSelectFlexoArticle.Quantity));
                         string updatedNumberOfArticles = numberOfArticles.ToString();
-                        lvArticles.Items[i].SubItems[3].Text = updatedNumberOfArticles;
+                        lvArticles.Items[i].SubItems[QuantitySubItemIndex].Text = updatedNumberOfArticles;
 
                         CalculateAndUpdateTotalAmount();
                         return;
