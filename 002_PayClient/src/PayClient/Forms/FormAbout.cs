@@ -36,7 +36,7 @@ namespace PayClient.Forms
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager a = new System.ComponentModel.ComponentResourceManager(typeof(FormAbout));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAbout));
             btnOK = new Button();
             lblVersion = new Label();
             lblCopyright = new Label();
@@ -80,7 +80,7 @@ namespace PayClient.Forms
             // 
             pictureBox3.BackColor = System.Drawing.Color.Transparent;
             pictureBox3.Dock = DockStyle.Fill;
-            pictureBox3.Image = (Image)(a.GetObject("pictureBox3.Image"));
+            pictureBox3.Image = (Image)(resources.GetObject("pictureBox3.Image"));
             pictureBox3.Location = new System.Drawing.Point(0, 0);
             pictureBox3.Name = "pictureBox3";
             pictureBox3.Size = new System.Drawing.Size(266, 127);

@@ -105,7 +105,7 @@ namespace PayClient.Forms
 
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager a = new System.ComponentModel.ComponentResourceManager(typeof(FormAmount));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormAmount));
             lblProduct = new Label();
             btnAmount = new Button();
             lblCurrency = new Label();
@@ -170,7 +170,7 @@ namespace PayClient.Forms
             Controls.Add(btnAmount);
             Controls.Add(lblProduct);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            Icon = (System.Drawing.Icon)(a.GetObject("$this.Icon"));
+            Icon = (System.Drawing.Icon)(resources.GetObject("$this.Icon"));
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "FormAmount";

@@ -100,7 +100,7 @@ namespace PayClient.Forms
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager a = new System.ComponentModel.ComponentResourceManager(typeof(FormRepeatLastMessage));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormRepeatLastMessage));
             lblOriginalRequestID = new Label();
             lblTerminalID = new Label();
             lblSTAN = new Label();
@@ -391,7 +391,7 @@ namespace PayClient.Forms
             Controls.Add(grpbTransaction);
             Controls.Add(grpbTerminal);
             FormBorderStyle = FormBorderStyle.FixedSingle;
-            Icon = (System.Drawing.Icon)(a.GetObject("$this.Icon"));
+            Icon = (System.Drawing.Icon)(resources.GetObject("$this.Icon"));
             MaximizeBox = false;
             MinimizeBox = false;
             Name = "FormRepeatLastMessage";
