@@ -108,7 +108,7 @@ namespace PayClient
 				// The array is sized to all slots, so entries after the first null record stay
 				// null.
 				cardServiceRequest.SaleItem = new CardServiceRequestSaleItem[userControlPetrolIndoor.SoldProducts.Length];
-				int num = 0;
+				int i = 0;
 				ProductSoldRecord[] soldProducts = userControlPetrolIndoor.SoldProducts;
 				foreach (ProductSoldRecord productSoldRecord in soldProducts)
 				{
@@ -117,20 +117,20 @@ namespace PayClient
 					{
 						break;
 					}
-					cardServiceRequest.SaleItem[num] = new CardServiceRequestSaleItem();
+					cardServiceRequest.SaleItem[i] = new CardServiceRequestSaleItem();
 					// Item IDs are numbered from 1 in sale order.
-					cardServiceRequest.SaleItem[num].ItemID = (num + 1).ToString();
-					cardServiceRequest.SaleItem[num].ProductCode = productSoldRecord.ProductCode.ToString();
-					cardServiceRequest.SaleItem[num].Amount = productSoldRecord.TotalAmount;
-					cardServiceRequest.SaleItem[num].Quantity = productSoldRecord.Quantity;
+					cardServiceRequest.SaleItem[i].ItemID = (i + 1).ToString();
+					cardServiceRequest.SaleItem[i].ProductCode = productSoldRecord.ProductCode.ToString();
+					cardServiceRequest.SaleItem[i].Amount = productSoldRecord.TotalAmount;
+					cardServiceRequest.SaleItem[i].Quantity = productSoldRecord.Quantity;
 					// A zero or negative quantity or unit price is left unspecified.
-					cardServiceRequest.SaleItem[num].QuantitySpecified = productSoldRecord.Quantity > decimal.Zero;
-					cardServiceRequest.SaleItem[num].UnitPrice = productSoldRecord.UnitPrice;
-					cardServiceRequest.SaleItem[num].UnitPriceSpecified = productSoldRecord.UnitPrice > decimal.Zero;
-					cardServiceRequest.SaleItem[num].UnitMeasure = productSoldRecord.UnitMeasure;
-					cardServiceRequest.SaleItem[num].UnitMeasureSpecified = true;
-					cardServiceRequest.SaleItem[num].TaxCode = productSoldRecord.TaxCode.ToString();
-					num++;
+					cardServiceRequest.SaleItem[i].QuantitySpecified = productSoldRecord.Quantity > decimal.Zero;
+					cardServiceRequest.SaleItem[i].UnitPrice = productSoldRecord.UnitPrice;
+					cardServiceRequest.SaleItem[i].UnitPriceSpecified = productSoldRecord.UnitPrice > decimal.Zero;
+					cardServiceRequest.SaleItem[i].UnitMeasure = productSoldRecord.UnitMeasure;
+					cardServiceRequest.SaleItem[i].UnitMeasureSpecified = true;
+					cardServiceRequest.SaleItem[i].TaxCode = productSoldRecord.TaxCode.ToString();
+					i++;
 				}
 			}
 			// The full sold-products array is stored for later use when the response is processed,
