@@ -143,17 +143,17 @@ namespace PayClient
 				cardServiceRequest.POSdata.OrderType = userControlRetail.additionalTransactionOptions.cmbEp2Ordertype.Text;
 				if (transactionType == TransactionType.Payment && base.PosConfig.Ep2 && !string.IsNullOrEmpty(userControlRetail.additionalTransactionOptions.txtEp2CashBackAmount.Text))
 				{
-					string text = userControlRetail.additionalTransactionOptions.txtEp2CashBackAmount.Text.Trim();
+					string cashBackString = userControlRetail.additionalTransactionOptions.txtEp2CashBackAmount.Text.Trim();
 					// The decimal separator appearing after the group separator means
 					// current-culture parsing is used. Otherwise commas become dots and the
 					// invariant culture is used, so "2,50" parses as 2.50.
-					if (text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) > text.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator))
+					if (cashBackString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyDecimalSeparator) > cashBackString.IndexOf(CultureInfo.CurrentCulture.NumberFormat.CurrencyGroupSeparator))
 					{
-						cardServiceRequest.TotalAmount.CashBackAmount = Convert.ToDecimal(text);
+						cardServiceRequest.TotalAmount.CashBackAmount = Convert.ToDecimal(cashBackString);
 					}
 					else
 					{
-						cardServiceRequest.TotalAmount.CashBackAmount = Convert.ToDecimal(text.Replace(',', '.'), CultureInfo.InvariantCulture);
+						cardServiceRequest.TotalAmount.CashBackAmount = Convert.ToDecimal(cashBackString.Replace(',', '.'), CultureInfo.InvariantCulture);
 					}
 					cardServiceRequest.TotalAmount.CashBackAmountSpecified = true;
 				}

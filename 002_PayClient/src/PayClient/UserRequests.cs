@@ -36,29 +36,29 @@ namespace PayClient
 
 		public void ShowDialog(FormPos formPos)
 		{
-			List<string> list = new List<string>();
+			List<string> questions = new List<string>();
 			// Only requests not shown before are used. For example, with Requests 7 and
 			// AlreadyRequested 1, only the cardholder signature and identification are shown.
-			RequestTypes requestTypes = requests & ~alreadyRequested;
-			if ((requestTypes & RequestTypes.Identification) != 0)
+			RequestTypes toBeRequested = requests & ~alreadyRequested;
+			if ((toBeRequested & RequestTypes.Identification) != 0)
 			{
-				list.Add("ASK IDENTIFICATION");
+				questions.Add("ASK IDENTIFICATION");
 			}
-			if ((requestTypes & RequestTypes.MerchantSignature) != 0)
+			if ((toBeRequested & RequestTypes.MerchantSignature) != 0)
 			{
-				list.Add("PLACE SIGNATURE");
+				questions.Add("PLACE SIGNATURE");
 			}
-			if ((requestTypes & RequestTypes.CardholderSignature) != 0)
+			if ((toBeRequested & RequestTypes.CardholderSignature) != 0)
 			{
-				list.Add("ASK SIGNATURE");
+				questions.Add("ASK SIGNATURE");
 			}
-			if (list.Count > 0)
+			if (questions.Count > 0)
 			{
-				formPos.DisplayFormRequestInputMenu(list);
+				formPos.DisplayFormRequestInputMenu(questions);
 			}
 			// Shown requests are marked even when the list is empty, and the marks are never
 			// cleared here.
-			alreadyRequested |= requestTypes;
+			alreadyRequested |= toBeRequested;
 		}
 	}
 }
