@@ -373,10 +373,10 @@ namespace PayClient.Controllers
             }
         }
 
-        public Reservation(Midaria.OpiCom.Entity.ProductRecord prod, decimal am)
+        public Reservation(Midaria.OpiCom.Entity.ProductRecord prod, decimal amount)
         {
             _product = prod;
-            _amount = am;
+            _amount = amount;
         }
     }
 }
